@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class close_btn : MonoBehaviour
+{
+    public GameObject closBtn;
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Hides the popup this button belongs to.
+    /// </summary>
+    public void clse_btn()
+    {
+        closBtn.SetActive(false);
+       
+    }
+
+    public void claimsavepopup_ok(GameObject go)
+    {
+        var children = Claim_insurance.thisObject.rows_parent.GetComponentsInChildren<Transform>();
+        // Starts at 1 because GetComponentsInChildren includes the parent's own transform at index
+        // 0.
+        for (int i = 1; i < children.Length; i++)
+        {
+            // The header and the first template row are kept; all generated claim rows are
+            // destroyed.
+            if (children[i].gameObject.name != "Row_cloums_name" && children[i].gameObject.name != "Row1")
+            {
+                Destroy(children[i].gameObject);
+            }
+        }
+        // Points the row reference back at the template so the next claim list builds from it.
+        IntilizationOfGameObjecttoJson.thiobject.insurance_refernce_row = Claim_insurance.thisObject.insurance_claim_reference_row_;
+        go.SetActive(false);
+        closBtn.SetActive(false);
+    }
+
+}
