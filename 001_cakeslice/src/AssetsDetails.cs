@@ -1,4 +1,3 @@
-using easyEasing;
 using System;
 using System.Collections;
 using System.Collections.Generic;

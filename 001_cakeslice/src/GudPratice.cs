@@ -1,4 +1,3 @@
-using easyEasing;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

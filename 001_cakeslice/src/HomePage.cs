@@ -57,6 +57,7 @@ public class HomePage : MonoBehaviour
 
         // The choice is saved in PlayerPrefs so it lasts across sessions.
         PlayerPrefs.SetString("lang_id", PostJSON.thisObject.gbl_lang_id);
+        PostJSON.thisObject.font = PostJSON.thisObject.get_font();
         HomePageLanguage();
         Newpostjson.thisObject.get_popupmsgs();
         gameTitleImage.GetComponent<ImageAccordingToLanguage>().ImageChange();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using easyEasing;
 
 /// <summary>
 /// Opens and closes the date-of-birth calendar and writes the picked date into the input field as

@@ -10,7 +10,6 @@ using System.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Newtonsoft.Json;
-using JsonRequest;
 
 
 

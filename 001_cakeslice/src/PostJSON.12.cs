@@ -1,4 +1,3 @@
-using easyEasing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SimpleJSON;

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
-using UnityEngine.Windows;
 
 public partial class PostJSON : MonoBehaviour
 {

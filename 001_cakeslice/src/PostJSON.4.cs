@@ -11,8 +11,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using static LanguageManager;
-using UnityEngine.Windows;
 
 public partial class PostJSON : MonoBehaviour
 {

@@ -175,6 +175,8 @@ public partial class PostJSON : MonoBehaviour
     public string[] speed_Id;
     public bool Animation_flag;
     public bool season_completed_flag;
+    public bool durp_flag;
+    public Font font;
     public string GAME_CYCLE;
 
     public string rpt;
@@ -271,6 +273,7 @@ public partial class PostJSON : MonoBehaviour
             // default set above.
             PlayerPrefs.SetString("lang_id","1");
             gbl_lang_id = PlayerPrefs.GetString("lang_id");
+            font = get_font();
             homePage.SetActive(true);
             // The login canvas opens directly only when all four onboarding flags are 1; otherwise
             // the home page stays visible.

@@ -6,11 +6,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using static nutritionMGRLoader;
-using TMPro;
 using Color = UnityEngine.Color;
 using System;
-using static CalculationsClass;
 using static PostJSON;
 
 

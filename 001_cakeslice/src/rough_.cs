@@ -10,7 +10,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 
-using easyEasing;
 
 
 /// <summary>

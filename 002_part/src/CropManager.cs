@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SimpleJSON;
-using UnityScript.Lang;
 
-using Boo.Lang;
 
 /// <summary>
 /// Fills the pig-selection buttons from server data once PostJSON sets filledCropData.

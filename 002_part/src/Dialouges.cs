@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections;
-using Boo.Lang;
 
 [System.Serializable]
 public class Dialouges : MonoBehaviour
