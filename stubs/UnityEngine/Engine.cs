@@ -293,11 +293,16 @@ namespace UnityEngine
             SceneManagement.SceneManager.RunPending();
         }
 
-        /// <summary>Runs frames of 1/50 s until the given game seconds have passed.</summary>
+        /// <summary>Runs frames of 1/50 s until the given game seconds have passed; while a request is out, each frame also takes 1/50 s of real time.</summary>
         public static void Run(float seconds)
         {
             int frames = Math.Max(1, (int)Math.Round(seconds / 0.02f));
-            for (int i = 0; i < frames && !Application.quitRequested; i++) Frame(0.02f);
+            for (int i = 0; i < frames && !Application.quitRequested; i++)
+            {
+                Frame(0.02f);
+                if (Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().Any(m => m.coroutines.Any(c => c.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone)))
+                    System.Threading.Thread.Sleep(20);
+            }
         }
     }
 }
