@@ -79,6 +79,32 @@ public static class Scenes
         { "PostJSON.asset_detail_canvas", typeof(AssetsDetails) }, { "PostJSON.main_menuCamvas", typeof(MainMenu) },
         { "HomePage.Home_Page", typeof(HomePage) }, { "HomePage.LoginForm", typeof(Login) }, { "HomePage.RegristerForm", typeof(Register) },
         { "Login.LogingCanvas", typeof(Login) }, { "Login.HomePage", typeof(HomePage) }, { "Login.canvas_forgotpwd", typeof(Forgotpwd) },
+        { "Register.homePage", typeof(HomePage) }, { "Register.regristerForm", typeof(Register) }, { "Register.canvas_map", typeof(Agromap) },
+        { "Forgotpwd.canvas_login", typeof(Login) }, { "Forgotpwd.canvas_forgotpwd", typeof(Forgotpwd) },
+        { "Family_basic_info.family_basic_info_canvas", typeof(Family_basic_info) }, { "Family_basic_info.family_details_Canvas", typeof(familyDetails) },
+        { "familyDetails.mainMenuCanvas", typeof(MainMenu) }, { "familyDetails.personal_info_canvas", typeof(persnal_info_) },
+        { "familyDetails.family_detail_profile_canvas", typeof(familyDetails) },
+        { "MainMenu.selectYearAnsSeason_canvas", typeof(selectYearAndSeson) }, { "MainMenu.MainMenu_Canvas", typeof(MainMenu) },
+        { "MainMenu.persnal_info_canvas", typeof(persnal_info_) }, { "MainMenu.savedgames_canvas", typeof(Savedgames) },
+        { "MainMenu.settingCanvas", typeof(settings) }, { "selectYearAndSeson.selectYear_season_canvas", typeof(selectYearAndSeson) },
+        { "selectYearAndSeson.AssetsdetailsForm", typeof(AssetsDetails) }, { "Savedgames.savedGameCanvas", typeof(Savedgames) },
+        { "Savedgames.maninMenuCanvas", typeof(MainMenu) }, { "settings.settingCanvas", typeof(settings) }, { "settings.main_menuCanvas", typeof(MainMenu) },
+        { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
+        { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
+        { "OpenCalender.calender_canvas", typeof(Calendar) },
+    };
+
+    /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
+    static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>
+    {
+        { "Family_basic_info.family_head_toggle", new[] { "Im_head", "Not_head" } },
+        { "AssetsDetails.main_asset_toggles", new[] { "cash", "land", "others" } },
+        { "AssetsDetails.plot_ownership_toggle", new[] { "Own", "Rent/lease" } },
+        { "AssetsDetails.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
+        { "AssetsDetails.others_ownership_toggle", new[] { "Own", "Rent/lease" } },
+        { "Playericon.sell_asset_rad", new[] { "buy", "sell" } },
+        { "Playericon.main_asset_toggle", new[] { "cash", "land", "others" } },
+        { "Playericon.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
     };
 
     /// <summary>Builds the named scene: one object a component, named after it.</summary>
@@ -100,6 +126,26 @@ public static class Scenes
             var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
             if (owner == null || !made.ContainsKey(link.Value)) continue;
             owner.GetField(parts[1]).SetValue(made[owner], made[link.Value].gameObject);
+        }
+        foreach (var tg in toggleGroups)
+        {
+            var parts = tg.Key.Split('.');
+            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
+            if (owner == null) continue;
+            var group = new GameObject(parts[1]);
+            group.transform.SetParent(made[owner].transform, false);
+            var tgc = group.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (var name in tg.Value)
+            {
+                var g = new GameObject(name);
+                g.transform.SetParent(group.transform, false);
+                var toggle = g.AddComponent<UnityEngine.UI.Toggle>();
+                toggle.group = tgc;
+                toggle.isOn = name == tg.Value[0];
+                var same = owner.GetField(name);
+                if (same != null && same.FieldType == typeof(GameObject)) same.SetValue(made[owner], g);
+            }
+            owner.GetField(parts[1]).SetValue(made[owner], group);
         }
     }
 

@@ -93,6 +93,7 @@ public class familyDetails : MonoBehaviour                                      
         else if (PostJSON.thisObject.total_familyDetailsForms_filled_up == PostJSON.thisObject.actual_count_of_familymembers)
         {
             this.gameObject.SetActive(false);
+            PlayerPrefs.SetInt("family_details_id", 1);
 
             if (Newpostjson.thisObject.profile_game_flag != string.Empty && Newpostjson.thisObject.profile_game_flag == "profile")
             {
