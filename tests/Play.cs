@@ -46,5 +46,29 @@ static class Play
         Assert.True(bad.Count == 0, string.Join("\n", bad));
     }
 
+    /// <summary>A player on this device (the row registration leaves), logged in with the profile filled to the main menu.</summary>
+    public static void Profile(string serverUrl = null)
+    {
+        Open(serverUrl);
+        SqliteManager.thisObject.insertquery("insert into dp2_players (iddp2_players,name,mobile,email,gender,dob,age,username,password,iddp1_languages,iddp1_state,game_level,is_active) values (5,'Ravi','9876543210','r@example.com','1','1996-01-01',30,'ravi','c2VjcmV0MQ==',1,1,1,1)");
+        Do("call HomePage.HomePage_loginButton", "type Login.username ravi", "type Login.password secret1", "call Login.loginButton",
+           "type Family_basic_info.no_of_member 2", "pick Family_basic_info.asc 1", "pick Family_basic_info.socialCategory 1",
+           "pick Family_basic_info.rural_urban 1", "call Family_basic_info.submitbutton", "call Family_basic_info.btn_ok",
+           "pick familyDetails.relation 1", "call familyDetails.relation_onchange", "type familyDetails.dob 30", "pick familyDetails.education 1",
+           "call familyDetails.savebutton", "call familyDetails.btn_ok", "pick familyDetails.relation 1", "call familyDetails.relation_onchange",
+           "type familyDetails.name Sita", "type familyDetails.dob 28", "pick familyDetails.education 2", "call familyDetails.savebutton",
+           "call familyDetails.btn_ok", "type AssetsDetails.cash_value 20000", "call AssetsDetails.submit_button", "call AssetsDetails.yes_button",
+           "tick AssetsDetails.main_asset_toggles.land on", "call AssetsDetails.main_asset_change_helper land", "type AssetsDetails.plot_area 10",
+           "type AssetsDetails.plot_value 50000", "call AssetsDetails.submit_button", "call AssetsDetails.no_button", "call AssetsDetails.cancel_yes_button");
+        Assert.True(MainMenu.thisObject.isActiveAndEnabled);
+    }
+
+    /// <summary>From the main menu: a new game of this year's first month, in the game scene.</summary>
+    public static void NewGame()
+    {
+        Do("call MainMenu.NewgameButton", "call selectYearAndSeson.Ok_button", "wait 1");
+        Assert.Equal("fattening_scene", Do("scene"));
+    }
+
     public static System.Collections.Generic.Dictionary<string, string> Row(string sql) { return SqliteManager.thisObject.getrow(sql); }
 }
