@@ -50,7 +50,7 @@ public static class Scenes
         typeof(LanguageInsuranceDashboard), typeof(LanguageInsurancePanel), typeof(LanguageLoanDashboard), typeof(LanguageLoanPanel),
         typeof(LanguageMarketPanel), typeof(LanguagePigSelection), typeof(LanguagePlayerProfilePanel), typeof(LanguageRepayPanel),
         typeof(LanguageReturnDashboard), typeof(LanguageScoreBoard), typeof(LanguageUserProDashboard), typeof(LanguageButtonsOfPopUps),
-        typeof(LanguageDynamicButtons), typeof(LanguagePlaceholderTextsOfIF),
+        typeof(LanguageDynamicButtons), typeof(LanguagePlaceholderTextsOfIF), typeof(Clock_),
     };
 
     /// <summary>Screens whose OnEnable reads the database or draws a panel: they start hidden, as in the scenes.</summary>
@@ -94,6 +94,99 @@ public static class Scenes
         { "OpenCalender.calender_canvas", typeof(Calendar) },
     };
 
+    /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
+    static readonly string[] hidden =
+    {
+        "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+    };
+
+    /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
+    static readonly Dictionary<Type, string> parents = new Dictionary<Type, string>
+    {
+        { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
+    };
+
+    /// <summary>What a blank element of an indexed array needs: its name, tag or components.</summary>
+    class Shape
+    {
+        public int count; public Action<GameObject, int> make;
+        public Shape(int count, Action<GameObject, int> make = null) { this.count = count; this.make = make; }
+    }
+
+    /// <summary>
+    /// Arrays the scripts index: "Class.field" -> a count of blank elements, a Shape, the values, or
+    /// "=Class.field" for the same elements as another script's array.
+    /// </summary>
+    static readonly Dictionary<string, object> arrays = new Dictionary<string, object>
+    {
+        { "IntilizationOfGameObjecttoJson.Plots", new Shape(8, (g, i) => { g.name = g.tag = "Plot_" + (i + 1); g.AddComponent<CropPlanId>(); }) },
+        { "CropManager.pig_name", new[] { "desi", "tnd" } }, { "CropManager.pig_types", 2 }, { "CropManager.Crop_button_Text", 2 },
+        { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
+        { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
+        { "Cultivation.pig_age_sheds", 8 },
+    };
+
+    /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
+    static readonly Dictionary<string, Shape> children = new Dictionary<string, Shape>
+    {
+        { "CropManager.pig_selection_panel", new Shape(2, (g, i) => { g.AddComponent<SelectCrop_button>(); g.AddComponent<UnityEngine.UI.Image>(); }) },
+    };
+
+    static object Blank(Type t, string name, Transform parent, Action<GameObject, int> make, int i)
+    {
+        if (t == typeof(string)) return "";
+        if (typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject))
+            return Activator.CreateInstance(t);
+        var g = new GameObject(name + " " + i);
+        g.transform.SetParent(parent, false);
+        make?.Invoke(g, i);
+        return t == typeof(GameObject) ? g : (object)(g.GetComponent(t) ?? g.AddComponent(t));
+    }
+
+    static void Fill(Dictionary<Type, Component> made)
+    {
+        Func<string, Tuple<Component, System.Reflection.FieldInfo>> field = key =>
+        {
+            var parts = key.Split('.');
+            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
+            return owner == null ? null : Tuple.Create(made[owner], owner.GetField(parts[1]));
+        };
+        foreach (var a in arrays)
+        {
+            var f = field(a.Key);
+            if (f == null) continue;
+            var et = f.Item2.FieldType.GetElementType();
+            Array arr;
+            if (a.Value is string same && same.StartsWith("=")) { var o = field(same.Substring(1)); if (o == null) continue; arr = (Array)o.Item2.GetValue(o.Item1); }
+            else if (a.Value is Array values) arr = (Array)values.Clone();
+            else
+            {
+                var shape = a.Value as Shape ?? new Shape((int)a.Value);
+                arr = Array.CreateInstance(et, shape.count);
+                for (int i = 0; i < shape.count; i++) arr.SetValue(Blank(et, f.Item2.Name, f.Item1.transform, shape.make, i), i);
+            }
+            f.Item2.SetValue(f.Item1, arr);
+        }
+        foreach (var c in children)
+        {
+            var f = field(c.Key);
+            if (f == null) continue;
+            var holder = new GameObject(f.Item2.Name);
+            holder.transform.SetParent(f.Item1.transform, false);
+            for (int i = 0; i < c.Value.count; i++) Blank(typeof(GameObject), f.Item2.Name, holder.transform, c.Value.make, i);
+            f.Item2.SetValue(f.Item1, holder);
+        }
+        foreach (var h in hidden)
+        {
+            var f = field(h);
+            if (f == null) continue;
+            var g = new GameObject(f.Item2.Name);
+            g.transform.SetParent(f.Item1.transform, false);
+            g.SetActive(false);
+            f.Item2.SetValue(f.Item1, g);
+        }
+    }
+
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
     static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>
     {
@@ -117,6 +210,7 @@ public static class Scenes
             if (t == typeof(SqliteManager) && SqliteManager.thisObject) continue;
             if (t == typeof(PostJSON) && PostJSON.thisObject) continue;
             var g = new GameObject(t.Name);
+            if (parents.ContainsKey(t)) g.transform.SetParent(new GameObject(parents[t]).transform, false);
             if (inactive.Contains(t)) g.SetActive(false);
             made[t] = g.AddComponent(t);
         }
@@ -127,6 +221,7 @@ public static class Scenes
             if (owner == null || !made.ContainsKey(link.Value)) continue;
             owner.GetField(parts[1]).SetValue(made[owner], made[link.Value].gameObject);
         }
+        Fill(made);
         foreach (var tg in toggleGroups)
         {
             var parts = tg.Key.Split('.');

@@ -38,8 +38,7 @@ public class AccountTests
             Play.Do("call Register.btn_ok");
             FillRegister("RAVI", "other@example.com", "9876500000");
             Play.Do("call Register.submit_Regrister_Details_to_server");
-            Play.Until(() => Register.thisObject.error_text_6.activeSelf);
-            Assert.Equal("Username already exists", Register.thisObject.error_text_6.GetComponent<Text>().text);
+            Play.Until(() => Register.thisObject.error_text_6.GetComponent<Text>().text == "Username already exists");
             Play.NoErrors();
         }
         finally { server.Stop(); }

@@ -14,3 +14,18 @@ public class ProfileTests
         Play.NoErrors();
     }
 }
+
+public class GameSceneTests
+{
+    [Fact]
+    public void New_game_writes_the_game_and_its_game_scene_starts_cleanly()
+    {
+        Play.Profile();
+        Play.NewGame();
+        var game = Play.Row("select * from dp3_games where iddp2_players = 5");
+        Assert.Equal(PlayerPrefs.GetString("game_id"), game["iddp3_games"]);
+        Assert.Equal("2", Play.Row("select count(*) c from dp2_family_members where iddp3_games = " + game["iddp3_games"])["c"]);
+        Play.Do("wait 5");
+        Play.NoErrors();
+    }
+}

@@ -83,7 +83,7 @@ namespace UnityEngine
             if (ft == typeof(string)) return "";
             if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
-            if (ft == typeof(GameObject)) { var g = new GameObject(name); g.transform.SetParent(parent, false); g.activeSelfField = false; return g; }
+            if (ft == typeof(GameObject)) { var g = new GameObject(name); g.transform.SetParent(parent, false); return g; }
             if (typeof(MonoBehaviour).IsAssignableFrom(ft) && ft.Assembly != typeof(Engine).Assembly)
                 return Objects().SelectMany(o => o.components).FirstOrDefault(c => ft.IsInstanceOfType(c));
             if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)

@@ -36,7 +36,8 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public Sprite sprite, overrideSprite;
+        /// <summary>Missing art: a blank sprite on a blank texture.</summary>
+        public Sprite sprite = new Sprite { texture = new Texture2D(1, 1) }, overrideSprite;
         public float fillAmount = 1;
         public bool preserveAspect;
         public float alphaHitTestMinimumThreshold;
