@@ -58,7 +58,7 @@ public static class Scenes
     {
         typeof(Login), typeof(Register), typeof(Forgotpwd), typeof(Family_basic_info), typeof(familyDetails), typeof(AssetsDetails),
         typeof(MainMenu), typeof(selectYearAndSeson), typeof(Savedgames), typeof(settings), typeof(persnal_info_),
-        typeof(ChangePwdSaveBtnScript), typeof(Calendar), typeof(Demandnotice), typeof(Profit_pop), typeof(Loss_pop),
+        typeof(ChangePwdSaveBtnScript), typeof(Calendar), typeof(Agromap), typeof(Demandnotice), typeof(Profit_pop), typeof(Loss_pop),
         typeof(DisplayTextInCroppingGameBoard), typeof(DisplayTextInCultivationGameBoard), typeof(other_dialouges),
         typeof(pig_count_popup), typeof(seasonList_forGamePlay), typeof(MakeTextEmpty), typeof(ImageAccordingToLanguage),
         typeof(LanguagePersonalInfo), typeof(LanguageSavedGameHeading), typeof(LanguageFamilyMemList), typeof(LanguageAssetDetails),
@@ -79,6 +79,21 @@ public static class Scenes
         { "PostJSON.asset_detail_canvas", typeof(AssetsDetails) }, { "PostJSON.main_menuCamvas", typeof(MainMenu) },
         { "HomePage.Home_Page", typeof(HomePage) }, { "HomePage.LoginForm", typeof(Login) }, { "HomePage.RegristerForm", typeof(Register) },
         { "Login.LogingCanvas", typeof(Login) }, { "Login.HomePage", typeof(HomePage) }, { "Login.canvas_forgotpwd", typeof(Forgotpwd) },
+        { "HomePage.gameTitleImage", typeof(ImageAccordingToLanguage) },
+        { "Register.homePage", typeof(HomePage) }, { "Register.regristerForm", typeof(Register) }, { "Register.canvas_map", typeof(Agromap) },
+        { "Forgotpwd.canvas_login", typeof(Login) }, { "Forgotpwd.canvas_forgotpwd", typeof(Forgotpwd) },
+        { "ChangePwdScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdScript.profileDailog", typeof(MainMenu) },
+        { "ChangePwdForLoginScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
+    };
+
+    /// <summary>Objects the scripts find by tag: "Class.field" -> its tag (an active blank object, as the scene holds it).</summary>
+    static readonly Dictionary<string, string> tagged = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" }
+        .Select(n => "Register.error_text_" + n).Concat(new[] { "Register.age_error_txt" }).ToDictionary(f => f, f => "reg_err_text");
+
+    /// <summary>Serialized arrays whose items the scripts tell apart by name: "Class.field" -> the items' names.</summary>
+    static readonly Dictionary<string, string[]> named = new Dictionary<string, string[]>
+    {
+        { "Agromap.map_images", Enumerable.Range(1, 15).Select(i => "zone_" + i).ToArray() },
     };
 
     /// <summary>Builds the named scene: one object a component, named after it.</summary>
@@ -101,6 +116,22 @@ public static class Scenes
             if (owner == null || !made.ContainsKey(link.Value)) continue;
             owner.GetField(parts[1]).SetValue(made[owner], made[link.Value].gameObject);
         }
+        foreach (var t in tagged) Field(made, t.Key, (c, name) => { var g = Blank(c, name); g.tag = t.Value; return g; });
+        foreach (var n in named) Field(made, n.Key, (c, name) => n.Value.Select(item => Blank(c, item)).ToArray());
+    }
+
+    static GameObject Blank(Component owner, string name)
+    {
+        var g = new GameObject(name);
+        g.transform.SetParent(owner.transform, false);
+        return g;
+    }
+
+    static void Field(Dictionary<Type, Component> made, string path, Func<Component, string, object> value)
+    {
+        var parts = path.Split('.');
+        var owner = made.Values.FirstOrDefault(c => c.GetType().Name == parts[0]);
+        if (owner != null) owner.GetType().GetField(parts[1]).SetValue(owner, value(owner, parts[1]));
     }
 
     /// <summary>Makes PP_db.db in the folder from the shipped SQL, unless it is already there.</summary>

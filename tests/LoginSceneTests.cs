@@ -21,6 +21,12 @@ public class LoginSceneTests
         Assert.Equal("1", PostJSON.thisObject.gbl_lang_id);
         Assert.Equal("1", PlayerPrefs.GetString("lang_id"));
         Assert.NotEqual("", HomePage.thisObject.lbl_btn_login.GetComponent<UnityEngine.UI.Text>().text);
+        Play.Do("open LanguagePersonalInfo", "open LanguageSavedGameHeading", "open LanguageFamilyMemList", "open LanguageAssetDetails",
+            "open LanguageAddReduceCash", "open LanguagePlaceholderTextsOfIF", "open LanguageButtonsOfPopUps", "open LanguageDynamicButtons");
+        Assert.Equal("lbl_cash", LanguageAssetDetails.thisObject.lbl_cash.GetComponent<UnityEngine.UI.Text>().text);
+        var amount = Object.FindObjectOfType<LanguagePlaceholderTextsOfIF>().amount.placeholder.GetComponent<UnityEngine.UI.Text>();
+        Assert.Equal("enter_pwd", amount.text);
+        Assert.Same(PostJSON.thisObject.font, amount.font);
         Play.NoErrors();
     }
 }

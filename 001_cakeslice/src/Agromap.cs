@@ -24,6 +24,9 @@ public class Agromap : MonoBehaviour
     /// </summary>
     void Start()
     {
+        // Each map button's name is its zone's name.
+        zone_names = new Dictionary<string, string>();
+        foreach (GameObject m in map_images) zone_names[m.name] = m.name;
         if (!change_to_potrait)
         {
             Screen.autorotateToLandscapeRight = true;

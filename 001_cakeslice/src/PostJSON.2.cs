@@ -221,7 +221,6 @@ public partial class PostJSON : MonoBehaviour
             ChangePwdSaveBtnScript.thisObject.messageTxt.text = popup_msgs["err_msg"]["msg_success"];
             ChangePwdSaveBtnScript.thisObject.messageTxt.color = Color.green;
             ChangePwdSaveBtnScript.thisObject.closePanel();
-            ChangePwdSaveBtnScript.thisObject.clearAll();
         }
         else
         {
