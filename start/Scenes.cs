@@ -58,7 +58,7 @@ public static class Scenes
     {
         typeof(Login), typeof(Register), typeof(Forgotpwd), typeof(Family_basic_info), typeof(familyDetails), typeof(AssetsDetails),
         typeof(MainMenu), typeof(selectYearAndSeson), typeof(Savedgames), typeof(settings), typeof(persnal_info_),
-        typeof(ChangePwdSaveBtnScript), typeof(Calendar), typeof(Demandnotice), typeof(Profit_pop), typeof(Loss_pop),
+        typeof(ChangePwdSaveBtnScript), typeof(Calendar), typeof(Agromap), typeof(Demandnotice), typeof(Profit_pop), typeof(Loss_pop),
         typeof(DisplayTextInCroppingGameBoard), typeof(DisplayTextInCultivationGameBoard), typeof(other_dialouges),
         typeof(pig_count_popup), typeof(seasonList_forGamePlay), typeof(MakeTextEmpty), typeof(ImageAccordingToLanguage),
         typeof(LanguagePersonalInfo), typeof(LanguageSavedGameHeading), typeof(LanguageFamilyMemList), typeof(LanguageAssetDetails),
@@ -92,7 +92,14 @@ public static class Scenes
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
         { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
         { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "HomePage.gameTitleImage", typeof(ImageAccordingToLanguage) },
+        { "ChangePwdScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdScript.profileDailog", typeof(MainMenu) },
+        { "ChangePwdForLoginScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
     };
+
+    /// <summary>Objects the scripts find by tag: "Class.field" -> its tag (an active blank object, as the scene holds it).</summary>
+    static readonly Dictionary<string, string> tagged = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" }
+        .Select(n => "Register.error_text_" + n).Concat(new[] { "Register.age_error_txt" }).ToDictionary(f => f, f => "reg_err_text");
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
     static readonly string[] hidden =
@@ -124,6 +131,7 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "Agromap.map_images", new Shape(15, (g, i) => g.name = "zone_" + (i + 1)) },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
@@ -175,6 +183,14 @@ public static class Scenes
             holder.transform.SetParent(f.Item1.transform, false);
             for (int i = 0; i < c.Value.count; i++) Blank(typeof(GameObject), f.Item2.Name, holder.transform, c.Value.make, i);
             f.Item2.SetValue(f.Item1, holder);
+        }
+        foreach (var t in tagged)
+        {
+            var f = field(t.Key);
+            if (f == null) continue;
+            var g = new GameObject(f.Item2.Name) { tag = t.Value };
+            g.transform.SetParent(f.Item1.transform, false);
+            f.Item2.SetValue(f.Item1, g);
         }
         foreach (var h in hidden)
         {
