@@ -107,6 +107,12 @@ public static class Scenes
         { "Playericon.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
     };
 
+    /// <summary>Blank objects made here: "Class.field" -> the tag the scripts find it by (a hidden template), or null for a list holder shown in the scene.</summary>
+    static readonly Dictionary<string, string> blanks = new Dictionary<string, string>
+    {
+        { "Savedgames.savedgame_row", "saved_game_clone" }, { "Savedgames.heading_row", "saved_game_clone" }, { "Savedgames.savedgame_parent", null },
+    };
+
     /// <summary>Builds the named scene: one object a component, named after it.</summary>
     public static void Build(string scene)
     {
@@ -126,6 +132,16 @@ public static class Scenes
             var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
             if (owner == null || !made.ContainsKey(link.Value)) continue;
             owner.GetField(parts[1]).SetValue(made[owner], made[link.Value].gameObject);
+        }
+        foreach (var b in blanks)
+        {
+            var parts = b.Key.Split('.');
+            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
+            if (owner == null) continue;
+            var g = new GameObject(parts[1]);
+            g.transform.SetParent(made[owner].transform, false);
+            if (b.Value != null) { g.tag = b.Value; g.SetActive(false); }
+            owner.GetField(parts[1]).SetValue(made[owner], g);
         }
         foreach (var tg in toggleGroups)
         {

@@ -286,8 +286,8 @@ public partial class PostJSON : MonoBehaviour
             family_details_Canvas.SetActive(false);
             asset_detail_canvas.SetActive(false);
             open_gamePlay_scen=true;
-            // A stored sound_on_off of 0 unmutes the music and any other value mutes it.
-            if(PlayerPrefs.GetInt("sound_on_off")==0)
+            // A stored sound_on_off of 1 (sound on in the settings) unmutes the music and any other value mutes it.
+            if(PlayerPrefs.GetInt("sound_on_off")==1)
             {
                 background_sound.mute=false;
             }
