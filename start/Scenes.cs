@@ -99,12 +99,15 @@ public static class Scenes
 
     /// <summary>Objects the scripts find by tag: "Class.field" -> its tag (an active blank object, as the scene holds it).</summary>
     static readonly Dictionary<string, string> tagged = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" }
-        .Select(n => "Register.error_text_" + n).Concat(new[] { "Register.age_error_txt" }).ToDictionary(f => f, f => "reg_err_text");
+        .Select(n => "Register.error_text_" + n).Concat(new[] { "Register.age_error_txt" }).ToDictionary(f => f, f => "reg_err_text")
+        .Concat(new Dictionary<string, string> { { "Savedgames.savedgame_row", "saved_game_clone" }, { "Savedgames.heading_row", "saved_game_clone" } })
+        .ToDictionary(p => p.Key, p => p.Value);
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+        "Savedgames.savedgame_row", "Savedgames.heading_row",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -196,7 +199,7 @@ public static class Scenes
         {
             var f = field(h);
             if (f == null) continue;
-            var g = new GameObject(f.Item2.Name);
+            var g = f.Item2.GetValue(f.Item1) as GameObject ?? new GameObject(f.Item2.Name);
             g.transform.SetParent(f.Item1.transform, false);
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
