@@ -29,3 +29,22 @@ public class GameSceneTests
         Play.NoErrors();
     }
 }
+
+public class ExitGameTests
+{
+    [Fact]
+    public void Escape_in_game_asks_no_goes_back_and_yes_saves_and_quits()
+    {
+        Play.Profile();
+        Play.NewGame();
+        Play.Do("key Escape");
+        Assert.True(ExitGame.thisobj.exit_game_popUp.activeSelf);
+        Play.Do("call ExitGame.exit_game_popUp_no_btn");
+        Assert.False(ExitGame.thisobj.exit_game_popUp.activeSelf);
+        Assert.False(Application.quitRequested);
+        Play.Do("key Escape", "call ExitGame.exit_game_popUp_yes_btn");
+        Assert.True(Application.quitRequested);
+        Assert.Equal("0", Play.Row("select position_seconds from dp3_games where iddp3_games = " + PostJSON.thisObject.GAME_ID)["position_seconds"]);
+        Play.NoErrors();
+    }
+}
