@@ -83,21 +83,24 @@ public static class Scenes
         { "Forgotpwd.canvas_login", typeof(Login) }, { "Forgotpwd.canvas_forgotpwd", typeof(Forgotpwd) },
         { "Family_basic_info.family_basic_info_canvas", typeof(Family_basic_info) }, { "Family_basic_info.family_details_Canvas", typeof(familyDetails) },
         { "familyDetails.mainMenuCanvas", typeof(MainMenu) }, { "familyDetails.personal_info_canvas", typeof(persnal_info_) },
-        { "familyDetails.family_detail_profile_canvas", typeof(familyDetails) },
         { "MainMenu.selectYearAnsSeason_canvas", typeof(selectYearAndSeson) }, { "MainMenu.MainMenu_Canvas", typeof(MainMenu) },
         { "MainMenu.persnal_info_canvas", typeof(persnal_info_) }, { "MainMenu.savedgames_canvas", typeof(Savedgames) },
         { "MainMenu.settingCanvas", typeof(settings) }, { "selectYearAndSeson.selectYear_season_canvas", typeof(selectYearAndSeson) },
         { "selectYearAndSeson.AssetsdetailsForm", typeof(AssetsDetails) }, { "Savedgames.savedGameCanvas", typeof(Savedgames) },
         { "Savedgames.maninMenuCanvas", typeof(MainMenu) }, { "settings.settingCanvas", typeof(settings) }, { "settings.main_menuCanvas", typeof(MainMenu) },
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
-        { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
+        { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
         { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "persnal_info_.asset_adding_canvas", typeof(AssetsDetails) },
     };
 
-    /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
+    /// <summary>Objects the scene holds hidden at start: "Class.field" ("/Class.field": a screen of its own, not under the component; "Class.field=Other.field": the same object as that one).</summary>
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+        "familyDetails.ok_pop_up", "AssetsDetails.PopUpBox", "AssetsDetails.cancel_popup", "AssetsDetails.lacnt_popup", "AssetsDetails.from_view_popup",
+        "/persnal_info_.family_member_detail_canvas", "familyDetails.family_detail_profile_canvas=persnal_info_.family_member_detail_canvas",
+        "/persnal_info_.asset_profile_canvas", "/persnal_info_.add_reduce_cash_canvas", "/persnal_info_.asset_confirm_canvas", "/persnal_info_.msg_popup_canvas",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -124,7 +127,13 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "persnal_info_.asset_land_rows", new Shape(8, (g, i) => { AssetRow(g); new GameObject("plot_name").transform.SetParent(g.transform, false); }) },
+        { "persnal_info_.asset_others_rows", new Shape(8, (g, i) => AssetRow(g)) },
+        { "Newpostjson.familymember_details_row", new Shape(10, (g, i) => g.SetActive(false)) },
     };
+
+    /// <summary>A row of the profile's asset list: hidden, on the list's screen.</summary>
+    static void AssetRow(GameObject g) { g.SetActive(false); g.transform.SetParent(g.transform.parent.GetComponent<persnal_info_>().asset_profile_canvas.transform, false); }
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
     static readonly Dictionary<string, Shape> children = new Dictionary<string, Shape>
@@ -151,6 +160,16 @@ public static class Scenes
             var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
             return owner == null ? null : Tuple.Create(made[owner], owner.GetField(parts[1]));
         };
+        foreach (var h in hidden)
+        {
+            var f = field(h.TrimStart('/').Split('=')[0]);
+            if (f == null) continue;
+            if (h.Contains("=")) { var o = field(h.Split('=')[1]); f.Item2.SetValue(f.Item1, o.Item2.GetValue(o.Item1)); continue; }
+            var g = new GameObject(f.Item2.Name);
+            if (!h.StartsWith("/")) g.transform.SetParent(f.Item1.transform, false);
+            g.SetActive(false);
+            f.Item2.SetValue(f.Item1, g);
+        }
         foreach (var a in arrays)
         {
             var f = field(a.Key);
@@ -176,16 +195,24 @@ public static class Scenes
             for (int i = 0; i < c.Value.count; i++) Blank(typeof(GameObject), f.Item2.Name, holder.transform, c.Value.make, i);
             f.Item2.SetValue(f.Item1, holder);
         }
-        foreach (var h in hidden)
-        {
-            var f = field(h);
-            if (f == null) continue;
-            var g = new GameObject(f.Item2.Name);
-            g.transform.SetParent(f.Item1.transform, false);
-            g.SetActive(false);
-            f.Item2.SetValue(f.Item1, g);
-        }
+        foreach (var t in tagged)
+            foreach (var name in t.Key.Split('.')[1].Split(','))
+            {
+                var f = field(t.Key.Split('.')[0] + "." + name);
+                if (f == null) continue;
+                var g = new GameObject(name) { tag = t.Value };
+                g.transform.SetParent(f.Item1.transform, false);
+                f.Item2.SetValue(f.Item1, g);
+            }
     }
+
+    /// <summary>Objects the scripts find by their tag (the forms' error labels): "Class.field,field,..." -> the tag.</summary>
+    static readonly Dictionary<string, string> tagged = new Dictionary<string, string>
+    {
+        { "Family_basic_info.error_text_1,error_text_2,error_text_3,error_text_4,error_text_5,ru_err_txt,aadhar_err_txt", "fbi_err_text" },
+        { "familyDetails.error_text_1,error_text_2,error_text_3,error_text_4,error_text_5", "fd_err_text" },
+        { "AssetsDetails.cash_value_err_txt,plotname_error_text,plot_area_err_txt,plot_value_err_txt,others_asset_err_txt,others_asset_name_err_txt,others_unit_err_txt,others_value_err_txt,pig_cnt_err_txt", "as_err_text" },
+    };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
     static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>

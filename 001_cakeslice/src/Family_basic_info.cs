@@ -140,11 +140,13 @@ public class Family_basic_info : MonoBehaviour
         else
         {
             // Outside first-time profile mode the member count cannot be edited. Cancel is
-            // re-enabled only for "profile_edit".
+            // re-enabled only for "profile_edit", where the saved values are filled in again now
+            // that the expense levels are listed.
             no_of_member.GetComponent<InputField>().readOnly = true;
             if (Newpostjson.thisObject.profile_game_flag == "profile_edit")
             {
                 cancel_btn.GetComponent<Button>().enabled = true;
+                Newpostjson.thisObject.familyBasicinfo_for_profile_From_server();
             }
         }
     }

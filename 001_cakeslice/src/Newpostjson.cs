@@ -192,7 +192,7 @@ public class Newpostjson : MonoBehaviour
         {
             profile_game_flag = "profile_edit";
 
-            Toggle[] toggle = persnal_info_.thisObject.f_b_i.family_head_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
+            Toggle[] toggle = persnal_info_.thisObject.f_b_i.family_head_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>(true);
             switch (dbquery["family_head_toggle"])
             {
                 case "0":
@@ -427,7 +427,7 @@ public class Newpostjson : MonoBehaviour
             string ownership = dbquery["ownership"];
             if (asset_type == "1")
             {
-                Toggle[] toggle = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
+                Toggle[] toggle = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>(true);
                 toggle[1].isOn = true;
                 AssetsDetails.thisObject.rad_val = "land";
                 AssetsDetails.thisObject.plot_name.GetComponent<InputField>().text = dbquery["asset_name"];
@@ -458,7 +458,7 @@ public class Newpostjson : MonoBehaviour
             }
             else
             {
-                Toggle[] toggle = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
+                Toggle[] toggle = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>(true);
                 toggle[2].isOn = true;
                 AssetsDetails.thisObject.rad_val = "others";
                 AssetsDetails.thisObject.others_asset_name.GetComponent<InputField>().text = dbquery["asset_name"];

@@ -160,6 +160,7 @@ public class familyDetails : MonoBehaviour                                      
         Dictionary<string, string> popup_msg1 = SqliteManager.thisObject.getrow("select p.message from dp1_popup_messages p where p.situation1 = 'select' and p.situation2 = 'select' and p.is_active = 1 and p.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "'");
         string query = "select e.iddp1_education education_id,ml.lang_text name from dp1_mastertable_language ml,dp1_education e where e.iddp1_education=ml.master_id and  ml.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "' and ml.master_table = 'education' and e.is_active = 1 ";
         edu_arr = SqliteManager.thisObject.getallrows(query);
+        options_.Clear();
 
         for (int i = 0; i < edu_arr.Count; i++)
         {
@@ -223,9 +224,8 @@ public class familyDetails : MonoBehaviour                                      
             }
 
             // Self, Spouse, Mother and Father can be stored only once, while list2 relations can
-            // repeat. For example, if Self and Son are stored, Except removes both and Concat plus
-            // Distinct adds Son back at the end.
-            final_arr = list1.Except(list3).Concat(list2).Distinct().ToList();
+            // repeat. The rest keep list1's order, the order the dropdown lists them in.
+            final_arr = list1.Where(r => !list3.Contains(r) || list2.Contains(r)).ToList();
         }
         else
         {
@@ -340,6 +340,7 @@ public class familyDetails : MonoBehaviour                                      
                 int retval = SqliteManager.thisObject.insertquery(sql1);
                 if (retval > 0)
                 {
+                    thisObject.ok_pop_up.SetActive(true);
                 }
                 else
                 {

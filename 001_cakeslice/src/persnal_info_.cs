@@ -173,7 +173,7 @@ public class persnal_info_ : MonoBehaviour
             tgs1[0].isOn = true;
             Toggle[] tgs2 = AssetsDetails.thisObject.plot_irrigation_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
             tgs2[0].isOn = true;
-            Toggle[] tgs3 = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
+            Toggle[] tgs3 = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>(true);
             // Index 1 of the main asset toggles is land and index 2 is others, as rad_val is set
             // to match; reordering the toggles breaks this.
             tgs3[1].isOn = true;
@@ -190,7 +190,7 @@ public class persnal_info_ : MonoBehaviour
             AssetsDetails.thisObject.others_asset_name.GetComponent<InputField>().text = string.Empty;
             AssetsDetails.thisObject.others_units.GetComponent<InputField>().text = string.Empty;
             AssetsDetails.thisObject.others_value.GetComponent<InputField>().text = string.Empty;
-            Toggle[] tgs3 = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
+            Toggle[] tgs3 = AssetsDetails.thisObject.main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>(true);
             tgs3[2].isOn = true;
             AssetsDetails.thisObject.rad_val = "others";
         }
