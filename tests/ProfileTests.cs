@@ -33,18 +33,18 @@ public class ProfileTests
     }
 
     static bool Shown(GameObject label) { return label.activeInHierarchy && label.GetComponent<Text>().enabled; }
-    static string Input(GameObject field) { return field.GetComponent<InputField>().text; }
+    static string Typed(GameObject field) { return field.GetComponent<InputField>().text; }
 
     [Fact]
     public void Basic_info_head_toggle_and_expenses_fill_in_and_an_empty_form_shows_each_error()
     {
         LogIn();
         var f = Family_basic_info.thisObject;
-        Assert.Equal("Ravi", Input(f.familyHead));
+        Assert.Equal("Ravi", Typed(f.familyHead));
         Play.Do("tick Family_basic_info.family_head_toggle.Not_head on", "call Family_basic_info.head_toggle",
             "type Family_basic_info.no_of_member 4", "pick Family_basic_info.asc 2", "call Family_basic_info.calc_monthly_expenses");
-        Assert.Equal("", Input(f.familyHead));
-        Assert.Equal("3200 - 3600", Input(f.monthly_expenses));
+        Assert.Equal("", Typed(f.familyHead));
+        Assert.Equal("3200 - 3600", Typed(f.monthly_expenses));
         Play.Do("type Family_basic_info.no_of_member", "pick Family_basic_info.asc 0", "type Family_basic_info.aadhar 12345", "call Family_basic_info.submitbutton");
         Assert.All(new[] { f.error_text_1, f.error_text_2, f.error_text_3, f.error_text_4, f.ru_err_txt, f.aadhar_err_txt }, e => Assert.True(Shown(e), e.name));
         Assert.False(f.ok_pop_up.activeSelf);
@@ -59,7 +59,7 @@ public class ProfileTests
         BasicInfo("3");
         var d = familyDetails.thisObject;
         Play.Do("pick familyDetails.relation Self", "call familyDetails.relation_onchange");
-        Assert.Equal(new[] { "Ravi", "30", "lbl_male" }, new[] { Input(d.name), Input(d.dob), d.self_gender.GetComponent<Text>().text });
+        Assert.Equal(new[] { "Ravi", "30", "lbl_male" }, new[] { Typed(d.name), Typed(d.dob), d.self_gender.GetComponent<Text>().text });
         Play.Do("pick familyDetails.education 1", "call familyDetails.savebutton", "call familyDetails.btn_ok",
             "pick familyDetails.relation Son", "call familyDetails.relation_onchange", "type familyDetails.name Raju", "type familyDetails.dob 8",
             "pick familyDetails.education 2", "call familyDetails.savebutton", "call familyDetails.btn_ok",
@@ -132,7 +132,7 @@ public class ProfileTests
         Play.Profile();
         Play.Do("call MainMenu.persnal_info", "call persnal_info_.family_membersDetails",
             "call persnal_info_.fm_edit Newpostjson.familymember_details_row.1.child 0.child 1");
-        Assert.Equal("Sita", Input(familyDetails.thisObject.name));
+        Assert.Equal("Sita", Typed(familyDetails.thisObject.name));
         Assert.Equal(5, familyDetails.thisObject.education.GetComponent<Dropdown>().options.Count);
         Play.Do("type familyDetails.name Sita Devi", "call familyDetails.savebutton");
         Assert.True(familyDetails.thisObject.ok_pop_up.activeSelf);
@@ -150,7 +150,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void Personal_info_adds_edits_and_deletes_sheds_renumbering_them_and_adds_or_reduces_cash()
+    public void Personal_info_adds_edits_and_deletes_sheds_renumbering_them_adds_or_reduces_cash_and_adds_an_other_asset()
     {
         Play.Profile();
         Play.Do("call MainMenu.persnal_info", "call persnal_info_.assetDetails", "call persnal_info_.asset_add land",
@@ -167,6 +167,10 @@ public class ProfileTests
         Assert.True(persnal_info_.thisObject.add_reduce_cash_canvas.activeSelf);
         Play.Do("type persnal_info_.add_reduce_cash_canvas 5000", "call persnal_info_.save_add_reduce_cash persnal_info_.add_reduce_cash_canvas");
         Assert.Equal("15,000", persnal_info_.thisObject.cash_amt.GetComponent<Text>().text);
+        Play.Do("call persnal_info_.asset_add other", "pick AssetsDetails.others_asset 1", "call AssetsDetails.show_unitsName_Land_irrigatedOrNot",
+            "type AssetsDetails.others_asset_name Ring", "type AssetsDetails.others_units 2", "type AssetsDetails.others_value 30000", "call AssetsDetails.submit_button");
+        Assert.Equal("Grams", AssetsDetails.thisObject.UnitNameText.GetComponent<Text>().text);
+        Assert.Equal("Ring", Play.Row("select asset_name from dp2_profile_asset where iddp1_asset = 2")["asset_name"]);
         Play.NoErrors();
     }
 }
