@@ -5,13 +5,6 @@ using Xunit;
 
 public class AccountTests
 {
-    static GameServer.Server Server()
-    {
-        var s = new GameServer.Server(0, Path.Combine(Path.GetTempPath(), "gs-" + Path.GetRandomFileName() + ".json"));
-        s.Start();
-        return s;
-    }
-
     static void FillRegister(string user, string email, string mobile)
     {
         Play.Do("call HomePage.HomePage_regristerButton",
@@ -38,7 +31,7 @@ public class AccountTests
     [Fact]
     public void Register_stores_the_player_under_the_servers_id_and_refuses_a_taken_username()
     {
-        var server = Server();
+        var server = Play.Server();
         try
         {
             Play.Open("http://127.0.0.1:" + server.Port);
@@ -143,7 +136,7 @@ public class AccountTests
     [Fact]
     public void Login_on_a_fresh_machine_downloads_the_player_or_says_there_is_no_internet()
     {
-        var server = Server();
+        var server = Play.Server();
         try
         {
             Play.Open("http://127.0.0.1:" + server.Port);

@@ -18,6 +18,14 @@ static class Play
         Program.Open(Dir);
     }
 
+    /// <summary>The game server stand-in on a free port, with a data file of its own.</summary>
+    public static GameServer.Server Server()
+    {
+        var s = new GameServer.Server(0, Path.Combine(Path.GetTempPath(), "gs-" + Path.GetRandomFileName() + ".json"));
+        s.Start();
+        return s;
+    }
+
     /// <summary>Runs the start's commands in order; a command the start cannot do fails the test.</summary>
     public static string Do(params string[] commands)
     {

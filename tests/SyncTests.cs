@@ -5,19 +5,12 @@ using Xunit;
 
 public class SyncTests
 {
-    static GameServer.Server Server()
-    {
-        var s = new GameServer.Server(0, Path.Combine(Path.GetTempPath(), "gs-" + Path.GetRandomFileName() + ".json"));
-        s.Start();
-        return s;
-    }
-
     static string SyncMessage() { return MainMenu.thisObject.sync_popup.transform.GetChild(2).GetComponent<Text>().text; }
 
     [Fact]
     public void Sync_uploads_every_table_and_stamps_the_offline_point()
     {
-        var server = Server();
+        var server = Play.Server();
         try
         {
             Play.Profile("http://127.0.0.1:" + server.Port);
@@ -36,7 +29,7 @@ public class SyncTests
     [Fact]
     public void Sync_and_delete_empties_the_device_and_a_new_login_brings_the_rows_back()
     {
-        var server = Server();
+        var server = Play.Server();
         try
         {
             Play.Profile("http://127.0.0.1:" + server.Port);
@@ -67,7 +60,7 @@ public class SyncTests
         Assert.Equal("no_internet", SyncMessage());
         Assert.Equal("1", Play.Row("select count(*) c from dp2_players")["c"]);
 
-        var server = Server();
+        var server = Play.Server();
         try
         {
             Directory.CreateDirectory(server.DataFile + ".tmp"); // the server cannot store rows: it answers status "0"
