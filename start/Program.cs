@@ -61,7 +61,8 @@ public static class Program
   wait SECONDS / frames N     let game time pass
   key KEYCODE                 press a key for one frame (e.g. Escape, Return)
   show [all]                  print the active objects with their texts (all: hidden ones too)
-  get Class.field             print a field's value (Class.field.child or .N reach a child or an item)
+  get Class.field             print a field's value (Class.field.child, .N, .Property or .Component reach further;
+                              an engine static too, e.g. Screen.orientation)
   log                         print the whole log
   scene / quit";
 
@@ -115,15 +116,19 @@ public static class Program
     {
         var dot = path.IndexOf('.');
         if (dot < 0) throw new ArgumentException("write Class.field");
-        var owner = Component(path.Substring(0, dot));
-        object v = owner;
+        var st = typeof(Engine).Assembly.GetType("UnityEngine." + path.Substring(0, dot));
+        if (st != null && !(st.IsAbstract && st.IsSealed)) st = null;
+        object v = st != null ? null : Component(path.Substring(0, dot));
         foreach (var name in path.Substring(dot + 1).Split('.'))
         {
+            if (st != null) { v = (object)st.GetProperty(name)?.GetValue(null) ?? st.GetField(name)?.GetValue(null); st = null; continue; }
             if (int.TryParse(name, out var i) && v is Array arr) { v = arr.GetValue(i); continue; }
             if (int.TryParse(name, out var j) && v is System.Collections.IList list) { v = list[j]; continue; }
             var f = v.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             var t = (v as GameObject)?.transform ?? (v as Component)?.transform;
             if (f == null && t != null && t.Cast<Transform>().Any(c => c.name == name)) { v = t.Cast<Transform>().First(c => c.name == name).gameObject; continue; }
+            if (f == null && v.GetType().GetProperty(name) is PropertyInfo p) { v = p.GetValue(v); continue; }
+            if (f == null && t != null && t.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == name) is Component k) { v = k; continue; }
             if (f == null) throw new ArgumentException("no field or child " + name + " on " + v.GetType().Name);
             v = f.GetValue(f.IsStatic ? null : v);
         }

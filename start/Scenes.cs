@@ -51,6 +51,7 @@ public static class Scenes
         typeof(LanguageMarketPanel), typeof(LanguagePigSelection), typeof(LanguagePlayerProfilePanel), typeof(LanguageRepayPanel),
         typeof(LanguageReturnDashboard), typeof(LanguageScoreBoard), typeof(LanguageUserProDashboard), typeof(LanguageButtonsOfPopUps),
         typeof(LanguageDynamicButtons), typeof(LanguagePlaceholderTextsOfIF), typeof(Clock_),
+        typeof(PigMovement), typeof(pig_walking), typeof(pig_tag),
     };
 
     /// <summary>Screens whose OnEnable reads the database or draws a panel: they start hidden, as in the scenes.</summary>
@@ -92,18 +93,22 @@ public static class Scenes
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
         { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
         { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "IntilizationOfGameObjecttoJson.movieplayerObj", typeof(MovieTexturePlayer) }, { "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack", typeof(MovieTexturePlayer) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+        "Farmer_movement.dialouge_box", "SelectFamilyButton.selected_family_member",
+        "IntilizationOfGameObjecttoJson.lesson_gameboard", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
     };
 
-    /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
+    /// <summary>Components whose script reads its parent (its name, or a field it holds): the parent the scene gives them.</summary>
     static readonly Dictionary<Type, string> parents = new Dictionary<Type, string>
     {
         { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
+        { typeof(MakeTextEmpty), "InputField" },
     };
 
     /// <summary>What a blank element of an indexed array needs: its name, tag or components.</summary>
@@ -124,6 +129,8 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "ShedDirtManager.shedDirtObj", new Shape(8, (g, i) => { for (int d = 0; d < 14; d++) { var dirt = new GameObject("dirt " + d); dirt.transform.SetParent(g.transform, false); dirt.SetActive(false); } }) },
+        { "cultivationScript_togrowCrps.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 3; k++) { var p = new GameObject("spawn " + k); p.transform.SetParent(g.transform, false); p.transform.position = new Vector3(2 * k, 0, 5 * i); } }) },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
@@ -155,7 +162,7 @@ public static class Scenes
         {
             var f = field(a.Key);
             if (f == null) continue;
-            var et = f.Item2.FieldType.GetElementType();
+            var et = f.Item2.FieldType.GetElementType() ?? f.Item2.FieldType.GetGenericArguments()[0];
             Array arr;
             if (a.Value is string same && same.StartsWith("=")) { var o = field(same.Substring(1)); if (o == null) continue; arr = (Array)o.Item2.GetValue(o.Item1); }
             else if (a.Value is Array values) arr = (Array)values.Clone();
@@ -165,7 +172,7 @@ public static class Scenes
                 arr = Array.CreateInstance(et, shape.count);
                 for (int i = 0; i < shape.count; i++) arr.SetValue(Blank(et, f.Item2.Name, f.Item1.transform, shape.make, i), i);
             }
-            f.Item2.SetValue(f.Item1, arr);
+            f.Item2.SetValue(f.Item1, f.Item2.FieldType.IsArray ? arr : Activator.CreateInstance(f.Item2.FieldType, arr));
         }
         foreach (var c in children)
         {
@@ -185,7 +192,28 @@ public static class Scenes
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
         }
+        foreach (var v in values)
+        {
+            var parts = v.Key.Split('.');
+            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
+            var f = owner?.GetField(parts[1], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            if (f == null) continue;
+            var val = v.Value;
+            if (val is Vector3 at) { var g = new GameObject(f.Name); g.transform.position = at; val = f.FieldType == typeof(GameObject) ? (object)g : g.transform; }
+            f.SetValue(made[owner], val);
+        }
     }
+
+    /// <summary>Values the scene sets on a field: a number or a flag; for an object field, a place (an object of its own standing there).</summary>
+    static readonly Dictionary<string, object> values = new Dictionary<string, object>
+    {
+        { "pig_walking.one_80_roation_flag", true }, { "pig_walking.flag_1", true },
+        { "character_movement.speed", 2f }, { "character_movement.target1", new Vector3(4, 0, 0) }, { "character_movement.target2", new Vector3(-4, 0, 0) },
+        { "Farmer_movement.speed", 2f }, { "Farmer_movement.target", new Vector3(3, 0, 0) },
+        { "SelectFamilyButton.speed", 2f }, { "SelectFamilyButton.target", new Vector3(0, 0, 3) },
+        { "SmoothFollow.target", new Vector3(0, 0, 20) }, { "SmoothFollow.rotationDamping", 2f }, { "SmoothFollow.heightDamping", 2f },
+        { "MoveTo.goal", new Vector3(10, 0, 5) }, { "disable_gud_pratice_images.imageDisable_flag", true },
+    };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
     static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>

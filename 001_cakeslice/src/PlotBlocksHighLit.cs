@@ -30,6 +30,7 @@ public class PlotBlocksHighLit : MonoBehaviour
     public void highLit_thePlot_side_blocks(GameObject[]   Plot_side_blocks)
     {
         deactivatelineFromAllPlots();
+        landSelected = true;
     }
 
     public void deactivatelineFromAllPlots()

@@ -21,7 +21,7 @@ public class DatePickerLayout : MonoBehaviour
         int n = this is WeekDayLayout ? 7 : this is DayPickerLayout ? 42 : 12;
         for (int i = 0; i < n; i++)
         {
-            var cell = new GameObject("Cell " + i);
+            var cell = new GameObject("Cell" + i);
             cell.transform.SetParent(transform, false);
             cell.AddComponent<Image>();
             var button = cell.AddComponent<Button>();
@@ -68,7 +68,7 @@ public class DayPickerLayout : DatePickerLayout
 
 /// <summary>
 /// The picker: a day view (with the week-day header), a month view and a year view. Picking a year
-/// or a month zooms back out towards the days; Shrink closes the views.
+/// or a month zooms back out towards the days; the arrows page; Shrink closes the views.
 /// </summary>
 public class Calendar : MonoBehaviour
 {
@@ -132,6 +132,14 @@ public class Calendar : MonoBehaviour
     {
         shown = shown == yearLayout ? (DatePickerLayout)monthLayout : dayLayout;
         Refresh();
+    }
+
+    /// <summary>The header's arrows: the page before or after (a month of days, a year of months, the years shown).</summary>
+    public void Previous() { Page(-1); }
+    public void Next() { Page(1); }
+    void Page(int d)
+    {
+        SelectedDate = shown == dayLayout ? selected.AddMonths(d) : selected.AddYears(shown == monthLayout ? d : d * yearLayout.getNumberOfCells());
     }
 
     /// <summary>Closes the views back to the days of the picked month.</summary>

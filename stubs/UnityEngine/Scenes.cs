@@ -194,7 +194,7 @@ namespace UnityEngine
         public bool enabled = true;
         public Material material = new Material();
         public Material sharedMaterial { get { return material; } set { material = value; } }
-        public Material[] materials = new Material[0];
+        public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
         public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
     }
     public class MeshRenderer : Renderer { }
