@@ -129,8 +129,8 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
-        { "ShedDirtManager.shedDirtObj", new Shape(8, (g, i) => { for (int d = 0; d < 14; d++) { var dirt = new GameObject("dirt " + d); dirt.transform.SetParent(g.transform, false); dirt.SetActive(false); } }) },
-        { "cultivationScript_togrowCrps.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 3; k++) { var p = new GameObject("spawn " + k); p.transform.SetParent(g.transform, false); p.transform.position = new Vector3(2 * k, 0, 5 * i); } }) },
+        { "ShedDirtManager.shedDirtObj", new Shape(8, (g, i) => { for (int d = 0; d < 14; d++) { var dirt = new GameObject("dirt" + d); dirt.transform.SetParent(g.transform, false); dirt.SetActive(false); } }) },
+        { "cultivationScript_togrowCrps.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 3; k++) { var p = new GameObject("spawn" + k); p.transform.SetParent(g.transform, false); p.transform.position = new Vector3(2 * k, 0, 5 * i); } }) },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
@@ -213,6 +213,7 @@ public static class Scenes
         { "SelectFamilyButton.speed", 2f }, { "SelectFamilyButton.target", new Vector3(0, 0, 3) },
         { "SmoothFollow.target", new Vector3(0, 0, 20) }, { "SmoothFollow.rotationDamping", 2f }, { "SmoothFollow.heightDamping", 2f },
         { "MoveTo.goal", new Vector3(10, 0, 5) }, { "disable_gud_pratice_images.imageDisable_flag", true },
+        { "HandShowAndHideScript.tutorialName", "buttons_des" }, { "HandShowAndHideScript.cntrValue", 0 },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
