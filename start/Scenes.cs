@@ -69,6 +69,7 @@ public static class Scenes
         typeof(LanguageInsurancePanel), typeof(LanguageLoanDashboard), typeof(LanguageLoanPanel), typeof(LanguageMarketPanel),
         typeof(LanguagePigSelection), typeof(LanguagePlayerProfilePanel), typeof(LanguageRepayPanel), typeof(LanguageReturnDashboard),
         typeof(LanguageScoreBoard), typeof(LanguageUserProDashboard),
+        typeof(AddPlotsInPlotDisplyList), typeof(ExternalAttacks), typeof(Cropharvesting),
     };
 
     /// <summary>Serialized fields that point at another screen of the scene: "Class.field" -> that screen's component.</summary>
@@ -92,18 +93,36 @@ public static class Scenes
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
         { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
         { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.plotSelectioList", typeof(AddPlotsInPlotDisplyList) }, { "AddPlotsInPlotDisplyList.PlotList", typeof(AddPlotsInPlotDisplyList) },
+        { "IntilizationOfGameObjecttoJson.pig_count_popup_at_planing", typeof(pig_count_popup) },
+        { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
+        { "IntilizationOfGameObjecttoJson.cultivationgameBoard", typeof(DisplayTextInCultivationGameBoard) },
+        { "IntilizationOfGameObjecttoJson.ExternalAttackeObject", typeof(ExternalAttacks) }, { "IntilizationOfGameObjecttoJson.clock", typeof(Clock_) },
+        { "IntilizationOfGameObjecttoJson.movieplayerObj", typeof(MovieTexturePlayer) }, { "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack", typeof(MovieTexturePlayer) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+        "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
+        "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
+        "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
+        "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
     static readonly Dictionary<Type, string> parents = new Dictionary<Type, string>
     {
         { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
+    };
+
+    /// <summary>Components whose script reaches its own children by index: the blank children the scene gives them first.</summary>
+    static readonly Dictionary<Type, int> ownChildren = new Dictionary<Type, int>
+    {
+        { typeof(CropPlanning), 2 },
     };
 
     /// <summary>What a blank element of an indexed array needs: its name, tag or components.</summary>
@@ -114,7 +133,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Arrays the scripts index: "Class.field" -> a count of blank elements, a Shape, the values, or
+    /// Arrays (and lists) the scripts index: "Class.field" -> a count of blank elements, a Shape, the values, or
     /// "=Class.field" for the same elements as another script's array.
     /// </summary>
     static readonly Dictionary<string, object> arrays = new Dictionary<string, object>
@@ -124,6 +143,17 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "dialouges.maninscreenUI_btns", 11 }, { "dialouges.nrmlSprite", 11 }, { "dialouges.hilitSprite", 11 },
+        { "AddPlotsInPlotDisplyList.plotsObject", "=IntilizationOfGameObjecttoJson.Plots" },
+        { "AddPlotsInPlotDisplyList.main_plots_object", new Shape(8, (g, i) => g.SetActive(false)) },
+        { "GudPratice.flags", Enumerable.Repeat(true, 8).ToArray() }, { "ExternalAttacks.flags", Enumerable.Repeat(true, 8).ToArray() },
+        { "Cultivation.avg_weight_sheds", 8 }, { "Cultivation.num_of_pig_cnt_per_sheds", 8 }, { "Cultivation.shed_image", 8 },
+        { "Cultivation.plots_crops_parents", new Shape(8, (g, i) => { g.AddComponent<Cropharvesting>(); g.SetActive(false); }) },
+        { "ExternalAttacks.pigharvest", "=Cultivation.plots_crops_parents" }, { "ExternalAttacks.rot_value", new[] { 90, 270 } },
+        { "IntilizationOfGameObjecttoJson.mv_Procurement", 3 }, { "IntilizationOfGameObjecttoJson.mv_Feeding", 8 }, { "IntilizationOfGameObjecttoJson.mv_Vaccine", 7 },
+        { "IntilizationOfGameObjecttoJson.mv_Medicine", 4 }, { "IntilizationOfGameObjecttoJson.mv_cleaning", 4 }, { "IntilizationOfGameObjecttoJson.mv_harvesting", 3 },
+        { "ShedDirtManager.shedDirtObj", 8 },
+        { "Cultivation.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 15; k++) new GameObject("spawn " + k).transform.SetParent(g.transform, false); }) },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
@@ -155,9 +185,20 @@ public static class Scenes
         {
             var f = field(a.Key);
             if (f == null) continue;
-            var et = f.Item2.FieldType.GetElementType();
+            var et = f.Item2.FieldType.GetElementType() ?? f.Item2.FieldType.GetGenericArguments()[0];
             Array arr;
-            if (a.Value is string same && same.StartsWith("=")) { var o = field(same.Substring(1)); if (o == null) continue; arr = (Array)o.Item2.GetValue(o.Item1); }
+            if (a.Value is string same && same.StartsWith("="))
+            {
+                var o = field(same.Substring(1));
+                if (o == null) continue;
+                var src = (Array)o.Item2.GetValue(o.Item1);
+                arr = Array.CreateInstance(et, src.Length);
+                for (int i = 0; i < src.Length; i++)
+                {
+                    var g = src.GetValue(i) as GameObject ?? ((Component)src.GetValue(i)).gameObject;
+                    arr.SetValue(et == typeof(GameObject) ? g : (object)g.GetComponent(et), i);
+                }
+            }
             else if (a.Value is Array values) arr = (Array)values.Clone();
             else
             {
@@ -165,7 +206,7 @@ public static class Scenes
                 arr = Array.CreateInstance(et, shape.count);
                 for (int i = 0; i < shape.count; i++) arr.SetValue(Blank(et, f.Item2.Name, f.Item1.transform, shape.make, i), i);
             }
-            f.Item2.SetValue(f.Item1, arr);
+            f.Item2.SetValue(f.Item1, f.Item2.FieldType.IsArray ? arr : Activator.CreateInstance(f.Item2.FieldType, arr));
         }
         foreach (var c in children)
         {
@@ -180,12 +221,30 @@ public static class Scenes
         {
             var f = field(h);
             if (f == null) continue;
-            var g = new GameObject(f.Item2.Name);
+            var g = f.Item2.GetValue(f.Item1) as GameObject ?? new GameObject(f.Item2.Name);
             g.transform.SetParent(f.Item1.transform, false);
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
         }
+        foreach (var m in same)
+        {
+            var parts = m.Key.Split('.');
+            var f = field(parts[0] + "." + parts[1]);
+            var o = field(m.Value);
+            if (f == null || o == null) continue;
+            var g = (GameObject)o.Item2.GetValue(o.Item1);
+            var t = parts.Length > 2 ? f.Item2.FieldType.GetElementType() : f.Item2.FieldType;
+            var v = t == typeof(GameObject) ? (object)g : g.GetComponent(t) ?? g.AddComponent(t);
+            if (parts.Length > 2) ((Array)f.Item2.GetValue(f.Item1)).SetValue(v, int.Parse(parts[2])); else f.Item2.SetValue(f.Item1, v);
+        }
     }
+
+    /// <summary>Fields (or "Class.field.N" array items) that hold the same object as another field, or that object's component.</summary>
+    static readonly Dictionary<string, string> same = new Dictionary<string, string>
+    {
+        { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
+    };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
     static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>
@@ -212,6 +271,7 @@ public static class Scenes
             var g = new GameObject(t.Name);
             if (parents.ContainsKey(t)) g.transform.SetParent(new GameObject(parents[t]).transform, false);
             if (inactive.Contains(t)) g.SetActive(false);
+            if (ownChildren.ContainsKey(t)) for (int i = 0; i < ownChildren[t]; i++) new GameObject("child " + i).transform.SetParent(g.transform, false);
             made[t] = g.AddComponent(t);
         }
         foreach (var link in links)

@@ -14,6 +14,13 @@ static class Play
     public static void Open(string serverUrl = null)
     {
         UnityEngine.Networking.UnityWebRequest.ServerUrl = serverUrl;
+        // Each test is a fresh launch of the game: its scripts' static fields as at start.
+        foreach (var t in typeof(PostJSON).Assembly.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.ContainsGenericParameters))
+        {
+            foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            t.TypeInitializer?.Invoke(null, null);
+        }
         Dir = Path.Combine(Path.GetTempPath(), "play-" + Path.GetRandomFileName());
         Program.Open(Dir);
     }
@@ -68,6 +75,31 @@ static class Play
     {
         Do("call MainMenu.NewgameButton", "call selectYearAndSeson.Ok_button", "wait 1");
         Assert.Equal("fattening_scene", Do("scene"));
+    }
+
+    /// <summary>In the game scene: the guide closed, Shed 1 planned for the given Desi pigs and the plan saved.</summary>
+    public static void Plan(int pigs = 1)
+    {
+        Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
+           "pick AddPlotsInPlotDisplyList.PlotList 1", "call AddPlotsInPlotDisplyList.particular_plot_id",
+           "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt " + pigs,
+           "call pig_count_popup.pig_count_input", "call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning",
+           "call CropPlanning.saveCropPlan_Yes_button");
+    }
+
+    /// <summary>A player's new game with Shed 1 planned and fattening started (one pig fits the cash; two ask for a loan instead), the guide closed.</summary>
+    public static void StartFattening(int pigs = 1)
+    {
+        Profile();
+        NewGame();
+        Plan(pigs);
+        Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call close_dialouges.clse_dialouge_box");
+    }
+
+    /// <summary>A good practice from its button: the form saved with its rows as given, the video played and the success popup closed.</summary>
+    public static void Practice(string button)
+    {
+        Do("call GudPratice." + button, "call GudPratice.goodPratice_save_Button", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
     }
 
     public static System.Collections.Generic.Dictionary<string, string> Row(string sql) { return SqliteManager.thisObject.getrow(sql); }

@@ -58,7 +58,6 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 		// Value v in 1..N selects asset_name[v-1]; with three sheds, value 2 is asset_name[1].
 		if (gameObject.GetComponent<Dropdown>().value > 0 && gameObject.GetComponent<Dropdown>().value <= PostJSON.thisObject.asset_name.Length) {
 			plotName = PostJSON.thisObject.asset_name[gameObject.GetComponent<Dropdown>().value-1];
-			RayCasting_to_Land.thisGameObject.Land_info_withStars(plotName);
 			// Matching is by exact shed name, not by dropdown position, so "Shed 3" always uses
 			// plotsObject[2] and per-shed index 2 wherever it appears in the list.
 			if (PostJSON.thisObject.asset_name[gameObject.GetComponent<Dropdown>().value-1] == "Shed 1") {
@@ -225,6 +224,8 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
         			CropManager.thisObject.plotStausWithCrop("Plot_8",plotsObject[7]);
 		        }
 			}
+			IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed_indx = index;
+			RayCasting_to_Land.thisGameObject.Land_info_withStars(plotName.Replace("Shed", "Plot"));
 					
 				} else if (gameObject.GetComponent<Dropdown>().value > PostJSON.thisObject.asset_name.Length) {
 					// Counts the sheds switched on in Start; that count sizes the Land arrays

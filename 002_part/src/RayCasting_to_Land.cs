@@ -395,13 +395,13 @@ public class RayCasting_to_Land : MonoBehaviour {
             // request is sent.
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[0];
             // A Mapped_crp_ID of "-1" means no crop is mapped to this plot. In that case no
-            // request is sent, and CROPI_ID keeps the value from whichever plot was selected
+            // request is sent, and PIG_TYPE_ID keeps the value from whichever plot or pig was picked
             // before.
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[0].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                // CROPI_ID has to be assigned before the request, because the request reads the
+                // PIG_TYPE_ID has to be assigned before the request, because the request reads the
                 // IDs stored on PostJSON rather than taking arguments.
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[0].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[0].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -414,7 +414,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[1];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[1].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[1].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[1].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -427,7 +427,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[2];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[2].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[2].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[2].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -440,7 +440,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[3];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[3].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[3].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[3].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -453,7 +453,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[4];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[4].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[4].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[4].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -466,7 +466,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[5];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[5].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[5].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[5].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -479,7 +479,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[6];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[6].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[6].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[6].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
@@ -492,7 +492,7 @@ public class RayCasting_to_Land : MonoBehaviour {
             PostJSON.thisObject.ASSET_ID = PostJSON.thisObject.Plot_asset_id[7];
             if (IntilizationOfGameObjecttoJson.thiobject.Plots[7].GetComponent<CropPlanId>().Mapped_crp_ID != "-1")
             {
-                PostJSON.thisObject.CROPI_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[7].GetComponent<CropPlanId>().Mapped_crp_ID;
+                PostJSON.thisObject.PIG_TYPE_ID = IntilizationOfGameObjecttoJson.thiobject.Plots[7].GetComponent<CropPlanId>().Mapped_crp_ID;
 
                 PostJSON.thisObject.get_CropPlan_fromServer();
             }
