@@ -120,4 +120,31 @@ public class FatteningTests
         Assert.Equal("fattening", Play.Row("select game_status from dp3_games")["game_status"]);
         Play.NoErrors();
     }
+
+    [Fact]
+    public void Clock_turns_a_month_charging_the_consumption_and_a_new_year_after_December()
+    {
+        Play.Profile();
+        Play.Do("call MainMenu.NewgameButton", "pick selectYearAndSeson.selectseason 9", "call selectYearAndSeson.Ok_button", "wait 1");
+        Play.Plan();
+        Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call close_dialouges.clse_dialouge_box");
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Practice("gud_pratices_Vaccine_btn");
+        Play.Practice("gud_pratices_Feeding_btn");
+        const string q = "select g.cash_available, g.iddp1_fin_yr, c.emx from dp3_games g join dp3_player_consumption c on c.iddp3_games = g.iddp3_games";
+        var before = Play.Row(q);
+        Play.Do("call Insurance.ask_for_insurance_pop_no_btn", "wait 20");
+        Assert.Equal(0, Clock_.thisGameObject.curent_month);
+        Assert.Equal(12, Clock_.thisGameObject.mnth_cntr);
+        Assert.Equal(before, Play.Row(q));
+        Play.Do("wait 20");
+        var after = Play.Row(q);
+        Assert.Equal(1, Clock_.thisGameObject.mnth_cntr);
+        Assert.Equal((int.Parse(before["iddp1_fin_yr"]) + 1).ToString(), after["iddp1_fin_yr"]);
+        Assert.Equal(after["iddp1_fin_yr"], PlayerPrefs.GetString("year_id"));
+        float month = float.Parse(after["emx"]) - float.Parse(before["emx"]);
+        Assert.True(month > 0);
+        Assert.Equal(float.Parse(before["cash_available"]) - month, float.Parse(after["cash_available"]));
+        Play.NoErrors();
+    }
 }
