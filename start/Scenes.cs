@@ -111,6 +111,12 @@ public static class Scenes
         "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
         "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
         "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack",
+        "IntilizationOfGameObjecttoJson.good_Pratices_Form", "IntilizationOfGameObjecttoJson.goodpraticesSuccessfully_PopUp", "GudPratice.erroTxt",
+        "IntilizationOfGameObjecttoJson.no_feed_r_vacin_r_med_popup", "IntilizationOfGameObjecttoJson.no_medication_to_apply_popup",
+        "IntilizationOfGameObjecttoJson.feedrepeat_popup", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
+        "IntilizationOfGameObjecttoJson.InsuranceForm", "IntilizationOfGameObjecttoJson.Insurance_policy_canvas", "IntilizationOfGameObjecttoJson.insuranceSunccessfull_PopUp",
+        "IntilizationOfGameObjecttoJson.loan_n_insuranc_not_proceed_pop_UP", "IntilizationOfGameObjecttoJson.loan_n_insurance_err_txt",
+        "IntilizationOfGameObjecttoJson.insuranceClaim_pannel", "IntilizationOfGameObjecttoJson.claimNot_found_popup", "IntilizationOfGameObjecttoJson.claim_canvas_popup",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -119,10 +125,11 @@ public static class Scenes
         { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
     };
 
-    /// <summary>Components whose script reaches its own children by index: the blank children the scene gives them first.</summary>
-    static readonly Dictionary<Type, int> ownChildren = new Dictionary<Type, int>
+    /// <summary>Components whose script reaches its own children by index or name: the blank children the scene gives them first.</summary>
+    static readonly Dictionary<Type, string[]> ownChildren = new Dictionary<Type, string[]>
     {
-        { typeof(CropPlanning), 2 },
+        { typeof(CropPlanning), new[] { "icon", "hand" } },
+        { typeof(Insurancetext), Enumerable.Range(1, 20).Select(i => "topic_" + i).ToArray() },
     };
 
     /// <summary>What a blank element of an indexed array needs: its name, tag or components.</summary>
@@ -244,6 +251,7 @@ public static class Scenes
     {
         { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "close_btn.closBtn", "IntilizationOfGameObjecttoJson.insuranceClaim_pannel" },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
@@ -271,7 +279,7 @@ public static class Scenes
             var g = new GameObject(t.Name);
             if (parents.ContainsKey(t)) g.transform.SetParent(new GameObject(parents[t]).transform, false);
             if (inactive.Contains(t)) g.SetActive(false);
-            if (ownChildren.ContainsKey(t)) for (int i = 0; i < ownChildren[t]; i++) new GameObject("child " + i).transform.SetParent(g.transform, false);
+            if (ownChildren.ContainsKey(t)) foreach (var c in ownChildren[t]) new GameObject(c).transform.SetParent(g.transform, false);
             made[t] = g.AddComponent(t);
         }
         foreach (var link in links)

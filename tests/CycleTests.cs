@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs during a fattening cycle: good practices, external attacks, insurance and claims. Seeds fix the monthly draws.</summary>
+public class CycleTests
+{
+    static IntilizationOfGameObjecttoJson Igo { get { return IntilizationOfGameObjecttoJson.thiobject; } }
+    static float Cash() { return float.Parse(Play.Row("select cash_available from dp3_games")["cash_available"]); }
+    static string Count(string sql) { return Play.Row("select count(*) c from " + sql)["c"]; }
+
+    [Fact]
+    public void Procurement_names_and_places_the_pigs_feeding_grows_them_and_cleaning_cleans_the_shed()
+    {
+        Play.StartFattening();
+        Random.InitState(2);
+        Play.Do("call GudPratice.gud_pratices_Procurement_btn", "pick IntilizationOfGameObjecttoJson.good_Pratices_Form_Rows.0.6.2 2",
+            "call GudPratice.goodPratice_save_Button", "wait 3");
+        Assert.True(Igo.goodpraticesSuccessfully_PopUp.activeSelf);
+        Play.Do("call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
+        Assert.Equal("Rani 1", Cultivation.thisObject.plots_crops_parents[0].GetComponent<Cropharvesting>().crops[0].GetComponent<pig_tag>().pigName);
+        Assert.Equal("3", Play.Row("select pig_name from dp3_fattening")["pig_name"]);
+        Assert.Equal(2700, float.Parse(Play.Row("select amount from dp3_journal where iddp1_accounts = 23200")["amount"]));
+        Assert.Equal(16200, Cash());
+        Assert.True(Igo.ask_for_insurance_popUp.activeSelf);
+
+        Play.Practice("gud_pratices_Feeding_btn");
+        var pig = Play.Row("select weight, pig_age from dp3_fattening");
+        Assert.True(float.Parse(pig["weight"]) > 20);
+        Assert.Equal("3", pig["pig_age"]);
+        Assert.Equal(15570, Cash());
+        Play.Do("call GudPratice.gud_pratices_cleaning_btn", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
+        Assert.Equal("1", Count("dp8_notifications where description = 'Cleaning applied on Shed 1.'"));
+        Play.Do("call GudPratice.gud_pratices_Vaccine_btn");
+        Assert.True(Igo.good_Pratices_Form.activeSelf);
+        Play.Do("call GudPratice.gud_pratice_cancelbutton");
+        Assert.False(Igo.good_Pratices_Form.activeSelf);
+        Assert.Equal("0", Count("dp3_player_pop where iddp1_pop = 3"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Practices_refuse_before_procurement_with_no_row_ticked_a_second_feed_and_medicine_for_no_sick_pig()
+    {
+        Play.StartFattening();
+        Random.InitState(2);
+        foreach (var p in new[] { new[] { "Feeding", "no_feed" }, new[] { "Vaccine", "no_vaccine" }, new[] { "Medicine", "no_medicine" } })
+        {
+            Play.Do("call GudPratice.gud_pratices_" + p[0] + "_btn");
+            Assert.Equal(p[1], Igo.no_feed_r_vacin_r_med_popup_text.text);
+        }
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Do("call GudPratice.gud_pratices_Medicine_btn");
+        Assert.True(Igo.no_medication_to_apply_popup.activeSelf);
+        Play.Do("call GudPratice.no_medication_popup_ok_btn", "call GudPratice.gud_pratices_Vaccine_btn", "tick IntilizationOfGameObjecttoJson.gudpractice_main_chk off",
+            "call GudPratice.chk_all IntilizationOfGameObjecttoJson.gudpractice_main_chk", "call GudPratice.goodPratice_save_Button");
+        Assert.Equal("err_msg", GudPratice.thisObject.erroTxt.GetComponent<UnityEngine.UI.Text>().text);
+        Play.Do("call GudPratice.gud_pratice_cancelbutton");
+        Play.Practice("gud_pratices_Feeding_btn");
+        Play.Do("call GudPratice.gud_pratices_Feeding_btn");
+        Assert.True(Igo.feedrepeat_popup.activeSelf);
+        Assert.Equal("1", Count("dp3_player_pop where iddp1_pop = 2"));
+        Assert.Equal("0", Count("dp3_player_pop where iddp1_pop in (3, 4)"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Feed_reminder_opens_feeding_and_refusing_it_ends_the_cycle()
+    {
+        Play.StartFattening();
+        Random.InitState(2);
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Practice("gud_pratices_Vaccine_btn");
+        Play.Do("call Insurance.ask_for_insurance_pop_no_btn", "wait 34");
+        Assert.True(Igo.every_mnth_feedPopup.activeSelf);
+        Play.Do("call GudPratice.yes_btn_feed_your_apply_btn");
+        Assert.True(Igo.good_Pratices_Form.activeSelf);
+        Play.Do("call GudPratice.goodPratice_save_Button", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn", "wait 34");
+        Assert.Equal(1, Clock_.thisGameObject.curent_month);
+        Assert.True(Igo.every_mnth_feedPopup.activeSelf);
+        Play.Do("call GudPratice.no_btn_feed_your_apply_btn");
+        Assert.True(Igo.all_pigs_dead.activeSelf);
+        Assert.False(Igo.clock.activeSelf);
+        Assert.True(Igo.next_season_btn.activeSelf);
+        Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
+        Play.NoErrors();
+    }
+}
