@@ -84,4 +84,57 @@ public class CycleTests
         Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
         Play.NoErrors();
     }
+
+    [Fact]
+    public void A_sick_pig_is_cured_by_medicine_and_an_untreated_one_dies_ending_the_cycle()
+    {
+        Play.StartFattening();
+        Random.InitState(1);
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Practice("gud_pratices_Vaccine_btn");
+        Assert.True(ExternalAttacks.thisObject.external_attack_alert_sick_popup.activeSelf);
+        Assert.Equal("Moti 1 in Shed 1 is sick.", ExternalAttacks.thisObject.external_attack_alert_sick_popup_text.text);
+        Assert.True(Clock_.thisGameObject.stopTimeFlag);
+        Play.Do("call ExternalAttacks.sick_popup_ok_btn");
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        Play.Practice("gud_pratices_Medicine_btn");
+        Assert.Equal("1", Count("dp3_external_attacks where attack_type = 'sick' and is_medicated = 1"));
+
+        Play.StartFattening();
+        Random.InitState(1);
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Practice("gud_pratices_Vaccine_btn");
+        Play.Do("call ExternalAttacks.sick_popup_ok_btn");
+        Play.Practice("gud_pratices_Feeding_btn");
+        Play.Do("call Insurance.ask_for_insurance_pop_no_btn", "wait 40");
+        Assert.Equal("1", Count("dp3_external_attacks where attack_type = 'dead' and month = 2"));
+        Assert.True(Igo.all_pigs_dead.activeSelf);
+        Assert.True(Igo.next_season_btn.activeSelf);
+        Assert.True(Clock_.thisGameObject.stopTimeFlag);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void A_death_among_several_pigs_shows_the_dead_popup_and_its_shed_count()
+    {
+        Play.Profile();
+        SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed 2',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
+        Play.NewGame();
+        Play.Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
+            "pick AddPlotsInPlotDisplyList.PlotList 2", "call AddPlotsInPlotDisplyList.particular_plot_id",
+            "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt 2", "call pig_count_popup.pig_count_input",
+            "call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call CropPlanning.saveCropPlan_Yes_button");
+        SqliteManager.thisObject.insertquery("update dp3_games set cash_available = 40000");
+        Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call Cultivation.continue_button", "call close_dialouges.clse_dialouge_box");
+        Random.InitState(3);
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Do("call Insurance.ask_for_insurance_pop_no_btn");
+        Assert.True(ExternalAttacks.thisObject.external_attack_alert_dead_popup.activeSelf);
+        Assert.EndsWith(" in Shed 2 is dead.", ExternalAttacks.thisObject.external_attack_alert_dead_popup_text.text);
+        Assert.Equal("1", Cultivation.thisObject.num_of_pig_cnt_per_sheds[1].text);
+        Play.Do("call ExternalAttacks.dead_popup_ok_btn");
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
+        Play.NoErrors();
+    }
 }

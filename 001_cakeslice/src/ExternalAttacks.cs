@@ -648,9 +648,9 @@ public class ExternalAttacks : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the leftover pig count for each shed named by the server. The count is taken by shed
-    /// number, not by list position: "Shed 3" always reads extrnal_atk_left_over_pig_cnt[2]. That
-    /// array therefore needs 8 entries whenever shed 8 can appear, even if fewer sheds are listed.
+    /// Writes the leftover pig count for each shed named by the server. The count sits at the same
+    /// list position as the shed name; the shed name picks the board text, e.g. "Shed 3" writes
+    /// num_of_pig_cnt_per_sheds[2].
     /// </summary>
     public void pig_text_count_update()
     {
@@ -660,35 +660,35 @@ public class ExternalAttacks : MonoBehaviour
             {
                 case "Shed 1":
                     // The "" + prefix turns the count into text for the board.
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[0].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[0];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[0].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 2":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[1].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[1];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[1].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 3":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[2].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[2];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[2].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 4":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[3].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[3];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[3].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 5":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[4].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[4];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[4].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 6":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[5].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[5];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[5].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 7":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[6].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[6];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[6].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
 
                 case "Shed 8":
-                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[7].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[7];
+                    Cultivation.thisObject.num_of_pig_cnt_per_sheds[7].text = "" + PostJSON.thisObject.extrnal_atk_left_over_pig_cnt[i];
                     break;
             }     
         }
