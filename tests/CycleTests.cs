@@ -137,4 +137,60 @@ public class CycleTests
         Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
         Play.NoErrors();
     }
+
+    [Fact]
+    public void Insurance_is_bought_after_the_bank_details_and_a_dead_insured_pig_is_claimed()
+    {
+        Play.StartFattening();
+        Random.InitState(3);
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Do("call Insurance.ask_for_insurance_pop_yes_btn", "call Policy_btn.policy_btn", "call Insurancetext.button_click Insurancetext.topic_7");
+        Assert.True(Igo.Insurance_policy_canvas.activeSelf);
+        Assert.StartsWith("Crop Insurance reduces", Play.Text("Insurancetext.info_text").Split('[')[1]);
+        Play.Do("call Policy_btn.back_btn_policyTextsreen_to_insurance_form", "tick IntilizationOfGameObjecttoJson.InsuranceFormRows.0.0 off", "call Insurance.insuranceForm_OK_btn");
+        Assert.Equal("aadhar_ask", Igo.loan_n_insuranc_not_proceed_pop_UP_text.text);
+        Play.Do("type IntilizationOfGameObjecttoJson.loan_insurance_input_for_adhar_no_and_bankdetails_ 12345", "call Insurance.insurance_notProceed_PopUp_ok_btn");
+        Assert.True(Igo.loan_n_insurance_err_txt.activeSelf);
+        foreach (var entry in new[] { "123456789012", "55501", "Gramin Bank", "Jorhat" })
+            Play.Do("type IntilizationOfGameObjecttoJson.loan_insurance_input_for_adhar_no_and_bankdetails_ " + entry, "call Insurance.insurance_notProceed_PopUp_ok_btn");
+        Assert.Equal("err_msg", Insurance.thisObject.ins_err_txt.GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("0", Count("dp3_insurance"));
+        Play.Do("tick IntilizationOfGameObjecttoJson.InsuranceFormRows.0.0 on", "call Insurance.insuranceForm_OK_btn");
+        Assert.True(Igo.insuranceSunccessfull_PopUp.activeSelf);
+        Assert.Equal("123456789012|55501|Gramin Bank|Jorhat", Play.Row("select aadhar_no || '|' || bankaccount_no || '|' || bank_name || '|' || bank_branch d from dp2_farm_family")["d"]);
+        Assert.Equal("1", Count("dp3_fattening where insurance_opted = 1"));
+        Assert.Equal(720, float.Parse(Play.Row("select amount from dp3_journal where iddp1_accounts = 24022")["amount"]));
+        Assert.Equal(15480, Cash());
+        Play.Do("call Claim_insurance.claimInsurance");
+        Assert.True(Igo.claimNot_found_popup.activeSelf);
+
+        Play.Do("call Insurance.insurance_succcesfully_PopUp_OK_btn", "wait 1", "call Claim_insurance.claimInsurance");
+        Assert.True(Igo.insuranceClaim_pannel.activeSelf);
+        Assert.Equal("3000", Igo.insuranceClaim_pannel_Rows[0].transform.GetChild(5).GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+        Play.Do("call Claim_insurance.saveInsurance");
+        Assert.Equal(18480, Cash());
+        Assert.Equal("1", Count("dp3_journal where iddp1_accounts = 75948 and amount = 3000"));
+        Play.Do("call IntilizationOfGameObjecttoJson.saveclaim", "call close_btn.claimsavepopup_ok IntilizationOfGameObjecttoJson.claim_canvas_popup");
+        Assert.False(Igo.insuranceClaim_pannel.activeSelf);
+        Assert.Equal(18480, Cash());
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Insurance_button_waits_for_the_fattening_board_then_opens_the_form()
+    {
+        Play.Profile();
+        Play.NewGame();
+        Play.Plan();
+        Play.Do("call Insurance.insurance_Button");
+        Assert.Equal("you cant apply the insurance now.", Igo.msg_to_user.text);
+        Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call close_dialouges.clse_dialouge_box");
+        Play.Practice("gud_pratices_Procurement_btn");
+        Play.Do("call Insurance.ask_for_insurance_pop_no_btn", "call Insurance.insurance_Button");
+        Assert.True(Igo.InsuranceForm.activeSelf);
+        Play.Do("call Insurance.incuranceForm_cancel_btn");
+        Assert.False(Igo.InsuranceForm.activeSelf);
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        Play.NoErrors();
+    }
 }
