@@ -52,7 +52,7 @@ public static class Program
     }
 
     const string Help = @"Commands (Class is a component of the scene, field one of its serialized fields):
-  call Class.method [arg]     call a handler, as a button bound in the scene would
+  call Class.method [arg]     call a handler, as a button bound in the scene would (Class.field.method: the field's component)
   type Class.field text       type text into the field's InputField
   pick Class.field N|text     pick a dropdown item (by index or text)
   tick Class.field on|off     set the field's Toggle
@@ -126,6 +126,7 @@ public static class Program
             if (int.TryParse(name, out var j) && v is System.Collections.IList list) { v = list[j]; continue; }
             var f = v.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             var t = (v as GameObject)?.transform ?? (v as Component)?.transform;
+            if (f == null && t != null && int.TryParse(name, out var n)) { v = t.GetChild(n).gameObject; continue; }
             if (f == null && t != null && t.Cast<Transform>().Any(c => c.name == name)) { v = t.Cast<Transform>().First(c => c.name == name).gameObject; continue; }
             if (f == null && v.GetType().GetProperty(name) is PropertyInfo p) { v = p.GetValue(v); continue; }
             if (f == null && t != null && t.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == name) is Component k) { v = k; continue; }
@@ -144,7 +145,7 @@ public static class Program
     static string Call(string path, string arg)
     {
         var dot = path.LastIndexOf('.');
-        var owner = Component(path.Substring(0, dot));
+        var owner = path.IndexOf('.') < dot ? (MonoBehaviour)FieldValue(path.Substring(0, dot)) : Component(path.Substring(0, dot));
         var name = path.Substring(dot + 1);
         var m = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .Where(x => x.Name == name && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();

@@ -70,6 +70,7 @@ public static class Scenes
         typeof(LanguageInsurancePanel), typeof(LanguageLoanDashboard), typeof(LanguageLoanPanel), typeof(LanguageMarketPanel),
         typeof(LanguagePigSelection), typeof(LanguagePlayerProfilePanel), typeof(LanguageRepayPanel), typeof(LanguageReturnDashboard),
         typeof(LanguageScoreBoard), typeof(LanguageUserProDashboard),
+        typeof(AddPlotsInPlotDisplyList), typeof(ExternalAttacks), typeof(Cropharvesting),
     };
 
     /// <summary>Serialized fields that point at another screen of the scene: "Class.field" -> that screen's component.</summary>
@@ -96,6 +97,13 @@ public static class Scenes
         { "HomePage.gameTitleImage", typeof(ImageAccordingToLanguage) },
         { "ChangePwdScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdScript.profileDailog", typeof(MainMenu) },
         { "ChangePwdForLoginScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
+        { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.plotSelectioList", typeof(AddPlotsInPlotDisplyList) }, { "AddPlotsInPlotDisplyList.PlotList", typeof(AddPlotsInPlotDisplyList) },
+        { "IntilizationOfGameObjecttoJson.pig_count_popup_at_planing", typeof(pig_count_popup) },
+        { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
+        { "IntilizationOfGameObjecttoJson.cultivationgameBoard", typeof(DisplayTextInCultivationGameBoard) },
+        { "IntilizationOfGameObjecttoJson.ExternalAttackeObject", typeof(ExternalAttacks) }, { "IntilizationOfGameObjecttoJson.clock", typeof(Clock_) },
         { "IntilizationOfGameObjecttoJson.movieplayerObj", typeof(MovieTexturePlayer) }, { "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack", typeof(MovieTexturePlayer) },
     };
 
@@ -109,6 +117,16 @@ public static class Scenes
         "Savedgames.savedgame_row", "Savedgames.heading_row",
         "Farmer_movement.dialouge_box", "SelectFamilyButton.selected_family_member",
         "IntilizationOfGameObjecttoJson.lesson_gameboard", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
+        "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
+        "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
+        "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
+        "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack",
+        "IntilizationOfGameObjecttoJson.good_Pratices_Form", "IntilizationOfGameObjecttoJson.goodpraticesSuccessfully_PopUp", "GudPratice.erroTxt",
+        "IntilizationOfGameObjecttoJson.no_feed_r_vacin_r_med_popup", "IntilizationOfGameObjecttoJson.no_medication_to_apply_popup",
+        "IntilizationOfGameObjecttoJson.feedrepeat_popup", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
+        "IntilizationOfGameObjecttoJson.InsuranceForm", "IntilizationOfGameObjecttoJson.Insurance_policy_canvas", "IntilizationOfGameObjecttoJson.insuranceSunccessfull_PopUp",
+        "IntilizationOfGameObjecttoJson.loan_n_insuranc_not_proceed_pop_UP", "IntilizationOfGameObjecttoJson.loan_n_insurance_err_txt",
+        "IntilizationOfGameObjecttoJson.insuranceClaim_pannel", "IntilizationOfGameObjecttoJson.claimNot_found_popup", "IntilizationOfGameObjecttoJson.claim_canvas_popup",
     };
 
     /// <summary>Components whose script reads its parent (its name, or a field it holds): the parent the scene gives them.</summary>
@@ -116,6 +134,13 @@ public static class Scenes
     {
         { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
         { typeof(MakeTextEmpty), "InputField" },
+    };
+
+    /// <summary>Components whose script reaches its own children by index or name: the blank children the scene gives them first.</summary>
+    static readonly Dictionary<Type, string[]> ownChildren = new Dictionary<Type, string[]>
+    {
+        { typeof(CropPlanning), new[] { "icon", "hand" } },
+        { typeof(Insurancetext), Enumerable.Range(1, 20).Select(i => "topic_" + i).ToArray() },
     };
 
     /// <summary>What a blank element of an indexed array needs: its name, tag or components.</summary>
@@ -126,7 +151,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Arrays the scripts index: "Class.field" -> a count of blank elements, a Shape, the values, or
+    /// Arrays (and lists) the scripts index: "Class.field" -> a count of blank elements, a Shape, the values, or
     /// "=Class.field" for the same elements as another script's array.
     /// </summary>
     static readonly Dictionary<string, object> arrays = new Dictionary<string, object>
@@ -142,6 +167,16 @@ public static class Scenes
         { "Agromap.map_images", new Shape(15, (g, i) => g.name = "zone_" + (i + 1)) },
         { "ShedDirtManager.shedDirtObj", new Shape(8, (g, i) => { for (int d = 0; d < 14; d++) { var dirt = new GameObject("dirt" + d); dirt.transform.SetParent(g.transform, false); dirt.SetActive(false); } }) },
         { "cultivationScript_togrowCrps.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 3; k++) { var p = new GameObject("spawn" + k); p.transform.SetParent(g.transform, false); p.transform.position = new Vector3(2 * k, 0, 5 * i); } }) },
+        { "dialouges.maninscreenUI_btns", 11 }, { "dialouges.nrmlSprite", 11 }, { "dialouges.hilitSprite", 11 },
+        { "AddPlotsInPlotDisplyList.plotsObject", "=IntilizationOfGameObjecttoJson.Plots" },
+        { "AddPlotsInPlotDisplyList.main_plots_object", new Shape(8, (g, i) => g.SetActive(false)) },
+        { "GudPratice.flags", Enumerable.Repeat(true, 8).ToArray() }, { "ExternalAttacks.flags", Enumerable.Repeat(true, 8).ToArray() },
+        { "Cultivation.avg_weight_sheds", 8 }, { "Cultivation.num_of_pig_cnt_per_sheds", 8 }, { "Cultivation.shed_image", 8 },
+        { "Cultivation.plots_crops_parents", new Shape(8, (g, i) => { g.AddComponent<Cropharvesting>(); g.SetActive(false); }) },
+        { "ExternalAttacks.pigharvest", "=Cultivation.plots_crops_parents" }, { "ExternalAttacks.rot_value", new[] { 90, 270 } },
+        { "IntilizationOfGameObjecttoJson.mv_Procurement", 3 }, { "IntilizationOfGameObjecttoJson.mv_Feeding", 8 }, { "IntilizationOfGameObjecttoJson.mv_Vaccine", 7 },
+        { "IntilizationOfGameObjecttoJson.mv_Medicine", 4 }, { "IntilizationOfGameObjecttoJson.mv_cleaning", 4 }, { "IntilizationOfGameObjecttoJson.mv_harvesting", 3 },
+        { "Cultivation.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 15; k++) new GameObject("spawn " + k).transform.SetParent(g.transform, false); }) },
     };
 
     /// <summary>A row of the profile's asset list: hidden, on the list's screen.</summary>
@@ -177,8 +212,8 @@ public static class Scenes
             var f = field(h.TrimStart('/').Split('=')[0]);
             if (f == null) continue;
             if (h.Contains("=")) { var o = field(h.Split('=')[1]); f.Item2.SetValue(f.Item1, o.Item2.GetValue(o.Item1)); continue; }
-            var g = new GameObject(f.Item2.Name);
-            if (!h.StartsWith("/")) g.transform.SetParent(f.Item1.transform, false);
+            var g = f.Item2.GetValue(f.Item1) as GameObject;
+            if (g == null) { g = new GameObject(f.Item2.Name); if (!h.StartsWith("/")) g.transform.SetParent(f.Item1.transform, false); }
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
         }
@@ -188,7 +223,18 @@ public static class Scenes
             if (f == null) continue;
             var et = f.Item2.FieldType.GetElementType() ?? f.Item2.FieldType.GetGenericArguments()[0];
             Array arr;
-            if (a.Value is string same && same.StartsWith("=")) { var o = field(same.Substring(1)); if (o == null) continue; arr = (Array)o.Item2.GetValue(o.Item1); }
+            if (a.Value is string same && same.StartsWith("="))
+            {
+                var o = field(same.Substring(1));
+                if (o == null) continue;
+                var src = (Array)o.Item2.GetValue(o.Item1);
+                arr = Array.CreateInstance(et, src.Length);
+                for (int i = 0; i < src.Length; i++)
+                {
+                    var g = src.GetValue(i) as GameObject ?? ((Component)src.GetValue(i)).gameObject;
+                    arr.SetValue(et == typeof(GameObject) ? g : (object)g.GetComponent(et), i);
+                }
+            }
             else if (a.Value is Array values) arr = (Array)values.Clone();
             else
             {
@@ -227,6 +273,17 @@ public static class Scenes
             if (val is Vector3 at) { var g = new GameObject(f.Name); g.transform.position = at; val = f.FieldType == typeof(GameObject) ? (object)g : g.transform; }
             f.SetValue(made[owner], val);
         }
+        foreach (var m in same)
+        {
+            var parts = m.Key.Split('.');
+            var f = field(parts[0] + "." + parts[1]);
+            var o = field(m.Value);
+            if (f == null || o == null) continue;
+            var g = (GameObject)o.Item2.GetValue(o.Item1);
+            var t = parts.Length > 2 ? f.Item2.FieldType.GetElementType() : f.Item2.FieldType;
+            var v = t == typeof(GameObject) ? (object)g : g.GetComponent(t) ?? g.AddComponent(t);
+            if (parts.Length > 2) ((Array)f.Item2.GetValue(f.Item1)).SetValue(v, int.Parse(parts[2])); else f.Item2.SetValue(f.Item1, v);
+        }
     }
 
     /// <summary>Objects the scripts find by their tag (the forms' error labels): "Class.field,field,..." -> the tag.</summary>
@@ -247,8 +304,16 @@ public static class Scenes
         { "Farmer_movement.speed", 2f }, { "Farmer_movement.target", new Vector3(3, 0, 0) },
         { "SelectFamilyButton.speed", 2f }, { "SelectFamilyButton.target", new Vector3(0, 0, 3) },
         { "SmoothFollow.target", new Vector3(0, 0, 20) }, { "SmoothFollow.rotationDamping", 2f }, { "SmoothFollow.heightDamping", 2f },
-        { "MoveTo.goal", new Vector3(10, 0, 5) }, { "disable_gud_pratice_images.imageDisable_flag", true },
+        { "MoveTo.goal", new Vector3(10, 0, 5) },
         { "HandShowAndHideScript.tutorialName", "buttons_des" }, { "HandShowAndHideScript.cntrValue", 0 },
+    };
+
+    /// <summary>Fields (or "Class.field.N" array items) that hold the same object as another field, or that object's component.</summary>
+    static readonly Dictionary<string, string> same = new Dictionary<string, string>
+    {
+        { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "close_btn.closBtn", "IntilizationOfGameObjecttoJson.insuranceClaim_pannel" },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
@@ -276,6 +341,7 @@ public static class Scenes
             var g = new GameObject(t.Name);
             if (parents.ContainsKey(t)) g.transform.SetParent(new GameObject(parents[t]).transform, false);
             if (inactive.Contains(t)) g.SetActive(false);
+            if (ownChildren.ContainsKey(t)) foreach (var c in ownChildren[t]) new GameObject(c).transform.SetParent(g.transform, false);
             made[t] = g.AddComponent(t);
         }
         foreach (var link in links)
