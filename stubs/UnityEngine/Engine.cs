@@ -118,12 +118,18 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message method if the script has one; like the engine, an exception is logged and play goes on.</summary>
+        static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
+
         public static object CallMethod(MonoBehaviour mb, string method, object arg)
         {
-            MethodInfo m = null;
-            for (var t = mb.GetType(); m == null && t != null; t = t.BaseType)
-                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+            var key = Tuple.Create(mb.GetType(), method, arg == null);
+            if (!methods.TryGetValue(key, out var m))
+            {
+                for (var t = mb.GetType(); m == null && t != null; t = t.BaseType)
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+                methods[key] = m;
+            }
             if (m == null) return null;
             try
             {
