@@ -83,7 +83,7 @@ public static class Program
                 case "log": return string.Join(Environment.NewLine, Debug.logs.Select(l => l.Key + ": " + l.Value));
                 case "show": return Show(a == "all");
                 case "open": case "close": Component(a).gameObject.SetActive(cmd == "open"); Engine.Frame(0.02f); return "";
-                case "get": { var v = FieldValue(a); return v is GameObject g ? Describe(g) : v is Array arr ? arr.Length + " items" : "" + v; }
+                case "get": { var v = FieldValue(a); return v is GameObject g ? Describe(g) : v is Component c ? Describe(c.gameObject) : v is Array arr ? arr.Length + " items" : "" + v; }
                 case "call": return Call(a, rest.Length > 0 ? rest : null);
                 case "type": Target(a).GetComponent<InputField>().text = rest; Engine.Frame(0.02f); return "";
                 case "tick": Target(a).GetComponent<UnityEngine.UI.Toggle>().isOn = rest == "on" || rest == "true" || rest == "1"; Engine.Frame(0.02f); return "";

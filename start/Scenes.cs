@@ -92,6 +92,8 @@ public static class Scenes
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
         { "persnal_info_.family_member_detail_canvas", typeof(familyDetails) }, { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
         { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
@@ -124,6 +126,8 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
+        { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>

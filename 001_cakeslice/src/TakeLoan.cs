@@ -288,8 +288,7 @@ public class TakeLoan : MonoBehaviour {
             tot_aray[inputfield.transform.GetChild(4).GetComponent<TextLength>().index] = 0;
         }
 
-        // The total adds slots 0 and 1 only, so tot_aray needs at least two entries.
-        totalText.text = "" + (tot_aray[0] + tot_aray[1]);
+        totalText.text = "" + System.Linq.Enumerable.Sum(tot_aray);
     }
 
     /// <summary>
@@ -299,7 +298,7 @@ public class TakeLoan : MonoBehaviour {
         if (Row.transform.GetChild(4).transform.GetComponent<InputField>().text != string.Empty) {
             tot_aray[Row.transform.GetChild(4).GetComponent<TextLength>().index] = int.Parse(Row.transform.GetChild(4).transform.GetComponent<InputField>().text.ToString());
         }
-        totalText.text = "" + (tot_aray[0] + tot_aray[1]);
+        totalText.text = "" + System.Linq.Enumerable.Sum(tot_aray);
     }
 
     IEnumerator delay() {

@@ -70,7 +70,9 @@ namespace UnityEngine.UI
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         string _text = "";
         public Text textComponent;
-        public Graphic placeholder;
+        Graphic _placeholder;
+        /// <summary>The prompt text the scene would wire; a blank one is given the first time it is asked for.</summary>
+        public Graphic placeholder { get { if (_placeholder == null) { var g = new GameObject("Placeholder"); g.transform.SetParent(transform, false); _placeholder = g.AddComponent<Text>(); } return _placeholder; } set { _placeholder = value; } }
         public int characterLimit;
         public bool readOnly;
         public ContentType contentType;
