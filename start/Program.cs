@@ -56,7 +56,7 @@ public static class Program
   type Class.field text       type text into the field's InputField
   pick Class.field N|text     pick a dropdown item (by index or text)
   tick Class.field on|off     set the field's Toggle
-  press Class.field           press the field's Button
+  press Class.field           press the field's Button (it becomes the selected object)
   open Class / close Class    show or hide the component's object
   wait SECONDS / frames N     let game time pass
   key KEYCODE                 press a key for one frame (e.g. Escape, Return)
@@ -87,7 +87,7 @@ public static class Program
                 case "call": return Call(a, rest.Length > 0 ? rest : null);
                 case "type": Target(a).GetComponent<InputField>().text = rest; Engine.Frame(0.02f); return "";
                 case "tick": Target(a).GetComponent<UnityEngine.UI.Toggle>().isOn = rest == "on" || rest == "true" || rest == "1"; Engine.Frame(0.02f); return "";
-                case "press": Target(a).GetComponent<Button>().onClick.Invoke(); Engine.Frame(0.02f); return "";
+                case "press": UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(Target(a)); Target(a).GetComponent<Button>().onClick.Invoke(); Engine.Frame(0.02f); return "";
                 case "pick":
                     {
                         var d = Target(a).GetComponent<Dropdown>();

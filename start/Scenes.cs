@@ -94,6 +94,8 @@ public static class Scenes
         { "OpenCalender.calender_canvas", typeof(Calendar) },
         { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.profit_img_lsn_brd", typeof(Profit_pop) }, { "Profit_pop.farmerimg", typeof(Profit_pop) },
+        { "IntilizationOfGameObjecttoJson.loss_img_lsn_brd", typeof(Loss_pop) }, { "Loss_pop.farmerimg", typeof(Loss_pop) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
@@ -128,12 +130,20 @@ public static class Scenes
         { "Cultivation.pig_age_sheds", 8 },
         { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
         { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
+        { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
     static readonly Dictionary<string, Shape> children = new Dictionary<string, Shape>
     {
         { "CropManager.pig_selection_panel", new Shape(2, (g, i) => { g.AddComponent<SelectCrop_button>(); g.AddComponent<UnityEngine.UI.Image>(); }) },
+        { "lesson_board.game_board_buttons", new Shape(7, (g, i) => g.name = "Btn_" + (i + 1)) }, { "lesson_board.game_board_contents", new Shape(7, (g, i) => g.name = "Content_" + (i + 1)) },
+    };
+
+    /// <summary>Prefabs the scripts copy and later find the copies by tag: "Class.field" -> the tag (kept out of the scene, as an asset is).</summary>
+    static readonly Dictionary<string, string> prefabs = new Dictionary<string, string>
+    {
+        { "IntilizationOfGameObjecttoJson.msg_txt_prefab", "msg_text" }, { "IntilizationOfGameObjecttoJson.msg_heading_prefab", "msg_heading" },
     };
 
     static object Blank(Type t, string name, Transform parent, Action<GameObject, int> make, int i)
@@ -187,6 +197,16 @@ public static class Scenes
             var g = new GameObject(f.Item2.Name);
             g.transform.SetParent(f.Item1.transform, false);
             g.SetActive(false);
+            f.Item2.SetValue(f.Item1, g);
+        }
+        var assets = new GameObject("prefabs");
+        assets.SetActive(false);
+        foreach (var p in prefabs)
+        {
+            var f = field(p.Key);
+            if (f == null) continue;
+            var g = new GameObject(f.Item2.Name) { tag = p.Value };
+            g.transform.SetParent(assets.transform, false);
             f.Item2.SetValue(f.Item1, g);
         }
     }

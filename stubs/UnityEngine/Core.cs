@@ -66,7 +66,7 @@ namespace UnityEngine
         internal GameObject(string name, bool register)
         {
             this.name = name;
-            var t = new Transform();
+            var t = new RectTransform();
             t.gameObjectField = this;
             components.Add(t);
             if (register) Engine.roots.Add(this);
