@@ -61,7 +61,7 @@ public static class Program
   wait SECONDS / frames N     let game time pass
   key KEYCODE                 press a key for one frame (e.g. Escape, Return)
   show [all]                  print the active objects with their texts (all: hidden ones too)
-  get Class.field             print a field's value (Class.field.child or .N reach a child or an item)
+  get Class.field             print a field's value (Class.field.child or .N reach a child, the Nth child or an item)
   log                         print the whole log
   scene / quit";
 
@@ -124,6 +124,7 @@ public static class Program
             var f = v.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             var t = (v as GameObject)?.transform ?? (v as Component)?.transform;
             if (f == null && t != null && t.Cast<Transform>().Any(c => c.name == name)) { v = t.Cast<Transform>().First(c => c.name == name).gameObject; continue; }
+            if (f == null && t != null && int.TryParse(name, out var n) && n < t.childCount) { v = t.GetChild(n).gameObject; continue; }
             if (f == null) throw new ArgumentException("no field or child " + name + " on " + v.GetType().Name);
             v = f.GetValue(f.IsStatic ? null : v);
         }

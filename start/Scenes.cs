@@ -131,6 +131,7 @@ public static class Scenes
         { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
         { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
         { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
+        { "Playericon.blue_btns", 3 }, { "Playericon.orange_btns", 3 },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>
@@ -138,12 +139,23 @@ public static class Scenes
     {
         { "CropManager.pig_selection_panel", new Shape(2, (g, i) => { g.AddComponent<SelectCrop_button>(); g.AddComponent<UnityEngine.UI.Image>(); }) },
         { "lesson_board.game_board_buttons", new Shape(7, (g, i) => g.name = "Btn_" + (i + 1)) }, { "lesson_board.game_board_contents", new Shape(7, (g, i) => g.name = "Content_" + (i + 1)) },
+        { "Playericon.profile_buttons", new Shape(3, (g, i) => g.name = "Btn_" + (i + 1)) }, { "Playericon.profile_contents", new Shape(3, (g, i) => g.name = "Content_" + (i + 1)) },
     };
 
     /// <summary>Prefabs the scripts copy and later find the copies by tag: "Class.field" -> the tag (kept out of the scene, as an asset is).</summary>
     static readonly Dictionary<string, string> prefabs = new Dictionary<string, string>
     {
         { "IntilizationOfGameObjecttoJson.msg_txt_prefab", "msg_text" }, { "IntilizationOfGameObjecttoJson.msg_heading_prefab", "msg_heading" },
+    };
+
+    /// <summary>Objects the scripts find by tag: "Class.field" -> its tag (an active blank object, as the scene holds it).</summary>
+    static readonly Dictionary<string, string> tagged = new[] { "plotname_error_text", "plot_area_err_txt", "plot_value_err_txt", "others_asset_err_txt",
+        "others_asset_name_err_txt", "others_unit_err_txt", "others_value_err_txt" }.ToDictionary(f => "Playericon." + f, f => "as_err_text");
+
+    /// <summary>Fields that hold one object of the scene: "Class.field" -> the other "Class.field" holding it too.</summary>
+    static readonly Dictionary<string, string> same = new Dictionary<string, string>
+    {
+        { "Playericon.plot_name", "Playericon.sell_plot_name" },
     };
 
     static object Blank(Type t, string name, Transform parent, Action<GameObject, int> make, int i)
@@ -199,6 +211,23 @@ public static class Scenes
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
         }
+        foreach (var t in tagged)
+        {
+            var f = field(t.Key);
+            if (f == null) continue;
+            var g = new GameObject(f.Item2.Name) { tag = t.Value };
+            g.transform.SetParent(f.Item1.transform, false);
+            f.Item2.SetValue(f.Item1, g);
+        }
+        foreach (var p in same)
+        {
+            Tuple<Component, System.Reflection.FieldInfo> f = field(p.Key), o = field(p.Value);
+            if (f == null || o == null) continue;
+            var g = new GameObject(o.Item2.Name);
+            g.transform.SetParent(o.Item1.transform, false);
+            o.Item2.SetValue(o.Item1, g);
+            f.Item2.SetValue(f.Item1, g);
+        }
         var assets = new GameObject("prefabs");
         assets.SetActive(false);
         foreach (var p in prefabs)
@@ -220,7 +249,7 @@ public static class Scenes
         { "AssetsDetails.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
         { "AssetsDetails.others_ownership_toggle", new[] { "Own", "Rent/lease" } },
         { "Playericon.sell_asset_rad", new[] { "buy", "sell" } },
-        { "Playericon.main_asset_toggle", new[] { "cash", "land", "others" } },
+        { "Playericon.main_asset_toggle", new[] { "land", "others" } },
         { "Playericon.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
     };
 

@@ -42,8 +42,8 @@ namespace UnityEngine
             Engine.TransformOf(c).position = position; Engine.TransformOf(c).rotation = rotation; return c;
         }
         public static Object Instantiate(Object original) { return Engine.Clone(original, null); }
-        public static void Destroy(Object o) { Engine.Destroy(o); }
-        public static void Destroy(Object o, float t) { Engine.Destroy(o); }
+        public static void Destroy(Object o) { Engine.DestroyLater(o); }
+        public static void Destroy(Object o, float t) { Engine.DestroyLater(o); }
         public static void DestroyImmediate(Object o) { Engine.Destroy(o); }
         public static void DontDestroyOnLoad(Object o) { var t = Engine.TransformOf(o); if (t != null) t.root.gameObject.keep = true; }
         public static T FindObjectOfType<T>() where T : Object { return Engine.Objects().SelectMany(g => g.components).OfType<T>().FirstOrDefault(c => (c as Component).gameObject.activeInHierarchy); }

@@ -15,6 +15,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
+        static readonly List<Object> pendingDestroy = new List<Object>();
         static int building;
 
         /// <summary>Every live object, parents before children, in creation order.</summary>
@@ -200,6 +201,9 @@ namespace UnityEngine
             else o.destroyed = true;
         }
 
+        /// <summary>Object.Destroy: as in Unity, the object goes at the end of the frame.</summary>
+        internal static void DestroyLater(Object o) { if (o != null) pendingDestroy.Add(o); }
+
         /// <summary>Destroys every object not kept with DontDestroyOnLoad, as loading a scene does.</summary>
         public static void ClearScene()
         {
@@ -210,7 +214,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in roots.Where(x => x.transform.parent == null && !x.destroyed).ToList()) Destroy(g);
-            roots.Clear(); pendingAwake.Clear(); building = 0;
+            roots.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); building = 0;
             Time.Reset(); SceneManagement.SceneManager.Reset(); Input.Reset(); Debug.logs.Clear();
             Application.quitRequested = false;
         }
@@ -289,6 +293,8 @@ namespace UnityEngine
                 }
             }
             foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
+            var gone = pendingDestroy.ToList(); pendingDestroy.Clear();
+            foreach (var o in gone) Destroy(o);
             Input.EndFrame();
             SceneManagement.SceneManager.RunPending();
         }
