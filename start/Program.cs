@@ -52,7 +52,7 @@ public static class Program
     }
 
     const string Help = @"Commands (Class is a component of the scene, field one of its serialized fields):
-  call Class.method [arg]     call a handler, as a button bound in the scene would
+  call Class.method [arg]     call a handler, as a button bound in the scene would (Class.field.method: the field's component)
   type Class.field text       type text into the field's InputField
   pick Class.field N|text     pick a dropdown item (by index or text)
   tick Class.field on|off     set the field's Toggle
@@ -140,7 +140,7 @@ public static class Program
     static string Call(string path, string arg)
     {
         var dot = path.LastIndexOf('.');
-        var owner = Component(path.Substring(0, dot));
+        var owner = path.IndexOf('.') < dot ? (MonoBehaviour)FieldValue(path.Substring(0, dot)) : Component(path.Substring(0, dot));
         var name = path.Substring(dot + 1);
         var m = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .Where(x => x.Name == name && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();

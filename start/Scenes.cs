@@ -69,6 +69,7 @@ public static class Scenes
         typeof(LanguageInsurancePanel), typeof(LanguageLoanDashboard), typeof(LanguageLoanPanel), typeof(LanguageMarketPanel),
         typeof(LanguagePigSelection), typeof(LanguagePlayerProfilePanel), typeof(LanguageRepayPanel), typeof(LanguageReturnDashboard),
         typeof(LanguageScoreBoard), typeof(LanguageUserProDashboard),
+        typeof(AddPlotsInPlotDisplyList), typeof(ExternalAttacks), typeof(Cropharvesting),
     };
 
     /// <summary>Serialized fields that point at another screen of the scene: "Class.field" -> that screen's component.</summary>
@@ -96,12 +97,20 @@ public static class Scenes
         { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.profit_img_lsn_brd", typeof(Profit_pop) }, { "Profit_pop.farmerimg", typeof(Profit_pop) },
         { "IntilizationOfGameObjecttoJson.loss_img_lsn_brd", typeof(Loss_pop) }, { "Loss_pop.farmerimg", typeof(Loss_pop) },
+        { "IntilizationOfGameObjecttoJson.plotSelectioList", typeof(AddPlotsInPlotDisplyList) }, { "AddPlotsInPlotDisplyList.PlotList", typeof(AddPlotsInPlotDisplyList) },
+        { "IntilizationOfGameObjecttoJson.pig_count_popup_at_planing", typeof(pig_count_popup) },
+        { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
+        { "IntilizationOfGameObjecttoJson.cultivationgameBoard", typeof(DisplayTextInCultivationGameBoard) },
+        { "IntilizationOfGameObjecttoJson.ExternalAttackeObject", typeof(ExternalAttacks) }, { "IntilizationOfGameObjecttoJson.clock", typeof(Clock_) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
+        "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
+        "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
+        "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -128,6 +137,14 @@ public static class Scenes
         { "CropManager.pigs_selection_btn_nrmlImages", 2 }, { "CropManager.pigs_selection_HilitedImages_sprite", 2 },
         { "IntilizationOfGameObjecttoJson.mnthnames", 25 }, { "Clock_.flag", Enumerable.Repeat(true, 8).ToArray() },
         { "Cultivation.pig_age_sheds", 8 },
+        { "dialouges.maninscreenUI_btns", 11 }, { "dialouges.nrmlSprite", 11 }, { "dialouges.hilitSprite", 11 },
+        { "AddPlotsInPlotDisplyList.plotsObject", "=IntilizationOfGameObjecttoJson.Plots" },
+        { "AddPlotsInPlotDisplyList.main_plots_object", new Shape(8, (g, i) => g.SetActive(false)) },
+        { "GudPratice.flags", Enumerable.Repeat(true, 8).ToArray() }, { "ExternalAttacks.flags", Enumerable.Repeat(true, 8).ToArray() },
+        { "Cultivation.avg_weight_sheds", 8 }, { "Cultivation.num_of_pig_cnt_per_sheds", 8 }, { "Cultivation.shed_image", 8 },
+        { "Cultivation.plots_crops_parents", new Shape(8, (g, i) => { g.AddComponent<Cropharvesting>(); g.SetActive(false); }) },
+        { "ExternalAttacks.pigharvest", "=Cultivation.plots_crops_parents" }, { "ExternalAttacks.rot_value", new[] { 90, 270 } },
+        { "Cultivation.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 15; k++) new GameObject("spawn " + k).transform.SetParent(g.transform, false); }) },
         { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
         { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
         { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
@@ -151,12 +168,6 @@ public static class Scenes
     /// <summary>Objects the scripts find by tag: "Class.field" -> its tag (an active blank object, as the scene holds it).</summary>
     static readonly Dictionary<string, string> tagged = new[] { "plotname_error_text", "plot_area_err_txt", "plot_value_err_txt", "others_asset_err_txt",
         "others_asset_name_err_txt", "others_unit_err_txt", "others_value_err_txt" }.ToDictionary(f => "Playericon." + f, f => "as_err_text");
-
-    /// <summary>Fields that hold one object of the scene: "Class.field" -> the other "Class.field" holding it too.</summary>
-    static readonly Dictionary<string, string> same = new Dictionary<string, string>
-    {
-        { "Playericon.plot_name", "Playericon.sell_plot_name" },
-    };
 
     static object Blank(Type t, string name, Transform parent, Action<GameObject, int> make, int i)
     {
@@ -183,7 +194,18 @@ public static class Scenes
             if (f == null) continue;
             var et = f.Item2.FieldType.GetElementType();
             Array arr;
-            if (a.Value is string same && same.StartsWith("=")) { var o = field(same.Substring(1)); if (o == null) continue; arr = (Array)o.Item2.GetValue(o.Item1); }
+            if (a.Value is string same && same.StartsWith("="))
+            {
+                var o = field(same.Substring(1));
+                if (o == null) continue;
+                var src = (Array)o.Item2.GetValue(o.Item1);
+                arr = Array.CreateInstance(et, src.Length);
+                for (int i = 0; i < src.Length; i++)
+                {
+                    var g = src.GetValue(i) as GameObject ?? ((Component)src.GetValue(i)).gameObject;
+                    arr.SetValue(et == typeof(GameObject) ? g : (object)g.GetComponent(et), i);
+                }
+            }
             else if (a.Value is Array values) arr = (Array)values.Clone();
             else
             {
@@ -206,10 +228,22 @@ public static class Scenes
         {
             var f = field(h);
             if (f == null) continue;
-            var g = new GameObject(f.Item2.Name);
+            var g = f.Item2.GetValue(f.Item1) as GameObject ?? new GameObject(f.Item2.Name);
             g.transform.SetParent(f.Item1.transform, false);
             g.SetActive(false);
             f.Item2.SetValue(f.Item1, g);
+        }
+        foreach (var m in same)
+        {
+            var parts = m.Key.Split('.');
+            var f = field(parts[0] + "." + parts[1]);
+            var o = field(m.Value);
+            if (f == null || o == null) continue;
+            var g = (GameObject)o.Item2.GetValue(o.Item1);
+            if (g == null) o.Item2.SetValue(o.Item1, g = (GameObject)Blank(typeof(GameObject), o.Item2.Name, o.Item1.transform, null, 0));
+            var t = parts.Length > 2 ? f.Item2.FieldType.GetElementType() : f.Item2.FieldType;
+            var v = t == typeof(GameObject) ? (object)g : g.GetComponent(t) ?? g.AddComponent(t);
+            if (parts.Length > 2) ((Array)f.Item2.GetValue(f.Item1)).SetValue(v, int.Parse(parts[2])); else f.Item2.SetValue(f.Item1, v);
         }
         foreach (var t in tagged)
         {
@@ -217,15 +251,6 @@ public static class Scenes
             if (f == null) continue;
             var g = new GameObject(f.Item2.Name) { tag = t.Value };
             g.transform.SetParent(f.Item1.transform, false);
-            f.Item2.SetValue(f.Item1, g);
-        }
-        foreach (var p in same)
-        {
-            Tuple<Component, System.Reflection.FieldInfo> f = field(p.Key), o = field(p.Value);
-            if (f == null || o == null) continue;
-            var g = new GameObject(o.Item2.Name);
-            g.transform.SetParent(o.Item1.transform, false);
-            o.Item2.SetValue(o.Item1, g);
             f.Item2.SetValue(f.Item1, g);
         }
         var assets = new GameObject("prefabs");
@@ -239,6 +264,14 @@ public static class Scenes
             f.Item2.SetValue(f.Item1, g);
         }
     }
+
+    /// <summary>Fields (or "Class.field.N" array items) that hold the same object as another field, or that object's component.</summary>
+    static readonly Dictionary<string, string> same = new Dictionary<string, string>
+    {
+        { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
+        { "Playericon.plot_name", "Playericon.sell_plot_name" },
+    };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
     static readonly Dictionary<string, string[]> toggleGroups = new Dictionary<string, string[]>

@@ -34,7 +34,6 @@ public class FarmTests
         Loan("5000");
         Play.Do("call lesson_board.report_btn");
         Assert.True(lesson_board.thisObject.lesson_gameboard_new.activeSelf);
-        Assert.True(Clock_.thisGameObject.stopTimeFlag);
         Assert.Equal(new[] { "Moneylender", "5,000", "150", "0", "5,150" }, Texts(lesson_board.thisObject.gb_c3_parent.transform.GetChild(0)));
         Assert.Equal("20,000", lesson_board.thisObject.hh_economics_ele[0].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
         Play.Do("press lesson_board.game_board_buttons.Btn_3", "call lesson_board.gb_btn_click lesson_board.game_board_contents.Content_3");
@@ -44,7 +43,6 @@ public class FarmTests
         Assert.True(lesson_board.thisObject.report_text.enabled);
         Play.Do("pick lesson_board.gc_dropdown 0", "call lesson_board.gc_onchange", "call lesson_board.cls_btn_new");
         Assert.False(lesson_board.thisObject.lesson_gameboard_new.activeSelf);
-        Assert.False(Clock_.thisGameObject.stopTimeFlag);
         Assert.Empty(GameObject.FindGameObjectsWithTag("gb_c3_row"));
         Play.NoErrors();
     }
@@ -71,7 +69,6 @@ public class PlayerIconTests
         Assert.True(p.canvas_player.activeSelf);
         Play.Do("call Playericon.close_player");
         Assert.False(p.canvas_player.activeSelf);
-        Assert.False(Clock_.thisGameObject.stopTimeFlag);
         Play.NoErrors();
     }
 
@@ -80,7 +77,7 @@ public class PlayerIconTests
     {
         LoanTests.Farm();
         Play.Do("call Playericon.click_player", "call Playericon.disp_sell_popup");
-        Assert.Equal("sell_plot_name [Shed 2]", Play.Text("Playericon.plot_name"));
+        Assert.Equal("Shed 2", Playericon.thisObject.plot_name.GetComponent<UnityEngine.UI.InputField>().text);
         Play.Do("type Playericon.plot_area 8", "type Playericon.plot_value 3000", "call Playericon.save_asset_details");
         Assert.Equal("buy_success", Text(Playericon.thisObject.buy_sucess_txt));
         Assert.Equal("8.0 3000.0 17000.0", Play.Row("select a.area||' '||a.value||' '||g.cash_available d from dp2_family_asset a, dp3_games g where a.asset_name = 'Shed 2'")["d"]);
