@@ -111,6 +111,7 @@ public static class Scenes
         "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
         "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
         "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
+        "IntilizationOfGameObjecttoJson.repaymentForm", "IntilizationOfGameObjecttoJson.loanRepaymentapplied_successfully_popUp", "IntilizationOfGameObjecttoJson.nocash_popup",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -157,6 +158,7 @@ public static class Scenes
         { "CropManager.pig_selection_panel", new Shape(2, (g, i) => { g.AddComponent<SelectCrop_button>(); g.AddComponent<UnityEngine.UI.Image>(); }) },
         { "lesson_board.game_board_buttons", new Shape(7, (g, i) => g.name = "Btn_" + (i + 1)) }, { "lesson_board.game_board_contents", new Shape(7, (g, i) => g.name = "Content_" + (i + 1)) },
         { "Playericon.profile_buttons", new Shape(3, (g, i) => g.name = "Btn_" + (i + 1)) }, { "Playericon.profile_contents", new Shape(3, (g, i) => g.name = "Content_" + (i + 1)) },
+        { "IntilizationOfGameObjecttoJson.loan_repay_row", new Shape(6) },
     };
 
     /// <summary>Prefabs the scripts copy and later find the copies by tag: "Class.field" -> the tag (kept out of the scene, as an asset is).</summary>
@@ -271,6 +273,7 @@ public static class Scenes
         { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "Playericon.plot_name", "Playericon.sell_plot_name" },
+        { "IntilizationOfGameObjecttoJson.loan_repay_row_parent", "LoanRepayment.rows_parent" },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
