@@ -102,6 +102,7 @@ public static class Scenes
         { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
         { "IntilizationOfGameObjecttoJson.cultivationgameBoard", typeof(DisplayTextInCultivationGameBoard) },
         { "IntilizationOfGameObjecttoJson.ExternalAttackeObject", typeof(ExternalAttacks) }, { "IntilizationOfGameObjecttoJson.clock", typeof(Clock_) },
+        { "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack", typeof(MovieTexturePlayer) }, { "IntilizationOfGameObjecttoJson.demandnoticeForm", typeof(Demandnotice) },
     };
 
     /// <summary>Objects the scene holds hidden at start: "Class.field".</summary>
@@ -112,6 +113,9 @@ public static class Scenes
         "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
         "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
         "IntilizationOfGameObjecttoJson.repaymentForm", "IntilizationOfGameObjecttoJson.loanRepaymentapplied_successfully_popUp", "IntilizationOfGameObjecttoJson.nocash_popup",
+        "IntilizationOfGameObjecttoJson.MarketForm", "IntilizationOfGameObjecttoJson.pigs_sold_popUP", "IntilizationOfGameObjecttoJson.marekt_succesfully_popUP",
+        "IntilizationOfGameObjecttoJson.nomarket_popup", "IntilizationOfGameObjecttoJson.cycle_completed_popUp", "IntilizationOfGameObjecttoJson.demandnoticePopUp",
+        "IntilizationOfGameObjecttoJson.next_season_popUp",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -150,6 +154,8 @@ public static class Scenes
         { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
         { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
         { "Playericon.blue_btns", 3 }, { "Playericon.orange_btns", 3 },
+        { "IntilizationOfGameObjecttoJson.mv_market", new[] { "market_1", "market_2", "market_3" } },
+        { "IntilizationOfGameObjecttoJson.demandnoticeFormRows", new Shape(7, (g, i) => g.name = "Row" + (i + 1)) },
     };
 
     /// <summary>Children the scene holds under a field's object: "Class.field" -> (count, what each holds).</summary>

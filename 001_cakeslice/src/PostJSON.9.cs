@@ -62,7 +62,7 @@ public partial class PostJSON : MonoBehaviour
                 inc_return_amt += float.Parse(sales["return_amt"]);
                 global_data[i].Add("return_amt", sales["return_amt"]);
                 //profit
-                float profit = ((float.Parse(sales["return_amt"])) == 0) ? 0 : float.Parse(sales["return_amt"]) - float.Parse(ff_cost["fattening_cost"]);
+                float profit = ((float.Parse(sales["return_amt"])) == 0) ? 0 : float.Parse(sales["return_amt"]) - float.Parse(global_data[i]["fattening_cost"]);
                 global_data[i].Add("profit", profit.ToString());
                 if (!p_type_wise_profit.ContainsKey(res["pig_type_name"]))
                 {

@@ -39,10 +39,10 @@ public class CropManager : MonoBehaviour
 	
 	public virtual void crpManager()
 	{
-		CropsButton_script = pig_selection_panel.GetComponentsInChildren<SelectCrop_button>();
+		CropsButton_script = pig_selection_panel.GetComponentsInChildren<SelectCrop_button>(true);
 		// GetComponentsInChildren also returns an Image on the panel itself, if it has one, so
 		// cropButtons[i] and CropsButton_script[i] can refer to different objects.
-		cropButtons = pig_selection_panel.GetComponentsInChildren<Image>();
+		cropButtons = pig_selection_panel.GetComponentsInChildren<Image>(true);
 
 		RayCasting_to_Land.thisGameObject.cropbuttonsPannel = pig_selection_panel;
 		IntilizationOfGameObjecttoJson.thiobject.cropPannelButton = pig_selection_panel;
