@@ -97,7 +97,7 @@ public static class Scenes
         { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.profit_img_lsn_brd", typeof(Profit_pop) }, { "Profit_pop.farmerimg", typeof(Profit_pop) },
         { "IntilizationOfGameObjecttoJson.loss_img_lsn_brd", typeof(Loss_pop) }, { "Loss_pop.farmerimg", typeof(Loss_pop) },
-        { "IntilizationOfGameObjecttoJson.demandnoticeForm", typeof(Demandnotice) },
+        { "IntilizationOfGameObjecttoJson.demandnoticeForm", typeof(Demandnotice) }, { "IntilizationOfGameObjecttoJson.loading_image", typeof(LoadingCircleRoatation) },
         { "IntilizationOfGameObjecttoJson.plotSelectioList", typeof(AddPlotsInPlotDisplyList) }, { "AddPlotsInPlotDisplyList.PlotList", typeof(AddPlotsInPlotDisplyList) },
         { "IntilizationOfGameObjecttoJson.pig_count_popup_at_planing", typeof(pig_count_popup) },
         { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
@@ -117,7 +117,8 @@ public static class Scenes
         "IntilizationOfGameObjecttoJson.repaymentForm", "IntilizationOfGameObjecttoJson.loanRepaymentapplied_successfully_popUp", "IntilizationOfGameObjecttoJson.nocash_popup",
         "IntilizationOfGameObjecttoJson.MarketForm", "IntilizationOfGameObjecttoJson.pigs_sold_popUP", "IntilizationOfGameObjecttoJson.marekt_succesfully_popUP",
         "IntilizationOfGameObjecttoJson.nomarket_popup", "IntilizationOfGameObjecttoJson.cycle_completed_popUp", "IntilizationOfGameObjecttoJson.demandnoticePopUp",
-        "IntilizationOfGameObjecttoJson.next_season_popUp",
+        "IntilizationOfGameObjecttoJson.next_season_popUp", "Cultivation.harvesting_crps_popUP", "IntilizationOfGameObjecttoJson.Gor_forMarketPopUp",
+        "IntilizationOfGameObjecttoJson.apply_seed_sowing_popUp", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.loading_image",
     };
 
     /// <summary>Components whose script reads its parent's name: the parent the scene gives them.</summary>
@@ -152,6 +153,8 @@ public static class Scenes
         { "Cultivation.plots_crops_parents", new Shape(8, (g, i) => { g.AddComponent<Cropharvesting>(); g.SetActive(false); }) },
         { "ExternalAttacks.pigharvest", "=Cultivation.plots_crops_parents" }, { "ExternalAttacks.rot_value", new[] { 90, 270 } },
         { "Cultivation.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 15; k++) new GameObject("spawn " + k).transform.SetParent(g.transform, false); }) },
+        { "IntilizationOfGameObjecttoJson.mv_Procurement", 3 }, { "IntilizationOfGameObjecttoJson.mv_Feeding", 8 }, { "IntilizationOfGameObjecttoJson.mv_Vaccine", 7 },
+        { "IntilizationOfGameObjecttoJson.mv_Medicine", 4 }, { "IntilizationOfGameObjecttoJson.mv_cleaning", 4 }, { "IntilizationOfGameObjecttoJson.mv_harvesting", 3 },
         { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
         { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
         { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },

@@ -95,3 +95,66 @@ public class CycleTests
         Play.NoErrors();
     }
 }
+
+public class HarvestTests
+{
+    static IntilizationOfGameObjecttoJson Igo { get { return IntilizationOfGameObjecttoJson.thiobject; } }
+
+    /// <summary>Fattening with the pigs procured, each month's feeding given and attacks seen, until the clock stops for the harvest.</summary>
+    static void ToHarvest()
+    {
+        LoanTests.Fattening();
+        Random.InitState(3);
+        Play.Do("call GudPratice.gud_pratices_Procurement_btn", "call GudPratice.goodPratice_save_Button", "wait 3",
+            "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn", "call Insurance.ask_for_insurance_pop_no_btn");
+        for (int s = 0; s < 400 && !Cultivation.thisObject.harvesting_crps_popUP.activeSelf; s++)
+        {
+            Play.Do("wait 1");
+            if (Igo.every_mnth_feedPopup.activeSelf)
+                Play.Do("call GudPratice.yes_btn_feed_your_apply_btn", "call GudPratice.goodPratice_save_Button", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
+            if (ExternalAttacks.thisObject.external_attack_alert_sick_popup.activeSelf) Play.Do("call ExternalAttacks.sick_popup_ok_btn");
+            if (ExternalAttacks.thisObject.external_attack_alert_dead_popup.activeSelf) Play.Do("call ExternalAttacks.dead_popup_ok_btn");
+        }
+        Assert.True(Cultivation.thisObject.harvesting_crps_popUP.activeSelf);
+        Assert.True(Clock_.thisGameObject.stopTimeFlag);
+        Assert.Equal("8", Igo.clck_mnth);
+        // The good practices' own errors (shed dirt) belong to that job; from here on the log must stay clean.
+        Debug.logs.Clear();
+    }
+
+    [Fact]
+    public void At_month_eight_the_harvest_sends_the_pigs_to_market_and_the_sale_brings_the_demand_notice()
+    {
+        ToHarvest();
+        var live = Play.Row("select count(*) c from dp3_fattening where is_dead = 0")["c"];
+        Play.Do("call Cultivation.CropHarvestingPop_up_ok_button");
+        Assert.False(Igo.clock.activeSelf);
+        Assert.True(Igo.Gor_forMarketPopUp.activeSelf);
+        Assert.True(dialouges.thisobject.isCycleEnds);
+        Play.Do("call GoForMarketPopUpScript.go_for_market_ntn_OK_btn");
+        Assert.Equal(live, Igo.Rows_of_MarketForm.Count(r => r.transform.GetChild(0).GetComponent<Toggle>().isOn).ToString());
+        Play.Do("call Market.marketForm_okButton");
+        Assert.True(Igo.marekt_succesfully_popUP.activeSelf);
+        Assert.True(Igo.next_season_btn.activeSelf);
+        Assert.Equal("0", Play.Row("select count(*) c from dp3_fattening where is_dead = 0 and is_sold = 0")["c"]);
+        Play.Do("call Market.marketForm_savesuccessfully_pop_OK_btn");
+        Assert.True(Igo.demandnoticePopUp.activeSelf);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Fattening_can_go_on_past_the_harvest_and_a_later_sale_of_all_pigs_ends_the_cycle()
+    {
+        ToHarvest();
+        Play.Do("call Cultivation.harvest_continue");
+        Assert.False(Cultivation.thisObject.harvesting_crps_popUP.activeSelf);
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        Play.Do("wait 31", "call Market.market_button", "tick Market.checkBoxGlobal on", "call Market.chk_all Market.checkBoxGlobal", "call Market.marketForm_okButton");
+        Assert.Equal("9", Igo.clck_mnth);
+        Assert.True(Igo.cycle_completed_popUp.activeSelf);
+        Play.Do("call Market.marketForm_savesuccessfully_pop_OK_btn", "call Cultivation.Cycle_completed_Pop_up_ok_button");
+        Assert.True(Igo.demandnoticePopUp.activeSelf);
+        Assert.True(Igo.next_season_btn.activeSelf);
+        Play.NoErrors();
+    }
+}

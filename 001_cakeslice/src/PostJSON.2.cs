@@ -165,7 +165,7 @@ public partial class PostJSON : MonoBehaviour
 				IntilizationOfGameObjecttoJson.thiobject.clock.SetActive(false);
 				Cultivation.thisObject.delet_crop();
 			}
-			else if(sold_pigs_flag == "yes" && IntilizationOfGameObjecttoJson.thiobject.clck_mnth == "8")
+			else if(season_off == "yes" && IntilizationOfGameObjecttoJson.thiobject.clck_mnth == "8")
 			{	
 				IntilizationOfGameObjecttoJson.thiobject.marekt_succesfully_popUP.SetActive(true);
 				IntilizationOfGameObjecttoJson.thiobject.marekt_succesfully_popUP.transform.GetChild(1).GetComponent<Text>().font = get_font();

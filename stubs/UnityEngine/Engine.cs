@@ -118,13 +118,19 @@ namespace UnityEngine
             }
         }
 
+        static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
+
         /// <summary>Calls a message method if the script has one; like the engine, an exception is logged and play goes on.</summary>
         public static object CallMethod(MonoBehaviour mb, string method, object arg)
         {
-            MethodInfo m = null;
-            for (var t = mb.GetType(); m == null && t != null; t = t.BaseType)
-                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+            var key = Tuple.Create(mb.GetType(), method, arg == null);
+            if (!methods.TryGetValue(key, out var m))
+            {
+                for (var t = mb.GetType(); m == null && t != null; t = t.BaseType)
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+                methods[key] = m;
+            }
             if (m == null) return null;
             try
             {
@@ -267,15 +273,19 @@ namespace UnityEngine
             co.done = true;
         }
 
+        static bool requestOut;
+
         /// <summary>One frame: Start for new scripts, Update, due Invokes and coroutines, LateUpdate.</summary>
         public static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
+            requestOut = false;
             var scripts = Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (var mb in scripts)
                 if (!mb.started && mb.awoken && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; CallMethod(mb, "Start", null); }
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "FixedUpdate", null);
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "Update", null);
+            var game = scripts.Where(mb => mb.GetType().Assembly != typeof(Engine).Assembly).ToList();
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "FixedUpdate", null);
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "Update", null);
             foreach (var mb in scripts)
             {
                 if (mb.destroyed) continue;
@@ -290,9 +300,10 @@ namespace UnityEngine
                     if (co.done || !mb.gameObject.activeInHierarchy) { if (co.done || !mb.gameObject.activeInHierarchy) mb.coroutines.Remove(co); continue; }
                     if (Ready(co)) { co.waiting = null; Advance(co); }
                     if (co.done) mb.coroutines.Remove(co);
+                    else if (co.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone) requestOut = true;
                 }
             }
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
             var gone = pendingDestroy.ToList(); pendingDestroy.Clear();
             foreach (var o in gone) Destroy(o);
             Input.EndFrame();
@@ -306,8 +317,7 @@ namespace UnityEngine
             for (int i = 0; i < frames && !Application.quitRequested; i++)
             {
                 Frame(0.02f);
-                if (Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().Any(m => m.coroutines.Any(c => c.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone)))
-                    System.Threading.Thread.Sleep(20);
+                if (requestOut) System.Threading.Thread.Sleep(20);
             }
         }
     }
