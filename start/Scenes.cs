@@ -99,6 +99,9 @@ public static class Scenes
         { "ChangePwdForLoginScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
         { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
+        { "IntilizationOfGameObjecttoJson.profit_img_lsn_brd", typeof(Profit_pop) }, { "Profit_pop.farmerimg", typeof(Profit_pop) },
+        { "IntilizationOfGameObjecttoJson.loss_img_lsn_brd", typeof(Loss_pop) }, { "Loss_pop.farmerimg", typeof(Loss_pop) },
+        { "IntilizationOfGameObjecttoJson.demandnoticeForm", typeof(Demandnotice) }, { "IntilizationOfGameObjecttoJson.loading_image", typeof(LoadingCircleRoatation) },
         { "IntilizationOfGameObjecttoJson.plotSelectioList", typeof(AddPlotsInPlotDisplyList) }, { "AddPlotsInPlotDisplyList.PlotList", typeof(AddPlotsInPlotDisplyList) },
         { "IntilizationOfGameObjecttoJson.pig_count_popup_at_planing", typeof(pig_count_popup) },
         { "CropPlanning.cropPlaning_gameboard", typeof(DisplayTextInCroppingGameBoard) }, { "IntilizationOfGameObjecttoJson.cropingGameboard", typeof(DisplayTextInCroppingGameBoard) },
@@ -127,6 +130,11 @@ public static class Scenes
         "IntilizationOfGameObjecttoJson.InsuranceForm", "IntilizationOfGameObjecttoJson.Insurance_policy_canvas", "IntilizationOfGameObjecttoJson.insuranceSunccessfull_PopUp",
         "IntilizationOfGameObjecttoJson.loan_n_insuranc_not_proceed_pop_UP", "IntilizationOfGameObjecttoJson.loan_n_insurance_err_txt",
         "IntilizationOfGameObjecttoJson.insuranceClaim_pannel", "IntilizationOfGameObjecttoJson.claimNot_found_popup", "IntilizationOfGameObjecttoJson.claim_canvas_popup",
+        "IntilizationOfGameObjecttoJson.repaymentForm", "IntilizationOfGameObjecttoJson.loanRepaymentapplied_successfully_popUp", "IntilizationOfGameObjecttoJson.nocash_popup",
+        "IntilizationOfGameObjecttoJson.MarketForm", "IntilizationOfGameObjecttoJson.pigs_sold_popUP", "IntilizationOfGameObjecttoJson.marekt_succesfully_popUP",
+        "IntilizationOfGameObjecttoJson.nomarket_popup", "IntilizationOfGameObjecttoJson.cycle_completed_popUp", "IntilizationOfGameObjecttoJson.demandnoticePopUp",
+        "IntilizationOfGameObjecttoJson.next_season_popUp", "Cultivation.harvesting_crps_popUP", "IntilizationOfGameObjecttoJson.Gor_forMarketPopUp",
+        "IntilizationOfGameObjecttoJson.apply_seed_sowing_popUp", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.loading_image",
     };
 
     /// <summary>Components whose script reads its parent (its name, or a field it holds): the parent the scene gives them.</summary>
@@ -177,6 +185,12 @@ public static class Scenes
         { "IntilizationOfGameObjecttoJson.mv_Procurement", 3 }, { "IntilizationOfGameObjecttoJson.mv_Feeding", 8 }, { "IntilizationOfGameObjecttoJson.mv_Vaccine", 7 },
         { "IntilizationOfGameObjecttoJson.mv_Medicine", 4 }, { "IntilizationOfGameObjecttoJson.mv_cleaning", 4 }, { "IntilizationOfGameObjecttoJson.mv_harvesting", 3 },
         { "Cultivation.lands_spwanpointsParent", new Shape(8, (g, i) => { for (int k = 0; k < 15; k++) new GameObject("spawn " + k).transform.SetParent(g.transform, false); }) },
+        { "IntilizationOfGameObjecttoJson.loanFormRows", new Shape(4, (g, i) => { foreach (var n in new[] { "pick", "source", "rate", "limit", "amount" }) { var c = new GameObject(n).transform; c.SetParent(g.transform, false); new GameObject("text").transform.SetParent(c, false); } g.transform.GetChild(4).gameObject.AddComponent<TextLength>().index = i; }) },
+        { "TakeLoan.LoanFormRows", "=IntilizationOfGameObjecttoJson.loanFormRows" },
+        { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
+        { "Playericon.blue_btns", 3 }, { "Playericon.orange_btns", 3 },
+        { "IntilizationOfGameObjecttoJson.mv_market", new[] { "market_1", "market_2", "market_3" } },
+        { "IntilizationOfGameObjecttoJson.demandnoticeFormRows", new Shape(7, (g, i) => g.name = "Row" + (i + 1)) },
     };
 
     /// <summary>A row of the profile's asset list: hidden, on the list's screen.</summary>
@@ -186,6 +200,15 @@ public static class Scenes
     static readonly Dictionary<string, Shape> children = new Dictionary<string, Shape>
     {
         { "CropManager.pig_selection_panel", new Shape(2, (g, i) => { g.AddComponent<SelectCrop_button>(); g.AddComponent<UnityEngine.UI.Image>(); }) },
+        { "lesson_board.game_board_buttons", new Shape(7, (g, i) => g.name = "Btn_" + (i + 1)) }, { "lesson_board.game_board_contents", new Shape(7, (g, i) => g.name = "Content_" + (i + 1)) },
+        { "Playericon.profile_buttons", new Shape(3, (g, i) => g.name = "Btn_" + (i + 1)) }, { "Playericon.profile_contents", new Shape(3, (g, i) => g.name = "Content_" + (i + 1)) },
+        { "IntilizationOfGameObjecttoJson.loan_repay_row", new Shape(6) },
+    };
+
+    /// <summary>Prefabs the scripts copy and later find the copies by tag: "Class.field" -> the tag (kept out of the scene, as an asset is).</summary>
+    static readonly Dictionary<string, string> prefabs = new Dictionary<string, string>
+    {
+        { "IntilizationOfGameObjecttoJson.msg_txt_prefab", "msg_text" }, { "IntilizationOfGameObjecttoJson.msg_heading_prefab", "msg_heading" },
     };
 
     static object Blank(Type t, string name, Transform parent, Action<GameObject, int> make, int i)
@@ -280,9 +303,20 @@ public static class Scenes
             var o = field(m.Value);
             if (f == null || o == null) continue;
             var g = (GameObject)o.Item2.GetValue(o.Item1);
+            if (g == null) o.Item2.SetValue(o.Item1, g = (GameObject)Blank(typeof(GameObject), o.Item2.Name, o.Item1.transform, null, 0));
             var t = parts.Length > 2 ? f.Item2.FieldType.GetElementType() : f.Item2.FieldType;
             var v = t == typeof(GameObject) ? (object)g : g.GetComponent(t) ?? g.AddComponent(t);
             if (parts.Length > 2) ((Array)f.Item2.GetValue(f.Item1)).SetValue(v, int.Parse(parts[2])); else f.Item2.SetValue(f.Item1, v);
+        }
+        var assets = new GameObject("prefabs");
+        assets.SetActive(false);
+        foreach (var p in prefabs)
+        {
+            var f = field(p.Key);
+            if (f == null) continue;
+            var g = new GameObject(f.Item2.Name) { tag = p.Value };
+            g.transform.SetParent(assets.transform, false);
+            f.Item2.SetValue(f.Item1, g);
         }
     }
 
@@ -293,6 +327,7 @@ public static class Scenes
         { "familyDetails.error_text_1,error_text_2,error_text_3,error_text_4,error_text_5", "fd_err_text" },
         { "Register.error_text_1,error_text_2,error_text_3,error_text_4,error_text_5,error_text_6,error_text_7,error_text_8,error_text_9,error_text_10,age_error_txt", "reg_err_text" },
         { "Savedgames.savedgame_row,heading_row", "saved_game_clone" },
+        { "Playericon.plotname_error_text,plot_area_err_txt,plot_value_err_txt,others_asset_err_txt,others_asset_name_err_txt,others_unit_err_txt,others_value_err_txt", "as_err_text" },
         { "AssetsDetails.cash_value_err_txt,plotname_error_text,plot_area_err_txt,plot_value_err_txt,others_asset_err_txt,others_asset_name_err_txt,others_unit_err_txt,others_value_err_txt,pig_cnt_err_txt", "as_err_text" },
     };
 
@@ -314,6 +349,8 @@ public static class Scenes
         { "dialouges.nextseasonbtn", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "close_btn.closBtn", "IntilizationOfGameObjecttoJson.insuranceClaim_pannel" },
+        { "Playericon.plot_name", "Playericon.sell_plot_name" },
+        { "IntilizationOfGameObjecttoJson.loan_repay_row_parent", "LoanRepayment.rows_parent" },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
@@ -325,7 +362,7 @@ public static class Scenes
         { "AssetsDetails.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
         { "AssetsDetails.others_ownership_toggle", new[] { "Own", "Rent/lease" } },
         { "Playericon.sell_asset_rad", new[] { "buy", "sell" } },
-        { "Playericon.main_asset_toggle", new[] { "cash", "land", "others" } },
+        { "Playericon.main_asset_toggle", new[] { "land", "others" } },
         { "Playericon.plot_irrigation_toggle", new[] { "irrigated", "unirrigated" } },
     };
 

@@ -15,6 +15,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
+        static readonly List<Object> pendingDestroy = new List<Object>();
         static int building;
 
         /// <summary>Every live object, parents before children, in creation order.</summary>
@@ -117,8 +118,9 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls a message method if the script has one; like the engine, an exception is logged and play goes on.</summary>
         static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
+
+        /// <summary>Calls a message method if the script has one; like the engine, an exception is logged and play goes on.</summary>
 
         public static object CallMethod(MonoBehaviour mb, string method, object arg)
         {
@@ -206,6 +208,9 @@ namespace UnityEngine
             else o.destroyed = true;
         }
 
+        /// <summary>Object.Destroy: as in Unity, the object goes at the end of the frame.</summary>
+        internal static void DestroyLater(Object o) { if (o != null) pendingDestroy.Add(o); }
+
         /// <summary>Destroys every object not kept with DontDestroyOnLoad, as loading a scene does.</summary>
         public static void ClearScene()
         {
@@ -216,7 +221,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in roots.Where(x => x.transform.parent == null && !x.destroyed).ToList()) Destroy(g);
-            roots.Clear(); pendingAwake.Clear(); building = 0;
+            roots.Clear(); pendingAwake.Clear(); pendingDestroy.Clear(); building = 0;
             Time.Reset(); SceneManagement.SceneManager.Reset(); Input.Reset(); Debug.logs.Clear();
             Application.quitRequested = false;
         }
@@ -269,15 +274,19 @@ namespace UnityEngine
             co.done = true;
         }
 
+        static bool requestOut;
+
         /// <summary>One frame: Start for new scripts, Update, due Invokes and coroutines, LateUpdate.</summary>
         public static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
+            requestOut = false;
             var scripts = Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (var mb in scripts)
                 if (!mb.started && mb.awoken && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; CallMethod(mb, "Start", null); }
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "FixedUpdate", null);
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "Update", null);
+            var game = scripts.Where(mb => mb.GetType().Assembly != typeof(Engine).Assembly).ToList();
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "FixedUpdate", null);
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "Update", null);
             foreach (var mb in scripts)
             {
                 if (mb.destroyed) continue;
@@ -292,9 +301,12 @@ namespace UnityEngine
                     if (co.done || !mb.gameObject.activeInHierarchy) { if (co.done || !mb.gameObject.activeInHierarchy) mb.coroutines.Remove(co); continue; }
                     if (Ready(co)) { co.waiting = null; Advance(co); }
                     if (co.done) mb.coroutines.Remove(co);
+                    else if (co.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone) requestOut = true;
                 }
             }
-            foreach (var mb in scripts) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
+            foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
+            var gone = pendingDestroy.ToList(); pendingDestroy.Clear();
+            foreach (var o in gone) Destroy(o);
             Input.EndFrame();
             SceneManagement.SceneManager.RunPending();
         }
@@ -306,8 +318,7 @@ namespace UnityEngine
             for (int i = 0; i < frames && !Application.quitRequested; i++)
             {
                 Frame(0.02f);
-                if (Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().Any(m => m.coroutines.Any(c => c.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone)))
-                    System.Threading.Thread.Sleep(20);
+                if (requestOut) System.Threading.Thread.Sleep(20);
             }
         }
     }
