@@ -118,8 +118,7 @@ public class HarvestTests
         Assert.True(Cultivation.thisObject.harvesting_crps_popUP.activeSelf);
         Assert.True(Clock_.thisGameObject.stopTimeFlag);
         Assert.Equal("8", Igo.clck_mnth);
-        // The good practices' own errors (shed dirt) belong to that job; from here on the log must stay clean.
-        Debug.logs.Clear();
+        Play.NoErrors();
     }
 
     [Fact]
