@@ -208,3 +208,25 @@ public class ExitGameTests
         Play.NoErrors();
     }
 }
+
+public class ResumeTests
+{
+    [Fact]
+    public void A_saved_fattening_game_resumes_with_its_shed_and_pigs()
+    {
+        Play.StartFattening();
+        Play.Practice("gud_pratices_Procurement_btn");
+        var pigs = Cultivation.thisObject.plots_crops_parents[0].GetComponent<Cropharvesting>().crops;
+        Assert.NotEmpty(pigs);
+        Play.Do("key Escape", "call ExitGame.exit_game_popUp_yes_btn");
+        Program.Open(Play.Dir);
+        Play.Do("call HomePage.HomePage_loginButton", "type Login.username ravi", "type Login.password secret1", "call Login.loginButton",
+            "call MainMenu.saveGameButton", "call Savedgames.play_game Savedgames.savedgame_parent.savedgame_row(Clone).child 6", "wait 1");
+        Assert.Equal("fattening_scene", Play.Do("scene"));
+        Assert.Equal("fattening", ExitGame.thisobj.gamestate);
+        var back = Cultivation.thisObject.plots_crops_parents[0].GetComponent<Cropharvesting>().crops;
+        Assert.Equal(pigs.Length, back.Length);
+        Assert.All(back, p => Assert.True(p.activeInHierarchy));
+        Play.NoErrors();
+    }
+}
