@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        internal class Invocation { public string method; public float at; public float repeat; }
+        internal class Invocation { public string method; public float at; }
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
@@ -43,7 +43,6 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(t, true);
             c.gameObjectField = g;
-            if (t == typeof(RectTransform)) { var old = g.components[0]; g.components[0] = c; ((Transform)c).CopyFrom((Transform)old); return c; }
             g.components.Add(c);
             if (c is MonoBehaviour mb)
             {
@@ -57,7 +56,6 @@ namespace UnityEngine
         internal static Component Supply(GameObject g, Type t)
         {
             if (!typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface) return null;
-            if (t == typeof(Transform)) return g.transform;
             return Add(g, t);
         }
 
@@ -90,7 +88,7 @@ namespace UnityEngine
             if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
             {
                 var g = new GameObject(name); g.transform.SetParent(parent, false);
-                return ft == typeof(Transform) ? g.transform : Add(g, ft);
+                return typeof(Transform).IsAssignableFrom(ft) ? g.transform : Add(g, ft);
             }
             if (typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) { var o = (Object)Activator.CreateInstance(ft); o.name = name; return o; }
             if (ft.IsClass && ft.IsSerializable && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(ft);
@@ -171,7 +169,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject src, Transform parent, Dictionary<object, object> map, bool top)
         {
-            var g = new GameObject(top ? src.name + "(Clone)" : src.name) { tag = src.tag, layer = src.layer };
+            var g = new GameObject(top ? src.name + "(Clone)" : src.name) { tag = src.tag };
             g.activeSelfField = src.activeSelfField;
             map[src] = g; map[src.transform] = g.transform;
             g.transform.CopyFrom(src.transform);
@@ -229,7 +227,7 @@ namespace UnityEngine
         // ---------- the frame loop ----------
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner };
+            var co = new Coroutine();
             if (routine == null) return co;
             co.stack.Push(routine);
             owner.coroutines.Add(co);
@@ -242,13 +240,8 @@ namespace UnityEngine
             switch (co.waiting)
             {
                 case null: return true;
-                case WaitForSeconds w: return Time.time >= (float)co.waitUntilTime;
-                case WaitForSecondsRealtime w: return Time.time >= (float)co.waitUntilTime;
-                case WaitUntil u: return u.pred();
-                case WaitWhile u: return !u.pred();
+                case WaitForSeconds w: return Time.time >= co.waitUntilTime;
                 case AsyncOperation a: return a.isDone;
-                case Coroutine c: return c.done;
-                case IEnumerator e: return true;
                 default: return true;
             }
         }
@@ -265,10 +258,7 @@ namespace UnityEngine
                 var y = top.Current;
                 co.waiting = y;
                 if (y is WaitForSeconds w) co.waitUntilTime = Time.time + w.seconds;
-                else if (y is WaitForSecondsRealtime wr) co.waitUntilTime = Time.time + wr.seconds;
-                else if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.stack.Push(nested); co.waiting = null; continue; }
-                else if (y is CustomYieldInstruction cy) { co.waiting = new WaitWhile(() => cy.keepWaiting); }
-                else if (y is UnityEngine.Networking.UnityWebRequestAsyncOperation op) co.waiting = op;
+                else if (y is IEnumerator nested) { co.stack.Push(nested); co.waiting = null; continue; }
                 return;
             }
             co.done = true;
@@ -292,13 +282,13 @@ namespace UnityEngine
                 if (mb.destroyed) continue;
                 foreach (var inv in mb.invokes.ToList())
                 {
-                    if (Time.time < inv.at || !mb.invokes.Contains(inv)) continue;
-                    if (inv.repeat < 0) mb.invokes.Remove(inv); else inv.at += Math.Max(inv.repeat, 0.0001f);
-                    if (mb.gameObject.activeInHierarchy || inv.repeat < 0) CallMethod(mb, inv.method, null);
+                    if (Time.time < inv.at) continue;
+                    mb.invokes.Remove(inv);
+                    CallMethod(mb, inv.method, null);
                 }
                 foreach (var co in mb.coroutines.ToList())
                 {
-                    if (co.done || !mb.gameObject.activeInHierarchy) { if (co.done || !mb.gameObject.activeInHierarchy) mb.coroutines.Remove(co); continue; }
+                    if (co.done || !mb.gameObject.activeInHierarchy) { mb.coroutines.Remove(co); continue; }
                     if (Ready(co)) { co.waiting = null; Advance(co); }
                     if (co.done) mb.coroutines.Remove(co);
                     else if (co.waiting is Networking.UnityWebRequestAsyncOperation op && !op.isDone) requestOut = true;
@@ -307,7 +297,7 @@ namespace UnityEngine
             foreach (var mb in game) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) CallMethod(mb, "LateUpdate", null);
             var gone = pendingDestroy.ToList(); pendingDestroy.Clear();
             foreach (var o in gone) Destroy(o);
-            Input.EndFrame();
+            Input.Reset();
             SceneManagement.SceneManager.RunPending();
         }
 
