@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// What the two scenes hold: which of the game's components, which of them start inactive, which
-/// serialized fields point at another screen of the scene, and the few blank objects whose names or
-/// tags the scripts compare. The layout of a scene is not here.
+/// serialized fields point at another screen of the scene, and the few blank objects whose names,
+/// tags, number or values the scripts rely on. The layout of a scene is not here.
 /// </summary>
 public static class Scenes
 {
@@ -126,7 +126,7 @@ public static class Scenes
         "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack",
         "IntilizationOfGameObjecttoJson.good_Pratices_Form", "IntilizationOfGameObjecttoJson.goodpraticesSuccessfully_PopUp", "GudPratice.erroTxt",
         "IntilizationOfGameObjecttoJson.no_feed_r_vacin_r_med_popup", "IntilizationOfGameObjecttoJson.no_medication_to_apply_popup",
-        "IntilizationOfGameObjecttoJson.feedrepeat_popup", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
+        "IntilizationOfGameObjecttoJson.feedrepeat_popup",
         "IntilizationOfGameObjecttoJson.InsuranceForm", "IntilizationOfGameObjecttoJson.Insurance_policy_canvas", "IntilizationOfGameObjecttoJson.insuranceSunccessfull_PopUp",
         "IntilizationOfGameObjecttoJson.loan_n_insuranc_not_proceed_pop_UP", "IntilizationOfGameObjecttoJson.loan_n_insurance_err_txt",
         "IntilizationOfGameObjecttoJson.insuranceClaim_pannel", "IntilizationOfGameObjecttoJson.claimNot_found_popup", "IntilizationOfGameObjecttoJson.claim_canvas_popup",
@@ -222,14 +222,17 @@ public static class Scenes
         return t == typeof(GameObject) ? g : (object)(g.GetComponent(t) ?? g.AddComponent(t));
     }
 
+    /// <summary>"Class.field" of the scene: the component and its field, or null when the scene has no such component.</summary>
+    static Tuple<Component, System.Reflection.FieldInfo> Field(Dictionary<Type, Component> made, string key)
+    {
+        var parts = key.Split('.');
+        var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
+        return owner == null ? null : Tuple.Create(made[owner], owner.GetField(parts[1], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic));
+    }
+
     static void Fill(Dictionary<Type, Component> made)
     {
-        Func<string, Tuple<Component, System.Reflection.FieldInfo>> field = key =>
-        {
-            var parts = key.Split('.');
-            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
-            return owner == null ? null : Tuple.Create(made[owner], owner.GetField(parts[1]));
-        };
+        Func<string, Tuple<Component, System.Reflection.FieldInfo>> field = key => Field(made, key);
         foreach (var h in hidden)
         {
             var f = field(h.TrimStart('/').Split('=')[0]);
@@ -288,13 +291,11 @@ public static class Scenes
             }
         foreach (var v in values)
         {
-            var parts = v.Key.Split('.');
-            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
-            var f = owner?.GetField(parts[1], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            var f = field(v.Key);
             if (f == null) continue;
             var val = v.Value;
-            if (val is Vector3 at) { var g = new GameObject(f.Name); g.transform.position = at; val = f.FieldType == typeof(GameObject) ? (object)g : g.transform; }
-            f.SetValue(made[owner], val);
+            if (val is Vector3 at) { var g = new GameObject(f.Item2.Name); g.transform.position = at; val = f.Item2.FieldType == typeof(GameObject) ? (object)g : g.transform; }
+            f.Item2.SetValue(f.Item1, val);
         }
         foreach (var m in same)
         {
@@ -383,19 +384,16 @@ public static class Scenes
         }
         foreach (var link in links)
         {
-            var parts = link.Key.Split('.');
-            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
-            if (owner == null || !made.ContainsKey(link.Value)) continue;
-            owner.GetField(parts[1]).SetValue(made[owner], made[link.Value].gameObject);
+            var f = Field(made, link.Key);
+            if (f != null && made.ContainsKey(link.Value)) f.Item2.SetValue(f.Item1, made[link.Value].gameObject);
         }
         Fill(made);
         foreach (var tg in toggleGroups)
         {
-            var parts = tg.Key.Split('.');
-            var owner = made.Keys.FirstOrDefault(t => t.Name == parts[0]);
-            if (owner == null) continue;
-            var group = new GameObject(parts[1]);
-            group.transform.SetParent(made[owner].transform, false);
+            var f = Field(made, tg.Key);
+            if (f == null) continue;
+            var group = new GameObject(f.Item2.Name);
+            group.transform.SetParent(f.Item1.transform, false);
             var tgc = group.AddComponent<UnityEngine.UI.ToggleGroup>();
             foreach (var name in tg.Value)
             {
@@ -404,10 +402,10 @@ public static class Scenes
                 var toggle = g.AddComponent<UnityEngine.UI.Toggle>();
                 toggle.group = tgc;
                 toggle.isOn = name == tg.Value[0];
-                var same = owner.GetField(name);
-                if (same != null && same.FieldType == typeof(GameObject)) same.SetValue(made[owner], g);
+                var same = f.Item1.GetType().GetField(name);
+                if (same != null && same.FieldType == typeof(GameObject)) same.SetValue(f.Item1, g);
             }
-            owner.GetField(parts[1]).SetValue(made[owner], group);
+            f.Item2.SetValue(f.Item1, group);
         }
     }
 

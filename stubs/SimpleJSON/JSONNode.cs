@@ -190,11 +190,11 @@ namespace SimpleJSON
                 char c = s[pos];
                 if (c == '{') return ReadObject();
                 if (c == '[') return ReadArray();
-                if (c == '"') return new JSONData(ReadString(), JSONData.Type.String);
-                if (c == '-' || (c >= '0' && c <= '9')) return new JSONData(ReadNumber(), JSONData.Type.Number);
-                if (TryWord("true")) return new JSONData("true", JSONData.Type.Boolean);
-                if (TryWord("false")) return new JSONData("false", JSONData.Type.Boolean);
-                if (TryWord("null")) return new JSONData("null", JSONData.Type.Null);
+                if (c == '"') return new JSONData(ReadString());
+                if (c == '-' || (c >= '0' && c <= '9')) return new JSONData(ReadNumber());
+                if (TryWord("true")) return new JSONData("true");
+                if (TryWord("false")) return new JSONData("false");
+                if (TryWord("null")) return new JSONData("null");
                 throw Error("unexpected character '" + c + "'");
             }
 

@@ -13,18 +13,12 @@ namespace SimpleJSON
 
         public override JSONNode this[int aIndex]
         {
-            // Same rules as JSONClass: an out-of-range read is null, an out-of-range write is ignored.
+            // Same rule as JSONClass: an out-of-range read is null.
             get
             {
                 if (aIndex < 0 || aIndex >= m_List.Count)
                     return null;
                 return m_List[aIndex];
-            }
-            set
-            {
-                if (aIndex < 0 || aIndex >= m_List.Count)
-                    return;
-                m_List[aIndex] = value;
             }
         }
 
@@ -38,86 +32,6 @@ namespace SimpleJSON
         {
             m_List.Add(aItem);
         }
-
-        public override JSONNode Remove(int aIndex)
-        {
-            if (aIndex < 0 || aIndex >= m_List.Count)
-                return null;
-            JSONNode tmp = m_List[aIndex];
-            m_List.RemoveAt(aIndex);
-            return tmp;
-        }
-
-        public override JSONNode Remove(JSONNode aNode)
-        {
-            int i = m_List.FindIndex(n => ReferenceEquals(n, aNode));
-            if (i < 0)
-                return null;
-            m_List.RemoveAt(i);
-            return aNode;
-        }
-
-        public override IEnumerable<JSONNode> Children
-        {
-            get
-            {
-                foreach (JSONNode n in m_List)
-                    yield return n;
-            }
-        }
-
-        public override string ToString()
-        {
-            string tmp = "[";
-            for (int i = 0; i < m_List.Count; i++)
-            {
-                if (i > 0)
-                    tmp += ", ";
-                tmp += Text(m_List[i]);
-            }
-            return tmp + "]";
-        }
-
-        public override string ToString(string aPrefix)
-        {
-            string tmp = "[ ";
-            for (int i = 0; i < m_List.Count; i++)
-            {
-                if (i > 0)
-                    tmp += ", ";
-                tmp += "\n" + aPrefix + "   ";
-                tmp += m_List[i] == null ? "null" : m_List[i].ToString(aPrefix + "   ");
-            }
-            return tmp + "\n" + aPrefix + "]";
-        }
-
-        public override string ToJSON(int prefix)
-        {
-            string s = new string(' ', (prefix + 1) * 2);
-            string result = "[ ";
-            for (int i = 0; i < m_List.Count; i++)
-            {
-                if (i > 0)
-                    result += ", ";
-                result += "\n" + s;
-                result += m_List[i] == null ? "null" : m_List[i].ToJSON(prefix + 1);
-            }
-            return result + "\n" + s + "]";
-        }
-
-        /// <summary>Type byte, element count, then each element's own serialized form.</summary>
-        public override void Serialize(System.IO.BinaryWriter aWriter)
-        {
-            aWriter.Write((byte)JSONData.Type.Array);
-            aWriter.Write(m_List.Count);
-            foreach (JSONNode n in m_List)
-                n.Serialize(aWriter);
-        }
-
-        private static string Text(JSONNode n)
-        {
-            return (object)n == null ? "null" : n.ToString();
-        }
     }
 
     /// <summary>
@@ -126,7 +40,7 @@ namespace SimpleJSON
     /// </summary>
     public class JSONData : JSONNode
     {
-        /// <summary>Kinds of node; also the type byte written by Serialize.</summary>
+        /// <summary>Kinds of node; JSONClass writes its own as the type byte in Serialize.</summary>
         public enum Type : byte
         {
             Array = 1,
@@ -138,36 +52,15 @@ namespace SimpleJSON
         }
 
         private readonly string m_Data;
-        private readonly Type m_Type;
 
-        public JSONData(string aData) : this(aData, Type.String)
-        {
-        }
-
-        public JSONData(string aData, Type aType)
+        public JSONData(string aData)
         {
             m_Data = aData;
-            m_Type = aType;
         }
 
         public override string Value
         {
             get { return m_Data; }
-        }
-
-        /// <summary>Strings are quoted and escaped; numbers, true, false and null are written bare.</summary>
-        public override string ToString()
-        {
-            if (m_Type == Type.String)
-                return "\"" + Escape(m_Data) + "\"";
-            return m_Data;
-        }
-
-        /// <summary>Type byte, then the text.</summary>
-        public override void Serialize(System.IO.BinaryWriter aWriter)
-        {
-            aWriter.Write((byte)m_Type);
-            aWriter.Write(m_Data ?? "");
         }
     }
 }
