@@ -118,7 +118,7 @@ public class CycleTests
     public void A_death_among_several_pigs_shows_the_dead_popup_and_its_shed_count()
     {
         Play.Profile();
-        SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed 2',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
+        Play.SecondShed();
         Play.NewGame();
         Play.Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
             "pick AddPlotsInPlotDisplyList.PlotList 2", "call AddPlotsInPlotDisplyList.particular_plot_id",

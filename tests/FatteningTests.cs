@@ -36,7 +36,7 @@ public class FatteningTests
     public void Planning_two_sheds_shows_each_sheds_own_cost_and_saves_the_kept_mapping()
     {
         Play.Profile();
-        SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed 2',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
+        Play.SecondShed();
         Play.NewGame();
         Play.Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
             "pick AddPlotsInPlotDisplyList.PlotList 1", "call AddPlotsInPlotDisplyList.particular_plot_id",
@@ -107,7 +107,7 @@ public class FatteningTests
         Assert.Equal("planning", Play.Row("select game_status from dp3_games")["game_status"]);
 
         Play.Profile();
-        SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed 2',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
+        Play.SecondShed();
         Play.NewGame();
         Play.Plan();
         Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot");
