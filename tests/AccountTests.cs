@@ -143,6 +143,10 @@ public class AccountTests
             FillRegister("ravi", "ravi@example.com", "9876543210");
             Play.Do("call Register.submit_Regrister_Details_to_server");
             Play.Until(() => PlayerPrefs.GetInt("regriste_id") == 1);
+            Play.Do("call Register.btn_ok");
+            FillRegister("asha", "asha@example.com", "9876511111");
+            Play.Do("call Register.submit_Regrister_Details_to_server");
+            Play.Until(() => Play.Row("select count(*) c from dp2_players")["c"] == "2");
 
             Play.Open("http://127.0.0.1:" + server.Port);
             LogIn("ravi", "secret1");
@@ -150,6 +154,10 @@ public class AccountTests
             Assert.Equal(21, PostJSON.thisObject.download_cnt);
             Assert.Equal("Ravi Kumar", Play.Row("select name from dp2_players")["name"]);
             Assert.True(Shown(Family_basic_info.thisObject));
+            LogIn("asha", "secret1");
+            Play.Do("call Login.online_ok");
+            Play.Until(() => PostJSON.thisObject.PLAYER_ID == "2");
+            Assert.Equal("asha", Play.Row("select username from dp2_players where iddp2_players = 2")["username"]);
             Play.NoErrors();
         }
         finally { server.Stop(); }

@@ -111,30 +111,53 @@ public class CycleTests
         Assert.True(Igo.all_pigs_dead.activeSelf);
         Assert.True(Igo.next_season_btn.activeSelf);
         Assert.True(Clock_.thisGameObject.stopTimeFlag);
+        Play.Do("call NextSeason.nextSeason_btn", "call message_system.message_btn_clck");
+        var diary = System.Array.ConvertAll(GameObject.FindGameObjectsWithTag("msg_text"), r => r.transform.GetChild(2).GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Contains("Moti 1 in Shed 1 is sick.", diary);
+        Assert.Contains("Moti 1 in Shed 1 is dead.", diary);
         Play.NoErrors();
     }
 
-    [Fact]
-    public void A_death_among_several_pigs_shows_the_dead_popup_and_its_shed_count()
+    /// <summary>One pig planned on Shed 1 and two on Shed 2, fattening started on enough cash, and the pigs procured under the given seed.</summary>
+    static void TwoSheds(int seed)
     {
         Play.Profile();
         Play.SecondShed();
         Play.NewGame();
         Play.Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
-            "pick AddPlotsInPlotDisplyList.PlotList 2", "call AddPlotsInPlotDisplyList.particular_plot_id",
+            "pick AddPlotsInPlotDisplyList.PlotList 1", "call AddPlotsInPlotDisplyList.particular_plot_id",
+            "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt 1", "call pig_count_popup.pig_count_input",
+            "call close_dialouges.clse_dialouge_box", "pick AddPlotsInPlotDisplyList.PlotList 2", "call AddPlotsInPlotDisplyList.particular_plot_id",
             "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt 2", "call pig_count_popup.pig_count_input",
             "call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call CropPlanning.saveCropPlan_Yes_button");
         SqliteManager.thisObject.insertquery("update dp3_games set cash_available = 40000");
         Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call Cultivation.continue_button", "call close_dialouges.clse_dialouge_box");
-        Random.InitState(3);
+        Random.InitState(seed);
         Play.Practice("gud_pratices_Procurement_btn");
         Play.Do("call Insurance.ask_for_insurance_pop_no_btn");
+    }
+
+    [Fact]
+    public void A_death_among_several_pigs_shows_the_dead_popup_and_its_shed_count()
+    {
+        TwoSheds(3);
         Assert.True(ExternalAttacks.thisObject.external_attack_alert_dead_popup.activeSelf);
         Assert.EndsWith(" in Shed 2 is dead.", ExternalAttacks.thisObject.external_attack_alert_dead_popup_text.text);
         Assert.Equal("1", Cultivation.thisObject.num_of_pig_cnt_per_sheds[1].text);
         Play.Do("call ExternalAttacks.dead_popup_ok_btn");
         Assert.False(Clock_.thisGameObject.stopTimeFlag);
         Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Pigs_carry_the_names_of_their_numbers_in_the_cycle_on_every_shed_and_in_the_medicine_form()
+    {
+        TwoSheds(0);
+        Assert.Equal("Moti 2", Cultivation.thisObject.plots_crops_parents[1].GetComponent<Cropharvesting>().crops[0].GetComponent<pig_tag>().pigName);
+        Assert.Equal("Moti 3 in Shed 2 is sick.", ExternalAttacks.thisObject.external_attack_alert_sick_popup_text.text);
+        Play.Do("call ExternalAttacks.sick_popup_ok_btn", "call GudPratice.gud_pratices_Medicine_btn");
+        Assert.Equal("Moti 3", Igo.good_Pratices_Form_Rows[0].transform.GetChild(6).GetChild(1).GetComponent<UnityEngine.UI.Text>().text);
         Play.NoErrors();
     }
 

@@ -105,8 +105,10 @@ public class LoanTests
     public void A_bank_loan_asks_for_a_valid_Aadhaar_number_and_the_bank_details_first()
     {
         Farm();
-        Play.Do("call TakeLoan.Loanbutton", "tick TakeLoan.LoanFormRows.0.pick on", "type TakeLoan.LoanFormRows.0.amount 20000", "call TakeLoan.loanForm_Ok_button");
+        Play.Do("call TakeLoan.Loanbutton", "tick TakeLoan.LoanFormRows.0.pick on", "type TakeLoan.LoanFormRows.0.amount 20000",
+            "tick TakeLoan.LoanFormRows.3.pick on", "type TakeLoan.LoanFormRows.3.amount 5000", "call TakeLoan.loanForm_Ok_button");
         Assert.Equal("loan_n_insuranc_not_proceed_pop_UP_text \"aadhar_ask\"", Play.Text("IntilizationOfGameObjecttoJson.loan_n_insuranc_not_proceed_pop_UP_text"));
+        Assert.Equal("0", Play.Row("select count(*) c from dp3_loan")["c"]);
         Play.Do("type IntilizationOfGameObjecttoJson.loan_insurance_input_for_adhar_no_and_bankdetails_ 1234", "call TakeLoan.loan_not_proceed_PopUp_ok_btn");
         Assert.Equal("loan_n_insurance_err_txt \"lbl_err_aadhar\"", Play.Text("IntilizationOfGameObjecttoJson.loan_n_insurance_err_txt"));
         foreach (var entry in new[] { "123412341234", "5550001", "State Bank", "Main Road" })
@@ -116,7 +118,7 @@ public class LoanTests
         }
         Assert.Equal("123412341234 5550001 State Bank Main Road", Play.Row("select aadhar_no||' '||bankaccount_no||' '||bank_name||' '||bank_branch d from dp2_farm_family")["d"]);
         Assert.Equal("20150", Play.Row("select outstanding_amt from dp3_loan where iddp2_loan_source = 1")["outstanding_amt"]);
-        Assert.Equal("40000", Cash());
+        Assert.Equal("45000", Cash());
         Play.NoErrors();
     }
 }

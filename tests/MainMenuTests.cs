@@ -85,6 +85,8 @@ public class MainMenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("vedio_on_off"));
         Assert.Equal(1, PlayerPrefs.GetInt("tutorial_on_off"));
         Assert.True(MainMenu.thisObject.isActiveAndEnabled);
+        Play.Do("call MainMenu.settings");
+        Assert.Equal(3, s.timedropdown.GetComponent<Dropdown>().options.Count);
         Play.NoErrors();
     }
 }

@@ -48,10 +48,6 @@ public partial class PostJSON : MonoBehaviour
                                 IntilizationOfGameObjecttoJson.thiobject.loan_n_insuranc_entry_text = "AadharNo";
                                 loanNotTaken = true;
                             }
-                            else
-                            {
-                                loanNotTaken = false;
-                            }
 
 
                         }
@@ -89,10 +85,6 @@ public partial class PostJSON : MonoBehaviour
                                 loanNotTaken = true;
                                 IntilizationOfGameObjecttoJson.thiobject.loan_n_insuranc_entry_text = "AccNo";
                             }
-                            else
-                            {
-                                loanNotTaken = false;
-                            }
 
 
                         }
@@ -128,10 +120,6 @@ public partial class PostJSON : MonoBehaviour
 								IntilizationOfGameObjecttoJson.thiobject.loan_insurance_input_for_adhar_no_and_bankdetails_.placeholder.GetComponent<Text>().text = popup_msgs["placeholder_txt"]["bk_name"];
                                 loanNotTaken = true;
                                 IntilizationOfGameObjecttoJson.thiobject.loan_n_insuranc_entry_text = "BankName";
-                            }
-                            else
-                            {
-                                loanNotTaken = false;
                             }
 
 
@@ -169,10 +157,6 @@ public partial class PostJSON : MonoBehaviour
 								IntilizationOfGameObjecttoJson.thiobject.loan_insurance_input_for_adhar_no_and_bankdetails_.placeholder.GetComponent<Text>().text = popup_msgs["placeholder_txt"]["brch_name"];
                                 IntilizationOfGameObjecttoJson.thiobject.loan_n_insuranc_entry_text = "BranchName";
                                 loanNotTaken = true;
-                            }
-                            else
-                            {
-                                loanNotTaken = false;
                             }
 
 
@@ -317,6 +301,7 @@ public partial class PostJSON : MonoBehaviour
 				}
 
 			}
+			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().ClearOptions();
 			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().AddOptions(option_Text);
 			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().captionText.text = seed_name;
 			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().value = int.Parse(stringcount);
@@ -487,6 +472,7 @@ public partial class PostJSON : MonoBehaviour
 			{
 					myobject = JsonUtility.FromJson<Response>(www.downloadHandler.text);
 					if (myobject.status == "1") {
+						download_cnt = 0;
 						data_download (myobject.player_id);
 					} else {
 						Login.thisObject.canvas_onlinelogin

@@ -161,10 +161,9 @@ public partial class PostJSON : MonoBehaviour
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(2).gameObject.SetActive(false);
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(1).gameObject.SetActive(true);
 
-                    // pig_name is only reset for procure and is indexed by row, so for other
-                    // practices it must already hold at least data.Count entries or this line
-                    // throws.
-                    newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[k];
+                    // pig_name is only reset for procure and is indexed by the pig's number, so for
+                    // other practices it must already hold every pig of the cycle or this line throws.
+                    newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[int.Parse(data[k]["pig_no"]) - 1];
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().font = get_font();
                 }
                 if (i_data["short_name"] == "procure")
@@ -175,7 +174,7 @@ public partial class PostJSON : MonoBehaviour
                 if (i_data["short_name"] == "feed")
                 {
                     newrow_go_temp.transform.GetChild(0).GetComponent<Toggle>().interactable = false;
-                    newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[k];
+                    newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[int.Parse(data[k]["pig_no"]) - 1];
                 }
 
                 newrow_go_temp.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = (gp_asset_name[k]);

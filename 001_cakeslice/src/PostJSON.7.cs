@@ -415,10 +415,10 @@ public partial class PostJSON : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns one display name per active pig of the current game and cycle, in query order, using
-	/// the current language.
+	/// Returns one display name per active pig of the current game and the given cycle (the current
+	/// one by default), in query order, using the current language.
 	/// </summary>
-	public List<string> get_pig_names()
+	public List<string> get_pig_names(string game_cycle = null)
 	{
 		List<string> pig_name = new List<string>();
 		string mq = "select master_id,lang_text from dp1_mastertable_language where master_table = 'pig_names' and iddp1_languages = '" + sql_escape(gbl_lang_id) + "' and is_active = 1";
@@ -435,7 +435,7 @@ public partial class PostJSON : MonoBehaviour
 			pig_name_order_names.Add(rs[i]["master_id"],rs[i]["lang_text"]);
 		}
 
-		string sq = "select iddp3_fattening,pig_name from dp3_fattening where iddp3_games = '" + sql_escape(GAME_ID) + "' and game_cycle = '" + sql_escape(GAME_CYCLE) + "' and is_active = 1";
+		string sq = "select iddp3_fattening,pig_name from dp3_fattening where iddp3_games = '" + sql_escape(GAME_ID) + "' and game_cycle = '" + sql_escape(game_cycle ?? GAME_CYCLE) + "' and is_active = 1";
 		Dictionary<int, Dictionary<string, string>> rs_p = SqliteManager.thisObject.getallrows(sq);
 		// With no pigs, the list comes back empty rather than null.
 		if(rs_p.Count > 0)

@@ -225,20 +225,20 @@ public partial class PostJSON : MonoBehaviour {
 						case "sick" :
 							if (gbl_lang_id == "2") {
 								// field_2 is a 1-based pig number, so it is shifted to index
-								// list_pig_names. A value of 0, a value beyond the list, or
-								// non-numeric text throws.
-								final_str_msg = popup_msgs ["sheds"] [cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"]] + " " + popup_msgs ["notifications"] ["sick_1"] + " " + list_pig_names [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " " + popup_msgs ["notifications"] ["sick_2"];
+								// the names of the message's own cycle. A value of 0, a value
+								// beyond the list, or non-numeric text throws.
+								final_str_msg = popup_msgs ["sheds"] [cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"]] + " " + popup_msgs ["notifications"] ["sick_1"] + " " + get_pig_names (msg_gamecycle [i]) [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " " + popup_msgs ["notifications"] ["sick_2"];
 							} else if (gbl_lang_id == "1") {
 								// In language "1", field_1 is printed directly instead of being
 								// looked up as a shed name.
-								final_str_msg = list_pig_names [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " in " + cycles_in_year [msg_gamecycle [i]][message_year [i]] [j] ["field_1"] +" is sick.";
+								final_str_msg = get_pig_names (msg_gamecycle [i]) [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " in " + cycles_in_year [msg_gamecycle [i]][message_year [i]] [j] ["field_1"] +" is sick.";
 							}
 							break;
 						case "dead" :
 							if (gbl_lang_id == "2") {
-								final_str_msg = popup_msgs ["sheds"] [cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"]] + " " + popup_msgs ["notifications"] ["sick_1"] + " " + list_pig_names [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " " + popup_msgs ["notifications"] ["dead_1"];
+								final_str_msg = popup_msgs ["sheds"] [cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"]] + " " + popup_msgs ["notifications"] ["sick_1"] + " " + get_pig_names (msg_gamecycle [i]) [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " " + popup_msgs ["notifications"] ["dead_1"];
 							} else if (gbl_lang_id == "1") {
-								final_str_msg = list_pig_names [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " in " + cycles_in_year [msg_gamecycle [i]][message_year [i]] [j] ["field_1"] +" is dead.";
+								final_str_msg = get_pig_names (msg_gamecycle [i]) [int.Parse (cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"]) - 1] + " in " + cycles_in_year [msg_gamecycle [i]][message_year [i]] [j] ["field_1"] +" is dead.";
 							}
 							break;
 						}

@@ -464,9 +464,8 @@ public class Cultivation : MonoBehaviour {
                     // number are not rewritten.
                     if(PlayerPrefs.GetInt("retriveGame") == 0)
                     {
-                        // Name index restarts at 0 in each shed, so every shed draws from the
-                        // start of pig_name.
-                        cropInstantiated.GetComponent<pig_tag>().pigName = PostJSON.thisObject.pig_name[i-1];
+                        // A pig's name is read at its number in the cycle, as its tag shows.
+                        cropInstantiated.GetComponent<pig_tag>().pigName = PostJSON.thisObject.pig_name[cropInstantiated.GetComponent<pig_tag>().pig_tag_no - 1];
                         PlayerPrefs.SetString(cropInstantiated.GetComponent<pig_tag>().pig_tag_no.ToString(), cropInstantiated.GetComponent<pig_tag>().pigName);
                     }
                     
