@@ -51,6 +51,30 @@ public class SyncTests
     }
 
     [Fact]
+    public void A_game_synced_from_one_data_folder_comes_to_the_other_on_its_sync()
+    {
+        var server = Play.Server();
+        try
+        {
+            Play.Profile("http://127.0.0.1:" + server.Port);
+            string second = Play.Dir;
+            Play.Profile("http://127.0.0.1:" + server.Port);
+            Play.NewGame();
+            Program.Open(Play.Dir);
+            Play.Do("call HomePage.HomePage_loginButton", "type Login.username ravi", "type Login.password secret1", "call Login.loginButton", "call MainMenu.sync");
+            Play.Until(() => SyncMessage() == "sync_msg_1");
+
+            Program.Open(second);
+            Play.Do("call HomePage.HomePage_loginButton", "type Login.username ravi", "type Login.password secret1", "call Login.loginButton", "call MainMenu.sync");
+            Play.Until(() => SyncMessage() == "sync_msg_1");
+            Play.Do("call MainMenu.sync_popup_ok", "call MainMenu.saveGameButton");
+            Assert.Equal(1, Savedgames.thisObject.savedgame_parent.transform.childCount);
+            Play.NoErrors();
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
     public void Sync_without_network_or_with_a_refusing_server_shows_its_message()
     {
         Play.Profile();

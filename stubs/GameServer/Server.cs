@@ -279,12 +279,25 @@ namespace GameServer
 
         JObject OnlineSync(JObject req)
         {
-            // Newpostjson.onlinesync_helper reads created_data / modified_data lists of
-            // {table_name, table_data:[rows]}; this server only holds rows the game itself sent, so it
-            // has nothing newer to hand out and answers with empty lists.
-            var res = Obj("status", "1", "player_id", Str(req["player_id"]), "message", "No changes.");
-            res["created_data"] = new JArray();
-            res["modified_data"] = new JArray();
+            // Newpostjson.onlinesync_helper inserts the rows of created_data and updates those of
+            // modified_data, lists of {table_name, table_data:[rows]}: here the player's rows created at
+            // or after scn, and those modified at or after it (created before). scn and the rows'
+            // created_date / modified_date are the game's "yyyy-MM-dd HH:mm:ss" texts (scn may be a bare
+            // "yyyy-MM-dd"), so they compare as strings.
+            string playerId = Str(req["player_id"]), scn = Str(req["scn"]);
+            JArray created = new JArray(), modified = new JArray();
+            foreach (var t in ((JObject)store["tables"]).Properties())
+            {
+                var rows = ((JObject)t.Value).Properties().Select(p => (JObject)p.Value.DeepClone())
+                    .Where(r => playerId != "" && Str(r["iddp2_players"]) == playerId).ToList();
+                var c = rows.Where(r => string.CompareOrdinal(Str(r["created_date"]), scn) >= 0).ToList();
+                var m = rows.Except(c).Where(r => string.CompareOrdinal(Str(r["modified_date"]), scn) >= 0).ToList();
+                if (c.Count > 0) created.Add(new JObject { ["table_name"] = t.Name, ["table_data"] = new JArray(c) });
+                if (m.Count > 0) modified.Add(new JObject { ["table_name"] = t.Name, ["table_data"] = new JArray(m) });
+            }
+            var res = Obj("status", "1", "player_id", playerId, "message", created.Count + modified.Count == 0 ? "No changes." : "Changes since " + scn + ".");
+            res["created_data"] = created;
+            res["modified_data"] = modified;
             return res;
         }
 
