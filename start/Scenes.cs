@@ -33,7 +33,7 @@ public static class Scenes
         typeof(other_dialouges), typeof(Tutorial_btn), typeof(GudPratice), typeof(CropPlanning), typeof(Cultivation),
         typeof(pig_count_popup), typeof(MapButton), typeof(ExternalAttacks), typeof(Insurance), typeof(Insurancetext),
         typeof(Policy_btn), typeof(Claim_insurance), typeof(close_btn), typeof(TakeLoan), typeof(LoanRepayment),
-        typeof(Demandnotice), typeof(DemandNoticeOkBtnClick), typeof(Cropharvesting), typeof(GoForMarketPopUpScript),
+        typeof(Demandnotice), typeof(Cropharvesting), typeof(GoForMarketPopUpScript),
         typeof(Market), typeof(NextSeason), typeof(message_system), typeof(lesson_board), typeof(Profit_pop), typeof(Loss_pop),
         typeof(Playericon), typeof(ExitGame), typeof(phoneBackButtonAccess), typeof(settings), typeof(DownArrowbutton),
         typeof(DisplayTextInCroppingGameBoard), typeof(DisplayTextInCultivationGameBoard), typeof(disable_gud_pratice_images),
@@ -92,11 +92,11 @@ public static class Scenes
         { "Savedgames.maninMenuCanvas", typeof(MainMenu) }, { "settings.settingCanvas", typeof(settings) }, { "settings.main_menuCanvas", typeof(MainMenu) },
         { "persnal_info_.mainmenu_canvas", typeof(MainMenu) }, { "persnal_info_.family_basic_info_form", typeof(Family_basic_info) },
         { "persnal_info_.persnal_info_canvas", typeof(persnal_info_) },
-        { "OpenCalender.calender_canvas", typeof(Calendar) },
+        { "OpenCalender.calender_canvas", typeof(Calendar) }, { "Playericon.canvas_setting", typeof(settings) },
         { "persnal_info_.asset_adding_canvas", typeof(AssetsDetails) },
         { "HomePage.gameTitleImage", typeof(ImageAccordingToLanguage) },
         { "ChangePwdScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdScript.profileDailog", typeof(MainMenu) },
-        { "ChangePwdForLoginScript.changePwdDailog", typeof(ChangePwdSaveBtnScript) }, { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
+        { "ChangePwdSaveBtnScript.canvasProfile", typeof(MainMenu) },
         { "dialouges.guiderCanvas", typeof(dialouges) }, { "close_dialouges.guiderCanvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.guider_canvas", typeof(dialouges) },
         { "IntilizationOfGameObjecttoJson.profit_img_lsn_brd", typeof(Profit_pop) }, { "Profit_pop.farmerimg", typeof(Profit_pop) },
@@ -114,13 +114,14 @@ public static class Scenes
     static readonly string[] hidden =
     {
         "IntilizationOfGameObjecttoJson.clock", "IntilizationOfGameObjecttoJson.next_season_btn",
-        "familyDetails.ok_pop_up", "AssetsDetails.PopUpBox", "AssetsDetails.cancel_popup", "AssetsDetails.lacnt_popup", "AssetsDetails.from_view_popup",
+        "familyDetails.ok_pop_up", "Register.ok_pop_up", "Forgotpwd.succ_popup", "MainMenu.sync_popup", "Login.canvas_onlinelogin", "Login.canvas_general",
+        "AssetsDetails.PopUpBox", "AssetsDetails.cancel_popup", "AssetsDetails.lacnt_popup", "AssetsDetails.from_view_popup",
         "/persnal_info_.family_member_detail_canvas", "familyDetails.family_detail_profile_canvas=persnal_info_.family_member_detail_canvas",
         "/persnal_info_.asset_profile_canvas", "/persnal_info_.add_reduce_cash_canvas", "/persnal_info_.asset_confirm_canvas", "/persnal_info_.msg_popup_canvas",
         "Savedgames.savedgame_row", "Savedgames.heading_row",
         "Farmer_movement.dialouge_box", "SelectFamilyButton.selected_family_member",
         "IntilizationOfGameObjecttoJson.lesson_gameboard", "IntilizationOfGameObjecttoJson.ask_for_insurance_popUp",
-        "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
+        "CropPlanning.savePlan_PopUp", "CropPlanning.notdonePlaningPopUp", "Cultivation.applyLoanPopUp", "TakeLoan.applyLoanPopUp=Cultivation.applyLoanPopUp", "Cultivation.confirmation_pop_UP_box",
         "Cultivation.confirmation_pop_UP_box_Text1", "Cultivation.confirmation_pop_UP_box_Text2", "IntilizationOfGameObjecttoJson.plan_ur_pigs_to_start_faternin",
         "ExternalAttacks.external_attack_alert_sick_popup", "ExternalAttacks.external_attack_alert_dead_popup", "IntilizationOfGameObjecttoJson.all_pigs_dead",
         "IntilizationOfGameObjecttoJson.movieplayerObj_for_event_pest_attack",
@@ -135,12 +136,18 @@ public static class Scenes
         "IntilizationOfGameObjecttoJson.nomarket_popup", "IntilizationOfGameObjecttoJson.cycle_completed_popUp", "IntilizationOfGameObjecttoJson.demandnoticePopUp",
         "IntilizationOfGameObjecttoJson.next_season_popUp", "Cultivation.harvesting_crps_popUP", "IntilizationOfGameObjecttoJson.Gor_forMarketPopUp",
         "IntilizationOfGameObjecttoJson.apply_seed_sowing_popUp", "IntilizationOfGameObjecttoJson.every_mnth_feedPopup", "IntilizationOfGameObjecttoJson.loading_image",
+        "ExitGame.exit_game_popUp", "TakeLoan.loan_Pannel", "TakeLoan.loan_successfull_PopUp", "TakeLoan.loan_random_popup", "IntilizationOfGameObjecttoJson.loanForm",
+        "IntilizationOfGameObjecttoJson.test_popup", "IntilizationOfGameObjecttoJson.insurance_notProceed_PopUp", "IntilizationOfGameObjecttoJson.insurance_features",
+        "IntilizationOfGameObjecttoJson.wait_for_this_cycle_popup", "IntilizationOfGameObjecttoJson.click_on_next_season_popup", "IntilizationOfGameObjecttoJson.sorry_u_have_toPlan_popup",
+        "CropPlanning.planNotSavedPopUp", "CropPlanning.alreadyCropingDone", "CropPlanning.replanCanvasObj", "lesson_board.lesson_gameboard_new",
+        "Playericon.canvas_player", "Playericon.canvas_sell_asset", "Playericon.canvas_profile", "Playericon.sell_success_popup", "Playericon.buy_success_popup",
+        "/ChangePwdForLoginScript.changePwdDailog",
     };
 
     /// <summary>Components whose script reads its parent (its name, or a field it holds): the parent the scene gives them.</summary>
     static readonly Dictionary<Type, string> parents = new Dictionary<Type, string>
     {
-        { typeof(DemandNoticeOkBtnClick), "Row1" }, { typeof(SelectioMarkScript), "Shade1" },
+        { typeof(SelectioMarkScript), "Shade1" },
         { typeof(MakeTextEmpty), "InputField" },
     };
 
@@ -190,7 +197,7 @@ public static class Scenes
         { "lesson_board.hh_economics_ele", 21 }, { "lesson_board.blue_btns", 7 }, { "lesson_board.orange_btns", 7 },
         { "Playericon.blue_btns", 3 }, { "Playericon.orange_btns", 3 },
         { "IntilizationOfGameObjecttoJson.mv_market", new[] { "market_1", "market_2", "market_3" } },
-        { "IntilizationOfGameObjecttoJson.demandnoticeFormRows", new Shape(7, (g, i) => g.name = "Row" + (i + 1)) },
+        { "IntilizationOfGameObjecttoJson.demandnoticeFormRows", new Shape(7, (g, i) => { g.name = "Row" + (i + 1); foreach (var n in new[] { "no", "source", "amount", "interest", "outstanding" }) new GameObject(n).transform.SetParent(g.transform, false); var ok = new GameObject("ok"); ok.transform.SetParent(g.transform, false); ok.AddComponent<DemandNoticeOkBtnClick>(); }) },
     };
 
     /// <summary>A row of the profile's asset list: hidden, on the list's screen.</summary>
@@ -351,7 +358,7 @@ public static class Scenes
         { "dialouges.maninscreenUI_btns.9", "IntilizationOfGameObjecttoJson.next_season_btn" },
         { "close_btn.closBtn", "IntilizationOfGameObjecttoJson.insuranceClaim_pannel" },
         { "Playericon.plot_name", "Playericon.sell_plot_name" },
-        { "IntilizationOfGameObjecttoJson.loan_repay_row_parent", "LoanRepayment.rows_parent" },
+        { "IntilizationOfGameObjecttoJson.loan_repay_row_parent", "LoanRepayment.rows_parent" }, { "OpenCalender.dob_inputfield", "Register.dob" },
     };
 
     /// <summary>Toggle groups the scripts read by their toggles' names and order: "Class.field" -> the toggles, the first on.</summary>
@@ -388,6 +395,9 @@ public static class Scenes
             if (f != null && made.ContainsKey(link.Value)) f.Item2.SetValue(f.Item1, made[link.Value].gameObject);
         }
         Fill(made);
+        // The login form's change-password panel: a panel of its own, which closes back to the login form.
+        var pwd = Field(made, "ChangePwdForLoginScript.changePwdDailog");
+        if (pwd != null) ((GameObject)pwd.Item2.GetValue(pwd.Item1)).AddComponent<ChangePwdSaveBtnScript>().canvasProfile = made[typeof(Login)].gameObject;
         foreach (var tg in toggleGroups)
         {
             var f = Field(made, tg.Key);

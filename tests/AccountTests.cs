@@ -41,6 +41,7 @@ public class AccountTests
             Play.Do("open Agromap", "call Agromap.map_click Agromap.map_images.2");
             Assert.Equal("zone_3", Text(Register.thisObject.lbl_zone_name));
             Assert.False(Shown(Agromap.thisObject));
+            Assert.False(Register.thisObject.ok_pop_up.activeSelf);
             Play.Do("call Register.submit_Regrister_Details_to_server");
             Play.Until(() => PlayerPrefs.GetInt("regriste_id") == 1);
             var row = Play.Row("select * from dp2_players where username = 'ravi'");
@@ -207,7 +208,12 @@ public class AccountTests
 
         LogIn("asha", "secret1");
         Assert.True(Login.thisObject.lbl_errorinvaliduserpwd.activeSelf);
-        LogIn("asha", "newpass1");
+        var p = "ChangePwdForLoginScript.changePwdDailog.ChangePwdSaveBtnScript.";
+        Play.Do("close MainMenu", "call ChangePwdForLoginScript.onChangePwdBtnClick", "type " + p + "currentPwd newpass1", "type " + p + "newPwd newpass2",
+            "type " + p + "confirmPwd newpass2", "call " + p + "OnSaveClick", "wait 1.5");
+        Assert.Equal("changePwdDailog (hidden)", Play.Text("ChangePwdForLoginScript.changePwdDailog"));
+        Assert.True(Shown(Login.thisObject) && !Shown(MainMenu.thisObject));
+        LogIn("asha", "newpass2");
         Assert.False(Shown(Login.thisObject));
         Play.NoErrors();
     }

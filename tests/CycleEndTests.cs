@@ -57,9 +57,10 @@ public class CycleEndTests
         Assert.Equal("Cooperative Society", Cell(Igo.demandnoticeFormRows[1], 1));
         Assert.False(Igo.demandnoticeFormRows[2].activeSelf);
         Assert.Equal("demandnoticeForm_totalOutstandin_display_txt \"80,625\"", Play.Text("IntilizationOfGameObjecttoJson.demandnoticeForm_totalOutstandin_display_txt"));
-        Play.Do("call DemandNoticeOkBtnClick.OkayClick");
+        Play.Do("call IntilizationOfGameObjecttoJson.demandnoticeFormRows.0.ok.DemandNoticeOkBtnClick.OkayClick");
         Assert.True(Igo.demandnoticeForm.activeSelf);
-        Play.Do("call Demandnotice.demandnoticeform_ok_btn");
+        Assert.False(Igo.demandnoticeFormRows[0].activeSelf);
+        Play.Do("call IntilizationOfGameObjecttoJson.demandnoticeFormRows.1.ok.DemandNoticeOkBtnClick.OkayClick");
         Assert.False(Igo.demandnoticeForm.activeSelf);
         Play.Do("call Market.market_button");
         Assert.True(Igo.nomarket_popup.activeSelf);

@@ -46,12 +46,13 @@ public class LoanTests
     {
         PlanTenPigs();
         Assert.True(Cultivation.thisObject.applyLoanPopUp.activeSelf);
-        Play.Do("call TakeLoan.Loanbutton");
+        Play.Do("call TakeLoan.apply_loan_pop_up_Ok_button", "call TakeLoan.Loanbutton");
         Assert.Equal("loanAmountDisplayText \"78800\"", Play.Text("IntilizationOfGameObjecttoJson.loanAmountDisplayText"));
         Play.Do("call TakeLoan.loanForm_cancel_buton");
         StartOnLoans();
         Assert.Equal("fattening 98900", Play.Row("select game_status||' '||cast(cash_available as int) d from dp3_games")["d"]);
         Assert.Equal("10", Play.Row("select count(*) c from dp3_fattening")["c"]);
+        Assert.False(Cultivation.thisObject.applyLoanPopUp.activeSelf);
         Play.NoErrors();
     }
 

@@ -85,6 +85,11 @@ public class MainMenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("vedio_on_off"));
         Assert.Equal(1, PlayerPrefs.GetInt("tutorial_on_off"));
         Assert.True(MainMenu.thisObject.isActiveAndEnabled);
+        Play.NewGame();
+        Play.Do("call dialouges.no_btn", "call Playericon.click_player", "call Playericon.disp_settings_popup");
+        Assert.True(settings.thisgameobject.isActiveAndEnabled && settings.thisgameobject != s);
+        Assert.False(Playericon.thisObject.canvas_player.activeSelf);
+        Assert.Equal(3, settings.thisgameobject.timedropdown.GetComponent<Dropdown>().options.Count);
         Play.NoErrors();
     }
 }

@@ -198,6 +198,8 @@ public class ExitGameTests
         Play.Profile();
         Play.NewGame();
         Play.Do("key Escape");
+        Assert.False(ExitGame.thisobj.exit_game_popUp.activeSelf);
+        Play.Do("call dialouges.no_btn", "key Escape");
         Assert.True(ExitGame.thisobj.exit_game_popUp.activeSelf);
         Play.Do("call ExitGame.exit_game_popUp_no_btn");
         Assert.False(ExitGame.thisobj.exit_game_popUp.activeSelf);

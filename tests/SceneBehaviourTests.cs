@@ -12,6 +12,7 @@ public class SceneBehaviourTests
         var day = int.Parse(Play.Do("get Calendar.dayLayout.Cell9.Text.Text.text"));
         Play.Do("press Calendar.dayLayout.Cell9", "call OpenCalender.closecalender");
         Assert.Equal(day.ToString("00") + "/03/" + year, Play.Do("get OpenCalender.dob_inputfield.InputField.text"));
+        Assert.Equal(day.ToString("00") + "/03/" + year, Play.Do("get Register.dob.InputField.text"));
         Assert.Equal("Calendar (hidden)", Play.Do("get OpenCalender.calender_canvas"));
         Play.NoErrors();
     }
