@@ -87,6 +87,11 @@ public class MainMenuTests
         Assert.True(MainMenu.thisObject.isActiveAndEnabled);
         Play.Do("call MainMenu.settings");
         Assert.Equal(3, s.timedropdown.GetComponent<Dropdown>().options.Count);
+        Play.NewGame();
+        Play.Do("call dialouges.no_btn", "call Playericon.click_player", "call Playericon.disp_settings_popup");
+        Assert.True(settings.thisgameobject.isActiveAndEnabled && settings.thisgameobject != s);
+        Assert.False(Playericon.thisObject.canvas_player.activeSelf);
+        Assert.Equal(3, settings.thisgameobject.timedropdown.GetComponent<Dropdown>().options.Count);
         Play.NoErrors();
     }
 }
