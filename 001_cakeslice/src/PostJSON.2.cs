@@ -262,8 +262,8 @@ public partial class PostJSON : MonoBehaviour
 				Plots_ownerships[i] = curr_plots_data[i]["ownership"];
 				num_of_piglet_each_plot[i] = curr_plots_data[i]["piglet_capacity"];
 			}
-			(IntilizationOfGameObjecttoJson.thiobject).loading_image.SetActive(false);
 		}
+		(IntilizationOfGameObjecttoJson.thiobject).loading_image.SetActive(false);
 		
 	}
 

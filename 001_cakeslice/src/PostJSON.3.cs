@@ -269,6 +269,11 @@ public partial class PostJSON : MonoBehaviour
 			// The sign is kept apart so that the "-" is never counted as a digit while grouping.
 			bool flag = ((!(num < 0.0)) ? false : true);
 			value = Math.Abs(num).ToString();
+			// A number that prints in three characters or fewer, e.g. "12.00" as "12", needs no grouping.
+			if (value.Length <= 3)
+			{
+				return (flag ? "-" : string.Empty) + value;
+			}
 			string text = value.Substring(value.Length - 3, 3);
 			string text2 = value.Substring(0, value.Length - 3);
 			// Odd-length heads get a leading zero so they split into two-digit pairs, e.g.

@@ -30,13 +30,11 @@ public partial class PostJSON : MonoBehaviour {
 				}
 				if (!cycles_in_year[msg_data["game_cycle"]].ContainsKey(msg_data["year"])){
 					cycles_in_year[msg_data["game_cycle"]].Add(msg_data["year"],new Dictionary<int, Dictionary<string, string>>());
-					// The serial restarts only when a new year bucket is created. Rows are
-					// newest-first, so if a year bucket reappears after a different year,
-					// serial_no keeps counting from the other bucket's value and may not start at
-					// 0 there. The inner loop reads keys 0..Count-1 and needs each bucket numbered
-					// contiguously.
-					serial_no = 0;
 				}
+				// The serial goes on from the bucket's own count, also when a year bucket
+				// reappears after a different one, because the inner loop reads keys
+				// 0..Count-1 and needs each bucket numbered contiguously.
+				serial_no = cycles_in_year[msg_data["game_cycle"]][msg_data["year"]].Count;
 
 				cycles_in_year[msg_data["game_cycle"]][msg_data["year"]].Add(serial_no,new Dictionary<string, string> { 
 					{ "month", msg_data["month"] }, 
@@ -192,7 +190,7 @@ public partial class PostJSON : MonoBehaviour {
 							// source id. If no translation row exists, the indexing on the next
 							// line fails.
 							Dictionary<string, string> loan_row_ml = SqliteManager.thisObject.getrow ("select lang_text from dp1_mastertable_language where master_table = 'loan_source' and iddp1_languages = '" + gbl_lang_id.Replace("'", "''") + "' and master_id = '" + cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"].Replace("'", "''") + "' and is_active = 1");
-							final_str_msg = loan_row_ml ["lang_text"] + " " + popup_msgs ["notifications"] ["loan_1"] + " " + cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"] + " " + popup_msgs ["notifications"] ["loan_2"];
+							final_str_msg = loan_row_ml ["lang_text"] + " " + popup_msgs ["notifications"] ["loan_1"] + " " + cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_2"] + " " + popup_msgs ["notifications"] ["loan_2"];
 						}
 						break;
 					case "repayment":

@@ -32,6 +32,10 @@ public partial class PostJSON : MonoBehaviour
             v_consumption = Mathf.Round(float.Parse(main_scoreboard["consumption"]));
             v_fattening_cost = Mathf.Round(float.Parse(main_scoreboard["fattening_cost"]));
         }
+        else
+        {
+            main_scoreboard = new Dictionary<string, string>() { { "loan_interest", "0" }, { "sales", "0" }, { "claim", "0" }, { "ins_prm", "0" }, { "consumption", "0" }, { "loan", "0" }, { "repayment", "0" } };
+        }
         string fattening_sql_query = "select fa.`asset_name`,cs.is_dead dead_flag,cs.is_sold sold_flag,cs.pig_no,ml.lang_text pig_type_name,cs.iddp2_family_asset,cs.iddp1_pig_type,cs.iddp3_fattening,cs.pig_age FROM dp3_fattening cs INNER JOIN dp2_family_asset fa ON fa.`iddp2_family_assets` = cs.`iddp2_family_asset` INNER JOIN dp1_pig_type c ON c.`iddp1_pig_type` = cs.`iddp1_pig_type`  inner join dp1_mastertable_language ml on ml.master_id = c.`iddp1_pig_type` and ml.master_table='pig_type' and ml.iddp1_languages= '" + gbl_lang_id + "' WHERE cs.`iddp3_games` = '" + GAME_ID + "' AND cs.`game_cycle` = '" + lesson_board.thisObject.game_cycle_val + "' AND cs.`is_active` = 1";
         Dictionary<int, Dictionary<string, string>> ffresult = SqliteManager.thisObject.getallrows(fattening_sql_query);
         List<string> p_type_nms = new List<string>();
@@ -99,7 +103,7 @@ public partial class PostJSON : MonoBehaviour
         // This query replaces the one on the line above before it runs. It joins the distinct
         // practice names in the player's language, with a separator chosen by language id in the
         // SQL.
-        practices_sql_query = "select group_concat(res.lang_text,case when '"+gbl_lang_id+"' = '2' then ']' else ',' end) practices from (select distinct ml.lang_text from dp3_player_pop cp inner join dp1_mastertable_language ml on ml.master_id = cp.iddp1_pop and ml.master_table = 'pop' and ml.iddp1_languages = '" + gbl_lang_id+"'  where cp.iddp3_games = '" + GAME_ID + "' and cp.game_cycle = '" + lesson_board.thisObject.game_cycle_val + "' and cp.is_active = 1) res";
+        practices_sql_query = "select group_concat(res.lang_text,case when '"+gbl_lang_id+"' = '2' then '[' else ',' end) practices from (select distinct ml.lang_text from dp3_player_pop cp inner join dp1_mastertable_language ml on ml.master_id = cp.iddp1_pop and ml.master_table = 'pop' and ml.iddp1_languages = '" + gbl_lang_id+"'  where cp.iddp3_games = '" + GAME_ID + "' and cp.game_cycle = '" + lesson_board.thisObject.game_cycle_val + "' and cp.is_active = 1) res";
         Dictionary<string, string> practices_res = SqliteManager.thisObject.getrow(practices_sql_query);
         string practices_ary_str = "";
         if (practices_res.Count > 0)
@@ -194,7 +198,7 @@ public partial class PostJSON : MonoBehaviour
 
         //networth change
         string qry_old_networth = (int.Parse(lesson_board.thisObject.game_cycle_val) - 1).ToString();
-        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + qry_old_networth + "'";
+        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + qry_old_networth + "' AND is_active = 1";
         Dictionary<string, string> old_networth = SqliteManager.thisObject.getrow(q_o_n);
         // The change is measured against the previous cycle's scoreboard row. When no such row
         // exists, as for cycle 1 looking up cycle 0, the previous net worth counts as 0.
