@@ -43,6 +43,8 @@ public class CycleTests
     {
         Play.StartFattening();
         Random.InitState(2);
+        Play.Do("call GudPratice.gud_pratices_Procurement_btn", "call GudPratice.gud_pratice_cancelbutton");
+        Assert.True(Igo.procurement_icon.activeSelf);
         foreach (var p in new[] { new[] { "Feeding", "no_feed" }, new[] { "Vaccine", "no_vaccine" }, new[] { "Medicine", "no_medicine" } })
         {
             Play.Do("call GudPratice.gud_pratices_" + p[0] + "_btn");
@@ -147,6 +149,26 @@ public class CycleTests
         Play.Do("call ExternalAttacks.dead_popup_ok_btn");
         Assert.False(Clock_.thisGameObject.stopTimeFlag);
         Assert.Equal("1", Count("dp3_fattening where is_dead = 1"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void A_sickness_or_death_reported_for_no_pig_on_the_sheds_leaves_the_clock_running()
+    {
+        TwoSheds(0);
+        Play.Do("call ExternalAttacks.sick_popup_ok_btn");
+        var p = PostJSON.thisObject;
+        p.extrnal_atk_sickFlag = "yes";
+        p.extrnal_atk_sickPig_no = "9";
+        p.extrnal_atk_sickshed_no = "Shed 1";
+        Play.Do("call ExternalAttacks.externalAttack_sickness");
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        p.extrnal_atk_deadFlag = "yes";
+        p.extrnal_atk_deadPig_no = "9";
+        p.extrnal_atk_deadshed_no = "Shed 1";
+        Play.Do("call ExternalAttacks.externalAttack_dead");
+        Assert.False(Clock_.thisGameObject.stopTimeFlag);
+        Assert.False(ExternalAttacks.thisObject.external_attack_alert_dead_popup.activeSelf);
         Play.NoErrors();
     }
 

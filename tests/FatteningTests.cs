@@ -33,6 +33,19 @@ public class FatteningTests
     }
 
     [Fact]
+    public void Guide_leaves_out_inactive_messages_and_reaches_its_end()
+    {
+        Play.Profile();
+        SqliteManager.thisObject.insertquery("update dp1_tutorial_messages set is_active = 0 where short_name = 'btn_des_2'");
+        Play.NewGame();
+        Play.Do("call dialouges.yes_btn", "wait 1", "call dialouges.next_btn", "wait 1");
+        Assert.Equal("btn_des_3", Guide());
+        for (int i = 0; i < 8; i++) Play.Do("call dialouges.next_btn", "wait 1");
+        Assert.Equal("des_end", Guide());
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void Planning_two_sheds_shows_each_sheds_own_cost_and_saves_the_kept_mapping()
     {
         Play.Profile();

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Xunit;
 
 public class SceneBehaviourTests
@@ -14,6 +16,20 @@ public class SceneBehaviourTests
         Assert.Equal(day.ToString("00") + "/03/" + year, Play.Do("get OpenCalender.dob_inputfield.InputField.text"));
         Assert.Equal(day.ToString("00") + "/03/" + year, Play.Do("get Register.dob.InputField.text"));
         Assert.Equal("Calendar (hidden)", Play.Do("get OpenCalender.calender_canvas"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Date_picker_turns_february_29_into_the_28th_when_a_common_year_is_picked()
+    {
+        Play.Open();
+        Play.Do("call OpenCalender.opnencalender", "call Calendar.ZoomIn", "call Calendar.ZoomIn");
+        int first = int.Parse(Play.Do("get Calendar.yearLayout.Cell0.Text.Text.text"));
+        int leap = Enumerable.Range(0, 4).First(i => DateTime.IsLeapYear(first + i));
+        int cell = (int)new DateTime(first + leap, 2, 1).DayOfWeek + 28;
+        Play.Do("press Calendar.yearLayout.Cell" + leap, "press Calendar.monthLayout.Cell1", "press Calendar.dayLayout.Cell" + cell,
+            "call Calendar.ZoomIn", "call Calendar.ZoomIn", "press Calendar.yearLayout.Cell" + (leap + 1), "call OpenCalender.closecalender");
+        Assert.Equal("28/02/" + (first + leap + 1), Play.Do("get OpenCalender.dob_inputfield.InputField.text"));
         Play.NoErrors();
     }
 

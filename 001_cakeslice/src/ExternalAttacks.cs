@@ -159,8 +159,8 @@ public class ExternalAttacks : MonoBehaviour
     /// <summary>
     /// Shows a pig death reported by the server. This does nothing unless extrnal_atk_deadFlag is
     /// exactly "yes". The shed text picks the pigharvest entry: "Shed 1" uses index 0, up to "Shed
-    /// 8" at index 7. Any other shed text is ignored, but the alert sound still plays and the clock
-    /// stays paused.
+    /// 8" at index 7. Any other shed text is ignored, but the alert sound still plays; the clock
+    /// runs on when no popup opens.
     /// </summary>
     public void externalAttack_dead()
     {
@@ -172,7 +172,8 @@ public class ExternalAttacks : MonoBehaviour
             // muted after 2 seconds. For clips of 3 seconds or less, the delay is zero or negative
             // and the mute happens on the next frame.
             StartCoroutine(stopPlayin_alert_sound((alert_clip.length) - 3.0f));
-            // This pauses the game clock until the popup's OK handler clears the flag again.
+            // This pauses the game clock until the popup's OK handler clears the flag again, or
+            // until the check after the switch finds that no popup opened.
             Clock_.thisGameObject.stopTimeFlag = true;
             switch ((PostJSON.thisObject.extrnal_atk_deadshed_no).ToString())
             {
@@ -184,7 +185,7 @@ public class ExternalAttacks : MonoBehaviour
                     for (int i = 0; i < pigharvest[0].GetComponent<Cropharvesting>().crops.Length; ++i)
                     {
                         // TryParse guards the int.Parse that follows. A non-numeric pig number
-                        // matches no pig, so no popup appears and the clock stays paused.
+                        // matches no pig, so no popup appears and the clock runs on.
                         if ((int.TryParse(PostJSON.thisObject.extrnal_atk_deadPig_no, out temp)) && pigharvest[0].GetComponent<Cropharvesting>().crops[i].gameObject.GetComponent<pig_tag>().pig_tag_no == int.Parse(PostJSON.thisObject.extrnal_atk_deadPig_no))
                         { 
                             external_attack_alert_dead_popup_text.font = PostJSON.thisObject.get_font();
@@ -422,6 +423,11 @@ public class ExternalAttacks : MonoBehaviour
                     }
                     break;
             }
+            // When no pig or shed matched, no popup opened to clear the pause, so time resumes.
+            if (!external_attack_alert_dead_popup.activeSelf)
+            {
+                Clock_.thisGameObject.stopTimeFlag = false;
+            }
        }
 	}
 
@@ -626,6 +632,11 @@ public class ExternalAttacks : MonoBehaviour
                     break;
             }
 
+            // With no match and no dead popup open, nothing would clear the pause, so time resumes.
+            if (!external_attack_alert_sick_popup.activeSelf && !external_attack_alert_dead_popup.activeSelf)
+            {
+                Clock_.thisGameObject.stopTimeFlag = false;
+            }
         }
 	}
 

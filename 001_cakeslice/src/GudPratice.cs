@@ -409,7 +409,6 @@ public class GudPratice : MonoBehaviour
         {
             allow_gudpratice = false;
             practice_id = "1";
-            procrument_applied = true;
             // practice_id is the master_id of the localized label in the language table. The
             // practices use ids 1, 2, 3, 4 and 7. getrow is indexed by "lang_text", so the lookup
             // needs a row for the current language.
@@ -423,7 +422,6 @@ public class GudPratice : MonoBehaviour
             // Procurement and feeding show the single save button. Vaccine, medicine and cleaning
             // show the save/cancel panel instead.
             save_btn.SetActive(true);
-            IntilizationOfGameObjecttoJson.thiobject.procurement_icon.SetActive(false);
         }
     }
 
@@ -664,6 +662,10 @@ public class GudPratice : MonoBehaviour
         // insurance question, overriding the resume above.
         if (practice_id == "1")
         {
+            // Procurement counts as applied only once its form is saved; a cancelled form leaves
+            // it to be done.
+            procrument_applied = true;
+            IntilizationOfGameObjecttoJson.thiobject.procurement_icon.SetActive(false);
             Cultivation.thisObject.crop_Instiantiate();
             Clock_.thisGameObject.stopTimeFlag = true;
             IntilizationOfGameObjecttoJson.thiobject.ask_for_insurance_popUp.SetActive(true);
@@ -772,6 +774,7 @@ public class GudPratice : MonoBehaviour
     /// </summary>
     public void yes_btn_feed_your_apply_btn()
     {
+        allow_gudpratice = false;
         practice_id = "2";
         gud_praticesName = "Feeding";
         feed_applied = true;

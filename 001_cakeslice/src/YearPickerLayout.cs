@@ -43,8 +43,10 @@ public class YearPickerLayout : DatePickerLayout
     public override void cellClicked(PickerCell cell)
     {
         // The cell's sibling index is its offset from startYear, so cells must stay in the same
-        // order as they were filled.
-        calendar.SelectedDate = new DateTime(cell.transform.GetSiblingIndex() + startYear, calendar.SelectedDate.Month, calendar.SelectedDate.Day);
+        // order as they were filled. A day the picked year's month lacks (February 29 in a common
+        // year) becomes that month's last day.
+        int year = cell.transform.GetSiblingIndex() + startYear;
+        calendar.SelectedDate = new DateTime(year, calendar.SelectedDate.Month, Math.Min(calendar.SelectedDate.Day, DateTime.DaysInMonth(year, calendar.SelectedDate.Month)));
         calendar.ZoomOut();
     }
 

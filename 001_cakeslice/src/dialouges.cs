@@ -114,9 +114,9 @@ public class dialouges : MonoBehaviour
             // Quotes are doubled because the language id is pasted straight into the SQL string.
             string langId = (string.Empty + PostJSON.thisObject.gbl_lang_id).Replace("'", "''");
 
-            // The first pass only counts rows per group so each array can be sized; this counts
-            // rows of every status, while the fill query takes only active ones.
-            string query = "SELECT count(*) cnt,group_name from dp1_tutorial_messages where iddp1_languages='" + langId + "' group by group_name";
+            // The first pass only counts rows per group so each array can be sized; like the fill
+            // query, it counts only active rows.
+            string query = "SELECT count(*) cnt,group_name from dp1_tutorial_messages where is_active = 1 and iddp1_languages='" + langId + "' group by group_name";
 
             Dictionary<int, Dictionary<string, string>> vals = SqliteManager.thisObject.getallrows(query);
 
@@ -127,9 +127,8 @@ public class dialouges : MonoBehaviour
                     switch (vals[i]["group_name"])
                     {
                         case "btn_des":
-                            // If the active rows are fewer than the counted rows, the unused slots
-                            // stay null; a group with rows in the table always replaces its
-                            // fallback array.
+                            // A group with active rows in the table always replaces its fallback
+                            // array.
                             btns_des = new string[int.Parse(vals[i]["cnt"])];
                             break;
                         case "crop_plan":
@@ -142,9 +141,9 @@ public class dialouges : MonoBehaviour
                 }
             }
 
-            // Ordering by group only keeps each group together; message order within a group
-            // depends on the database.
-            query = "SELECT short_name,message,group_name FROM `dp1_tutorial_messages` WHERE is_active = 1 and iddp1_languages='" + langId +"' order by group_name asc";
+            // Ordering by group keeps each group together, and by id keeps each group's messages
+            // in the order they were added.
+            query = "SELECT short_name,message,group_name FROM `dp1_tutorial_messages` WHERE is_active = 1 and iddp1_languages='" + langId +"' order by group_name asc, iddp1_tutorial_messages asc";
 
             Dictionary<int, Dictionary<string, string>> vals2 = SqliteManager.thisObject.getallrows(query);
 

@@ -79,9 +79,10 @@ public class pig_count_popup : MonoBehaviour {
 				}
 			}else{
 					// Text that is not a whole number, such as "abc" or a value beyond int range,
-					// sets the shed's count to 0 without showing an error.
-					error_text_pig_cnt_popup.enabled = false;
-					IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed [IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed_indx] = 0;
+					// shows the "pig_count" message and leaves the shed's count as it was.
+					error_text_pig_cnt_popup.enabled = true;
+					error_text_pig_cnt_popup.font = PostJSON.thisObject.get_font();
+					error_text_pig_cnt_popup.text = PostJSON.thisObject.popup_msgs["err_msg"]["pig_count"];
 			}
         } else {
             error_text_pig_cnt_popup.enabled = true;
