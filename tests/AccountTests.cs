@@ -167,6 +167,12 @@ public class AccountTests
         LogIn("ravi", "secret1");
         Assert.True(Login.thisObject.canvas_general.activeSelf);
         Assert.Equal("no_internet", Login.thisObject.canvas_general.transform.GetChild(1).GetComponent<Text>().text);
+
+        Play.Open("http://127.0.0.1:" + server.Port); // the server is gone: the login request fails
+        LogIn("ravi", "secret1");
+        Play.Until(() => Login.thisObject.canvas_general.activeSelf);
+        Assert.Equal("no_internet", Login.thisObject.canvas_general.transform.GetChild(1).GetComponent<Text>().text);
+        Assert.False(Newpostjson.thisObject.loadingImage.activeSelf);
     }
 
     [Fact]

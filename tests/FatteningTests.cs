@@ -99,6 +99,19 @@ public class FatteningTests
     }
 
     [Fact]
+    public void Starting_fattening_on_a_rented_shed_updates_the_scoreboard()
+    {
+        Play.Profile();
+        SqliteManager.thisObject.insertquery("update dp2_profile_asset set ownership = 'Rent/lease' where asset_name = 'Shed 1'");
+        Play.NewGame();
+        Play.Plan();
+        Play.Do("call Cultivation.CheckAllPlotsArePlanedORNot", "call close_dialouges.clse_dialouge_box");
+        Assert.Equal(18900, float.Parse(Play.Row("select cash from dp3_main_scoreboard where is_active = 1")["cash"]));
+        Assert.True(Igo.cultivationgameBoard.activeSelf);
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void Start_asks_for_a_loan_when_short_of_cash_and_confirms_a_partial_plan()
     {
         Play.StartFattening(2);

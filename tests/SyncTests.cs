@@ -27,6 +27,22 @@ public class SyncTests
     }
 
     [Fact]
+    public void Sync_without_an_offline_point_uploads_every_table()
+    {
+        var server = Play.Server();
+        try
+        {
+            Play.Profile("http://127.0.0.1:" + server.Port);
+            SqliteManager.thisObject.insertquery("delete from dp1_scn");
+            Play.Do("call MainMenu.sync");
+            Play.Until(() => SyncMessage() == "sync_msg_1");
+            Assert.Contains("\"Sita\"", server.Answer("/game/api/datadownload", "{\"player_id\":\"5\",\"table_name\":\"dp2_profile_members\"}"));
+            Play.NoErrors();
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
     public void Sync_and_delete_empties_the_device_and_a_new_login_brings_the_rows_back()
     {
         var server = Play.Server();
@@ -60,6 +76,7 @@ public class SyncTests
             string second = Play.Dir;
             Play.Profile("http://127.0.0.1:" + server.Port);
             Play.NewGame();
+            SqliteManager.thisObject.insertquery("insert into dp3_production_store (iddp3_games,iddp2_players,iddp1_fin_yr,game_cycle,month,[transaction],production_id,quantity_kg,price_per_kg,is_marketed,is_active,created_date,modified_date) select iddp3_games,5,1,1,2,'outflow',1,40,150,0,1,created_date,created_date from dp3_games");
             Program.Open(Play.Dir);
             Play.Do("call HomePage.HomePage_loginButton", "type Login.username ravi", "type Login.password secret1", "call Login.loginButton", "call MainMenu.sync");
             Play.Until(() => SyncMessage() == "sync_msg_1");
@@ -69,6 +86,7 @@ public class SyncTests
             Play.Until(() => SyncMessage() == "sync_msg_1");
             Play.Do("call MainMenu.sync_popup_ok", "call MainMenu.saveGameButton");
             Assert.Equal(1, Savedgames.thisObject.savedgame_parent.transform.childCount);
+            Assert.Equal("outflow", Play.Row("select [transaction] t from dp3_production_store")["t"]);
             Play.NoErrors();
         }
         finally { server.Stop(); }
@@ -95,5 +113,9 @@ public class SyncTests
             Play.NoErrors();
         }
         finally { server.Stop(); }
+
+        Play.Do("call MainMenu.sync_popup_ok", "call MainMenu.sync"); // the server is gone: the request fails
+        Play.Until(() => SyncMessage() == "no_internet");
+        Assert.False(Newpostjson.thisObject.loadingImage.activeSelf);
     }
 }

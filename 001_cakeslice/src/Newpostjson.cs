@@ -1023,6 +1023,9 @@ public class Newpostjson : MonoBehaviour
 						{
 							col_name[k] = pragma_det_col[k]["name"];
 							col_val[k] = SqlText((string)obj1["created_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
+							if(pragma_det_col[k]["name"]=="transaction"){
+								col_name[k] = "[transaction]";
+							}
 						}
 						string col_name_join = string.Join(",",col_name);
 						string col_val_join = string.Join(",",col_val);
@@ -1049,7 +1052,7 @@ public class Newpostjson : MonoBehaviour
 						for (int k = 0; k < pragma_det_col.Count; k++)
 						{
 							if(pragma_det_col[k]["pk"]=="0"){
-								col_val[col_cnt] = pragma_det_col[k]["name"]+"="+SqlText((string)obj1["modified_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
+								col_val[col_cnt] = (pragma_det_col[k]["name"]=="transaction" ? "[transaction]" : pragma_det_col[k]["name"])+"="+SqlText((string)obj1["modified_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
 								col_cnt++;
 							}else{
 								update_id  = pragma_det_col[k]["name"];

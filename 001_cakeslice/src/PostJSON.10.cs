@@ -511,6 +511,20 @@ public partial class PostJSON : MonoBehaviour
 			Debug.Log("WWW text: "+ www.downloadHandler.text);
 			Debug.Log("WWW url: "+ www.url);
 
+			if (callFrom == "sync" || callFrom == "onlinesync") {
+				MainMenu.thisObject.sync_popup.SetActive (true);
+				MainMenu.thisObject.sync_popup.transform.GetChild(2).GetComponent<Text>().text = popup_msgs["no_internet"]["no_internet"];
+				MainMenu.thisObject.sync_popup.transform.GetChild(2).GetComponent<Text>().font = get_font();
+				Newpostjson.thisObject.loadingImage.SetActive (false);
+				sync_cnt = 0;
+			}
+			else if (callFrom == "datalogin" || callFrom == "data_download") {
+				Login.thisObject.canvas_onlinelogin.SetActive (false);
+				Login.thisObject.canvas_general.SetActive (true);
+				Login.thisObject.canvas_general.transform.GetChild(1).GetComponent<Text>().text = popup_msgs["no_internet"]["no_internet"];
+				Login.thisObject.canvas_general.transform.GetChild(1).GetComponent<Text>().font = get_font();
+				Newpostjson.thisObject.loadingImage.SetActive (false);
+			}
 
 		}
 	}

@@ -89,9 +89,9 @@ public partial class PostJSON : MonoBehaviour
         if (sync_tables[sync_cnt] == "dp2_players") {
             selectSql = "select * from dp2_players where iddp2_players = '"+ playerId + "'";
         } else {
-            // onlineScn["offline_scn"] throws when dp1_scn has no row, since getrow then returns
-            // no key.
-            selectSql = "select * from " + sync_tables[sync_cnt] + " where created_date >='" + onlineScn["offline_scn"] + "' and is_active = 1 and iddp2_players = '"+ playerId + "'" ;
+            // With no row in dp1_scn nothing has been synced yet, so an empty sync point sends
+            // every active row.
+            selectSql = "select * from " + sync_tables[sync_cnt] + " where created_date >='" + (onlineScn.Count > 0 ? onlineScn["offline_scn"] : string.Empty) + "' and is_active = 1 and iddp2_players = '"+ playerId + "'" ;
         }
 
         Dictionary<int, Dictionary<string, string>> ret = SqliteManager.thisObject.getallrows(selectSql);

@@ -370,7 +370,7 @@ public partial class PostJSON : MonoBehaviour
         command_string = "SELECT ROUND(opening_balance) opening_balance FROM dp3_main_scoreboard WHERE iddp3_games = '"+ GAME_ID + "' AND game_cycle = '"+ GAME_CYCLE + "' AND  is_active = 1";
         Dictionary<string,string> open_bal=SqliteManager.thisObject.getrow(command_string);
         open_bal["opening_balance"]=open_bal.Count>0?open_bal["opening_balance"]:"0";
-        command_string="SELECT SUM(fa.area) tot_area,SUM(fa.`value`) tot_value FROM dp2_family_asset fa INNER JOIN dp1_asset a ON a.`iddp1_asset` = fa.`iddp1_asset` WHERE fa.iddp2_players = '"+ PLAYER_ID + "' AND fa.`iddp3_games` = '"+ GAME_ID + "' AND fa.`is_active` = 1 and fa.is_sold=0 AND fa.ownership = 'Own'";
+        command_string="SELECT SUM(fa.area) tot_area,ifnull(SUM(fa.`value`),0) tot_value FROM dp2_family_asset fa INNER JOIN dp1_asset a ON a.`iddp1_asset` = fa.`iddp1_asset` WHERE fa.iddp2_players = '"+ PLAYER_ID + "' AND fa.`iddp3_games` = '"+ GAME_ID + "' AND fa.`is_active` = 1 and fa.is_sold=0 AND fa.ownership = 'Own'";
         Dictionary<string,string> fa=SqliteManager.thisObject.getrow(command_string);
         // Expense covers consumption, fattening cost and insurance premiums for this game cycle.
         // Credit covers sales revenue plus only the claims already paid out (is_claimed = 1).
@@ -385,7 +385,7 @@ public partial class PostJSON : MonoBehaviour
         
         // Net worth adds this cycle's surplus and the value of owned, unsold family assets to the
         // opening balance, then takes off the outstanding loan. Example: 5000 + 1000 - 2000 +
-        // 10000 = 14000. If no owned asset matches, SUM returns NULL and tot_value may not parse.
+        // 10000 = 14000. If no owned asset matches, tot_value is 0.
         float net=float.Parse(open_bal["opening_balance"])+nice-float.Parse(loan_cost["out_amt"])+float.Parse(fa["tot_value"]);
         // Closing cash adds the loans taken this cycle to the opening balance and takes off
         // repayments, unlike net worth. Example: 5000 + 2000 + 2300 - 500 - 1300 = 7500.
