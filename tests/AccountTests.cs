@@ -75,8 +75,10 @@ public class AccountTests
         Assert.Equal("lbl_errentercnfpassword", Text(r.error_text_8));
         Assert.Equal("lbl_errenterlang", Text(r.error_text_9));
         Assert.Equal("lbl_errenterstate", Text(r.error_text_10));
+        Play.Do("type Register.mobile_numb +919876543210", "type Register.or_Age -", "call Register.submit_Regrister_Details_to_server");
+        Assert.Equal(new[] { "lbl_err_mobile_2", "lbl_err_age_1" }, new[] { Text(r.error_text_2), Text(r.age_error_txt) });
 
-        Play.Do("type Register.username Ravi", "type Register.mobile_numb 9876543210", "type Register.email ravi@example.com",
+        Play.Do("type Register.username Ravi", "type Register.mobile_numb 9876543210", "type Register.email ravi@example.com", "type Register.or_Age 30",
             "call Register.submit_Regrister_Details_to_server");
         Assert.False(r.error_text_1.activeSelf || r.error_text_2.activeSelf || r.error_text_3.activeSelf);
         Assert.True(r.error_text_7.activeSelf);

@@ -29,4 +29,17 @@ public class LoginSceneTests
         Assert.Same(PostJSON.thisObject.font, amount.font);
         Play.NoErrors();
     }
+
+    [Fact]
+    public void Home_page_sets_the_id_of_the_language_picked_when_the_ids_skip_one()
+    {
+        Play.Open();
+        SqliteManager.thisObject.insertquery("insert into dp1_languages (iddp1_languages,language_name,font_name) values (3,'Hindi','Arial')");
+        SqliteManager.thisObject.insertquery("insert into dp1_forms_languages (iddp1_forms,iddp1_languages,category,short_name,lang_text) select iddp1_forms,3,category,short_name,lang_text from dp1_forms_languages where iddp1_languages = 1");
+        SqliteManager.thisObject.insertquery("insert into dp1_popup_messages (iddp1_languages,situation1,situation2,message) select 3,situation1,situation2,message from dp1_popup_messages where iddp1_languages = 1");
+        Program.Open(Play.Dir);
+        Play.Do("pick HomePage.language Hindi", "call HomePage.lang_onchange");
+        Assert.Equal("3", PostJSON.thisObject.gbl_lang_id);
+        Play.NoErrors();
+    }
 }

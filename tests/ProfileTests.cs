@@ -73,6 +73,21 @@ public class ProfileTests
     }
 
     [Fact]
+    public void Members_form_saves_self_as_a_male_player_stored_as_Male_and_presets_a_relation_listed_after_an_inactive_one()
+    {
+        Play.Open();
+        SqliteManager.thisObject.insertquery("insert into dp2_players (iddp2_players,name,gender,age,username,password,iddp1_languages,iddp1_state,game_level,is_active) values (5,'Ravi','Male',30,'ravi','c2VjcmV0MQ==',1,1,1,1)");
+        SqliteManager.thisObject.insertquery("update dp1_relations set is_active = 0 where relation_name = 'Sister'");
+        LogInAgain();
+        BasicInfo("2");
+        Play.Do("pick familyDetails.relation Self", "call familyDetails.relation_onchange", "pick familyDetails.education 1", "call familyDetails.savebutton",
+            "call familyDetails.btn_ok", "pick familyDetails.relation Mother", "call familyDetails.relation_onchange");
+        Assert.Equal("Male", Play.Row("select sex from dp2_profile_members where relation = 'Self'")["sex"]);
+        Assert.True(familyDetails.thisObject.female.GetComponent<Toggle>().isOn);
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void Members_form_refuses_a_missing_name_relation_education_and_a_missing_zero_or_wordy_age()
     {
         LogIn();
@@ -110,7 +125,8 @@ public class ProfileTests
         Assert.Equal("capicity_limit", a.plot_area_err_txt.GetComponent<Text>().text);
         Assert.False(Shown(a.plot_value_err_txt));
         Assert.Equal("0", Play.Row("select count(*) c from dp2_profile_asset")["c"]);
-        Play.Do("tick AssetsDetails.main_asset_toggles.cash on", "type AssetsDetails.cash_value 20000", "call AssetsDetails.submit_button", "call AssetsDetails.no_button");
+        Play.Do("tick AssetsDetails.main_asset_toggles.cash on", "type AssetsDetails.cash_value 20000.50", "call AssetsDetails.submit_button", "call AssetsDetails.no_button");
+        Assert.Equal("20000.5", Play.Row("select value from dp2_profile_asset where iddp1_asset = 5")["value"]);
         Assert.True(a.lacnt_popup.activeSelf);
         Assert.False(a.cancel_popup.activeSelf);
         Play.NoErrors();
@@ -155,11 +171,11 @@ public class ProfileTests
         Play.Profile();
         Play.Do("call MainMenu.persnal_info", "call persnal_info_.assetDetails", "call persnal_info_.asset_add land",
             "type AssetsDetails.plot_area 5", "type AssetsDetails.plot_value 30000", "call AssetsDetails.submit_button", "call AssetsDetails.from_view_ok",
-            "call persnal_info_.asset_edit persnal_info_.asset_land_rows.1.plot_name.child 1", "type AssetsDetails.plot_value 35000",
+            "call persnal_info_.asset_edit persnal_info_.asset_land_rows.1.plot_name.child 1", "type AssetsDetails.plot_area 4", "type AssetsDetails.plot_value 35000",
             "call AssetsDetails.submit_button", "call AssetsDetails.from_view_ok",
             "call persnal_info_.asset_delete persnal_info_.asset_land_rows.0.plot_name.child 1", "call persnal_info_.asset_confirm_yes", "call persnal_info_.msg_popup_ok");
         var shed = Play.Row("select * from dp2_profile_asset where iddp1_asset = 1 and is_active = 1");
-        Assert.Equal(new[] { "Shed 1", "35000" }, new[] { shed["asset_name"], shed["value"] });
+        Assert.Equal(new[] { "Shed 1", "35000", "4", "4" }, new[] { shed["asset_name"], shed["value"], shed["area"], shed["piglet_capacity"] });
         Assert.False(persnal_info_.thisObject.asset_land_rows[1].activeSelf);
 
         Play.Do("call persnal_info_.reduce_cash", "call persnal_info_.save_add_reduce_cash persnal_info_.add_reduce_cash_canvas");
@@ -181,10 +197,14 @@ public class GameSceneTests
     public void New_game_writes_the_game_and_its_game_scene_starts_cleanly()
     {
         Play.Profile();
+        SqliteManager.thisObject.insertquery("update dp2_profile_asset set value = 20000.5 where iddp1_asset = 5");
         Play.NewGame();
         var game = Play.Row("select * from dp3_games where iddp2_players = 5");
         Assert.Equal(PlayerPrefs.GetString("game_id"), game["iddp3_games"]);
         Assert.Equal("2", Play.Row("select count(*) c from dp2_family_members where iddp3_games = " + game["iddp3_games"])["c"]);
+        Assert.Equal("1", Play.Row("select game_cycle from dp3_journal where iddp3_games = " + game["iddp3_games"])["game_cycle"]);
+        var board = Play.Row("select * from dp3_main_scoreboard where iddp3_games = " + game["iddp3_games"]);
+        Assert.Equal(new[] { "20000.5", Play.Row("select iddp2_family_assets a from dp2_family_asset where iddp1_asset = 1")["a"] }, new[] { board["opening_balance"], board["net_assets"] });
         Play.Do("wait 5");
         Play.NoErrors();
     }

@@ -123,7 +123,7 @@ public class AssetsDetails : MonoBehaviour
                     err_cnt = err_cnt + 1;
                     show_error_text(cash_value_err_txt, PostJSON.thisObject.popup_msgs["buy_sell"]["enter_value"]);
                 }
-                else if (int.Parse(cash_val) == 0)
+                else if (double.Parse(cash_val) == 0)
                 {
                     err_cnt = err_cnt + 1;
                     show_error_text(cash_value_err_txt, PostJSON.thisObject.popup_msgs["buy_sell"]["invalid_value"]);
@@ -258,7 +258,7 @@ public class AssetsDetails : MonoBehaviour
                     }
                     else
                     {
-                        string q_update_profile_asset = "UPDATE dp2_profile_asset SET iddp1_asset = " + _iddp1_asset + ",asset_name = '" + sql_escape(_asset_name) + "',area = '" + _area + "',value = " + _value + ", "
+                        string q_update_profile_asset = "UPDATE dp2_profile_asset SET iddp1_asset = " + _iddp1_asset + ",asset_name = '" + sql_escape(_asset_name) + "',area = '" + _area + "',value = " + _value + ",piglet_capacity = " + _piglet_capacity + ", "
                             + "ownership = '" + _ownership + "',watersource = '" + _watersource + "', "
                             + "modified_date = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE iddp2_profile_asset = "+ profile_asset_id + ";";
                         result_ = SqliteManager.thisObject.insertquery(q_update_profile_asset);

@@ -45,14 +45,14 @@ public class HomePage : MonoBehaviour
     public void lang_onchange()
     {
         // Index 0 is the "Select language" prompt and falls back to language id "1". Any other
-        // index is used directly as the language id.
+        // index n picks the language id of lang_arr[n - 1].
         if (language.GetComponent<Dropdown>().value == 0)
         {
             PostJSON.thisObject.gbl_lang_id = "1";
         }
         else
         {
-            PostJSON.thisObject.gbl_lang_id = language.GetComponent<Dropdown>().value.ToString();
+            PostJSON.thisObject.gbl_lang_id = lang_arr[language.GetComponent<Dropdown>().value - 1]["language_id"];
         }
 
         // The choice is saved in PlayerPrefs so it lasts across sessions.

@@ -170,7 +170,7 @@ public class Register : MonoBehaviour
             count = count + 1;
             show_error_text(error_text_2, PostJSON.thisObject.getText("frm_reg", "labels", "lbl_err_mobile_1"));
         }
-        else if (int.Parse(Mobile_numb[0].ToString()) < 7)
+        else if (Mobile_numb[0] < '7' || Mobile_numb[0] > '9')
         {
             count = count + 1;
             show_error_text(error_text_2, PostJSON.thisObject.getText("frm_reg", "labels", "lbl_err_mobile_2"));
@@ -180,7 +180,7 @@ public class Register : MonoBehaviour
             count = count + 1;
             show_error_text(age_error_txt, PostJSON.thisObject.getText("frm_reg", "labels", "lbl_errenterage"));
         }
-        else if (Or_Age != string.Empty && int.Parse(Or_Age) == 0)
+        else if (Or_Age != string.Empty && (!int.TryParse(Or_Age, out int parsedAge) || parsedAge <= 0))
         {
             count = count + 1;
             show_error_text(age_error_txt, PostJSON.thisObject.getText("frm_reg", "labels", "lbl_err_age_1"));

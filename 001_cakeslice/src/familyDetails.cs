@@ -234,13 +234,16 @@ public class familyDetails : MonoBehaviour                                      
 
         //multilingual support add
         string relatiodns_ids = "'" + string.Join("','", final_arr.ToArray()) + "'";
-        string query = "select ml.lang_text relation from dp1_mastertable_language ml inner join dp1_relations r on r.iddp1_relations = ml.master_id and ml.master_table = 'relations' and ml.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "' and r.is_active = 1 and r.relation_name in (" + relatiodns_ids + ")";
+        string query = "select r.relation_name,ml.lang_text relation from dp1_mastertable_language ml inner join dp1_relations r on r.iddp1_relations = ml.master_id and ml.master_table = 'relations' and ml.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "' and r.is_active = 1 and r.relation_name in (" + relatiodns_ids + ")";
 
         Dictionary<int, Dictionary<string, string>> result_array = SqliteManager.thisObject.getallrows(query);
         List<string> options = new List<string>();
+        // final_arr is rebuilt in the dropdown's order, so option n maps to final_arr[n-1].
+        final_arr = new List<string>();
         for (int i = 0; i < result_array.Count; i++)
         {
             options.Add(result_array[i]["relation"]);
+            final_arr.Add(result_array[i]["relation_name"]);
         }
 
         Dictionary<string, string> popup_msg = SqliteManager.thisObject.getrow("select p.message from dp1_popup_messages p where p.situation1 = 'select' and p.situation2 = 'select' and p.is_active = 1 and p.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "'");
@@ -269,12 +272,12 @@ public class familyDetails : MonoBehaviour                                      
             show_error_text(error_text_1, "Please enter name.");
         }
 
-        // The dob field holds an age as a whole number. Text that is not numeric, or zero, is
-        // rejected.
+        // The dob field holds an age as a whole number. Text that is not numeric, or zero or
+        // less, is rejected.
         if (DoB != string.Empty)
         {
             int parsedAge;
-            if (!int.TryParse(DoB, out parsedAge) || parsedAge == 0)
+            if (!int.TryParse(DoB, out parsedAge) || parsedAge <= 0)
             {
                 formValid++;
                 show_error_text(error_text_2, "Wrong age format.");
@@ -309,8 +312,8 @@ public class familyDetails : MonoBehaviour                                      
                 Relation = relation.GetComponent<Dropdown>().options[Relation_].text;
                 if (Relation == "Self")
                 {
-                    // A player_gender of "1" is treated as Male.
-                    gender = player_gender == "1" ? "Male" : "Female";
+                    // A player_gender of "1" or "Male" is treated as Male.
+                    gender = player_gender == "1" || player_gender == "Male" ? "Male" : "Female";
                 }
             }
         }

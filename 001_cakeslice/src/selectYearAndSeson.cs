@@ -139,7 +139,7 @@ public class selectYearAndSeson : MonoBehaviour {
 			Dictionary<string, string> res = SqliteManager.thisObject.getrow (query);
 			// Counts this player's games created today to make the name unique. With two games
 			// already today, the name ends in " (2) ".
-			string query1 = "SELECT COUNT(*) cnt FROM dp3_games WHERE iddp2_players = '" + PostJSON.thisObject.PLAYER_ID + "' AND DATE(created_date) = DATE('now')";
+			string query1 = "SELECT COUNT(*) cnt FROM dp3_games WHERE iddp2_players = '" + PostJSON.thisObject.PLAYER_ID + "' AND DATE(created_date) = DATE('now','localtime')";
 			Dictionary<string, string> res1 = SqliteManager.thisObject.getrow (query1);
 			int cnt = int.Parse (res1 ["cnt"]);
 			string gamename = "Game - " + DateTime.Now.ToString ("dd/MM/yyyy") + " " + (cnt == 0 ? string.Empty : " (" + cnt.ToString () + ") ");
@@ -182,7 +182,7 @@ public class selectYearAndSeson : MonoBehaviour {
 				}
 				// Sum of the values of cash-type assets. It becomes the scoreboard's opening
 				// balance.
-				int cash = 0;
+				double cash = 0;
 				string query6 = "SELECT * FROM dp2_profile_asset WHERE iddp2_player_profile = '" + escape_sql (playerprofile ["iddp2_player_profile"]) + "' and is_active = 1  ";
 				Dictionary<int, Dictionary<string, string>> asset_profile = SqliteManager.thisObject.getallrows(query6);
 				if (asset_profile.Count > 0) {
@@ -200,12 +200,11 @@ public class selectYearAndSeson : MonoBehaviour {
 							// its value.
 							if (res_1["short_name"] == "cash"){ //for cash type asset start game cash in current & startgame in journal
 								assetinformInst = "INSERT INTO dp3_journal (iddp2_players,iddp3_games,iddp1_accounts,game_cycle,iddp1_fin_yr,transaction_type,amount,is_active,created_date,modified_date)" +
-									"VALUES (" + PostJSON.thisObject.PLAYER_ID + "," + game_id + ",23609," + SelectSeason_id + "," + SelectYear_id + ",'credit'," + asset_profile [i] ["value"] + ",1,'" + DateTime.Now.ToString ("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString ("yyyy-MM-dd HH:mm:ss") + "');";
+									"VALUES (" + PostJSON.thisObject.PLAYER_ID + "," + game_id + ",23609,1," + SelectYear_id + ",'credit'," + asset_profile [i] ["value"] + ",1,'" + DateTime.Now.ToString ("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString ("yyyy-MM-dd HH:mm:ss") + "');";
 								SqliteManager.thisObject.insertquery (assetinformInst);
 								string cashUpdate = "update dp3_games set cash_available = cash_available+" + asset_profile [i] ["value"] + " where iddp3_games=" + game_id;
 								SqliteManager.thisObject.insertquery (cashUpdate);
-								// int.Parse throws on non-integer text such as "1500.50".
-								cash +=int.Parse(asset_profile [i] ["value"]);
+								cash +=double.Parse(asset_profile [i] ["value"]);
 							}
 						}
 
@@ -226,7 +225,7 @@ public class selectYearAndSeson : MonoBehaviour {
 				SqliteManager.thisObject.insertquery (qInst2);
 
 				string qInst3 = "update dp3_main_scoreboard set net_assets='" + PostJSON.thisObject._net_assets (game_id) + "' where iddp3_games='" + game_id 
-								+ "' and iddp1_fin_yr = '" + SelectYear_id + "' and game_cycle = '" + SelectSeason_id + "'";
+								+ "' and iddp1_fin_yr = '" + SelectYear_id + "' and game_cycle = '1'";
 				SqliteManager.thisObject.insertquery (qInst3);
 				// Globals and prefs are set so the next scene picks up this game.
 				PostJSON.thisObject.GAME_ID = game_id;
@@ -239,6 +238,8 @@ public class selectYearAndSeson : MonoBehaviour {
 				PlayerPrefs.SetString("YEAR",PostJSON.thisObject.year); 
 				Newpostjson.thisObject.loadingImage.SetActive (false);
 				StartCoroutine(loadNextLevel());
+			} else {
+				Newpostjson.thisObject.loadingImage.SetActive (false);
 			}
 		}
 	}
