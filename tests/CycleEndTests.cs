@@ -74,7 +74,10 @@ public class CycleEndTests
     {
         SellAll();
         Play.Do("call Market.marketForm_savesuccessfully_pop_OK_btn", "call Cultivation.Cycle_completed_Pop_up_ok_button",
-            "call Demandnotice.demandnoticePOPup_ok_btn", "call Demandnotice.demandnoticeform_ok_btn");
+            "call Demandnotice.demandnoticePOPup_ok_btn");
+        var rows = Play.KeptRows(Igo.demandnoticeForm.GetComponent<Demandnotice>().rows_parent);
+        Play.Do("call Demandnotice.demandnoticeform_ok_btn");
+        Play.KeepCells(rows);
         var closing = Play.Row("select cast(closing_balance as int) c from dp3_main_scoreboard where game_cycle = 1")["c"];
         Play.Do("call NextSeason.nextSeason_btn");
         Assert.Equal("2 new", Play.Row("select game_cycle||' '||game_status d from dp3_games")["d"]);
@@ -127,7 +130,9 @@ public class HarvestTests
     {
         ToHarvest();
         var live = Play.Row("select count(*) c from dp3_fattening where is_dead = 0")["c"];
+        var rows = Play.KeptRows(Cultivation.thisObject.rows_parent);
         Play.Do("call Cultivation.CropHarvestingPop_up_ok_button");
+        Play.KeepCells(rows);
         Assert.False(Igo.clock.activeSelf);
         Assert.True(Igo.Gor_forMarketPopUp.activeSelf);
         Assert.True(dialouges.thisobject.isCycleEnds);

@@ -187,13 +187,17 @@ public class CycleTests
         Play.Do("call Claim_insurance.claimInsurance");
         Assert.True(Igo.claimNot_found_popup.activeSelf);
 
+        var rows = Play.KeptRows(Insurance.thisObject.rows_parent);
         Play.Do("call Insurance.insurance_succcesfully_PopUp_OK_btn", "wait 1", "call Claim_insurance.claimInsurance");
+        Play.KeepCells(rows);
         Assert.True(Igo.insuranceClaim_pannel.activeSelf);
         Assert.Equal("3000", Igo.insuranceClaim_pannel_Rows[0].transform.GetChild(5).GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
         Play.Do("call Claim_insurance.saveInsurance");
         Assert.Equal(18480, Cash());
         Assert.Equal("1", Count("dp3_journal where iddp1_accounts = 75948 and amount = 3000"));
+        rows = Play.KeptRows(Claim_insurance.thisObject.rows_parent);
         Play.Do("call IntilizationOfGameObjecttoJson.saveclaim", "call close_btn.claimsavepopup_ok IntilizationOfGameObjecttoJson.claim_canvas_popup");
+        Play.KeepCells(rows);
         Assert.False(Igo.insuranceClaim_pannel.activeSelf);
         Assert.Equal(18480, Cash());
         Play.NoErrors();
@@ -211,7 +215,9 @@ public class CycleTests
         Play.Practice("gud_pratices_Procurement_btn");
         Play.Do("call Insurance.ask_for_insurance_pop_no_btn", "call Insurance.insurance_Button");
         Assert.True(Igo.InsuranceForm.activeSelf);
+        var rows = Play.KeptRows(Insurance.thisObject.rows_parent);
         Play.Do("call Insurance.incuranceForm_cancel_btn");
+        Play.KeepCells(rows);
         Assert.False(Igo.InsuranceForm.activeSelf);
         Assert.False(Clock_.thisGameObject.stopTimeFlag);
         Play.NoErrors();

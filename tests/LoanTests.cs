@@ -143,7 +143,9 @@ public class RepaymentTests
         Assert.Equal("2", Play.Row("select count(*) c from dp3_repayment")["c"]);
         Assert.Equal("50250", Play.Row("select sum(amount) s from dp3_journal where transaction_type = 'debit' and iddp1_accounts in (23101, 23102)")["s"]);
         Assert.Equal("48650 50250", Play.Row("select cast(g.cash_available as int)||' '||cast(s.repayment as int) d from dp3_games g, dp3_main_scoreboard s")["d"]);
+        var rows = Play.KeptRows(LoanRepayment.thisObject.rows_parent);
         Play.Do("call LoanRepayment.loanRepayment_successfull_PopUp_ok_btn");
+        Play.KeepCells(rows);
         Assert.False(IntilizationOfGameObjecttoJson.thiobject.repaymentForm.activeSelf);
         Play.NoErrors();
     }
@@ -158,7 +160,10 @@ public class RepaymentTests
         Assert.Equal("errorText \"enter_value\"", Play.Text("LoanRepayment.errorText"));
         Play.Do("type IntilizationOfGameObjecttoJson.repaymentForm_Rows.0.5 50376", "call LoanRepayment.loanRepaymentForm_OK_btn");
         Assert.Equal("errorText \"osamount_err\"", Play.Text("LoanRepayment.errorText"));
-        Play.Do("call LoanRepayment.loanRepaymentForm_Cancel_btn", "call Playericon.click_player", "call Playericon.disp_sell_popup",
+        var rows = Play.KeptRows(LoanRepayment.thisObject.rows_parent);
+        Play.Do("call LoanRepayment.loanRepaymentForm_Cancel_btn");
+        Play.KeepCells(rows);
+        Play.Do("call Playericon.click_player", "call Playericon.disp_sell_popup",
             "type Playericon.plot_area 8", "type Playericon.plot_value 60000", "call Playericon.save_asset_details",
             "call LoanRepayment.loanrepayment_btn", "tick IntilizationOfGameObjecttoJson.repaymentForm_Rows.0.0 on",
             "type IntilizationOfGameObjecttoJson.repaymentForm_Rows.0.5 50375", "call LoanRepayment.loanRepaymentForm_OK_btn");

@@ -116,5 +116,14 @@ static class Play
         Do("call GudPratice." + button, "call GudPratice.goodPratice_save_Button", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
     }
 
+    /// <summary>A table's header row and template row as the scene holds them, each with a cell: the rows that closing its form keeps.</summary>
+    public static GameObject[] KeptRows(GameObject table)
+    {
+        return new[] { "Row_cloums_name", "Row1" }.Select(n => { var row = new GameObject(n); row.transform.SetParent(table.transform, false); new GameObject("cell").transform.SetParent(row.transform, false); return row; }).ToArray();
+    }
+
+    /// <summary>Each kept row still holds its cell.</summary>
+    public static void KeepCells(GameObject[] rows) { Assert.All(rows, r => Assert.Equal(1, r.transform.childCount)); }
+
     public static System.Collections.Generic.Dictionary<string, string> Row(string sql) { return SqliteManager.thisObject.getrow(sql); }
 }

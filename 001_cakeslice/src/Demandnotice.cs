@@ -50,18 +50,14 @@ public class Demandnotice : MonoBehaviour
     /// </summary>
     public void demandnoticeform_ok_btn()
     {
-        // GetComponentsInChildren also returns rows_parent's own transform (at index 0) and every
-        // nested child, so the loop starts at 1 and tests each name.
-        Transform[] trans = rows_parent.GetComponentsInChildren<Transform>();
-
-        for(int i=1;i<trans.Length;i++)
+        // Goes over rows_parent's own rows only, so the kept rows keep their cells.
+        foreach(Transform row in rows_parent.transform)
         {
-            // Any child not named exactly "Row_cloums_name" or "Row1" is destroyed, including
-            // nested children of other rows; renaming either kept row in the scene would get it
-            // destroyed here.
-            if(trans[i].gameObject.name!=("Row_cloums_name") && trans[i].gameObject.name!=("Row1"))
+            // Any row not named exactly "Row_cloums_name" or "Row1" is destroyed with its cells;
+            // renaming either kept row in the scene would get it destroyed here.
+            if(row.gameObject.name!=("Row_cloums_name") && row.gameObject.name!=("Row1"))
             {
-                Destroy(trans[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         // Hands the reference row back to IntilizationOfGameObjecttoJson, presumably so the next

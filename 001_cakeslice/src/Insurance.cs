@@ -183,14 +183,13 @@ public class Insurance : MonoBehaviour {
         IntilizationOfGameObjecttoJson.thiobject.market_price_elements.transform.GetChild(4).GetChild(1).GetComponent<Text>().text = PostJSON.thisObject.popup_msgs["market_price"]["lbl_tnd"];
         Clock_.thisGameObject.stopTimeFlag = false;
         IntilizationOfGameObjecttoJson.thiobject.ExternalAttackeObject.SetActive(true);
-        // Index 0 of GetComponentsInChildren is rows_parent itself, so the loop starts at 1. The
-        // header row and the Row1 template are kept. Destroy takes effect at the end of the frame.
-        Transform[] tr = rows_parent.GetComponentsInChildren<Transform>();
-        for (int i = 1; i < tr.Length; i++)
+        // Goes over rows_parent's own rows only. The header row and the Row1 template are kept
+        // with their children. Destroy takes effect at the end of the frame.
+        foreach (Transform row in rows_parent.transform)
         {
-            if (tr[i].gameObject.name != "Row_cloums_name" && tr[i].gameObject.name != "Row1")
+            if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(tr[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         // Points the row reference back at insurance_reference_row_ after the added rows are
@@ -214,12 +213,11 @@ public class Insurance : MonoBehaviour {
     public void insurance_succcesfully_PopUp_OK_btn()
     {
         // Same row cleanup as on cancel, run after a successful save.
-        Transform[] tr = rows_parent.GetComponentsInChildren<Transform>();
-        for (int i = 1; i < tr.Length; i++)
+        foreach (Transform row in rows_parent.transform)
         {
-            if (tr[i].gameObject.name != "Row_cloums_name" && tr[i].gameObject.name != "Row1")
+            if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(tr[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         IntilizationOfGameObjecttoJson.thiobject.insurance_refernce_row = insurance_reference_row_;

@@ -96,12 +96,11 @@ public class LoanRepayment : MonoBehaviour
 
     public void loanRepaymentForm_Cancel_btn(){
         IntilizationOfGameObjecttoJson.thiobject.repaymentForm.SetActive(false);
-        Transform[] children=rows_parent.GetComponentsInChildren<Transform>();
-        // Index 0 is rows_parent itself; the header row and the template row "Row1" are kept for
-        // the next form.
-        for(int i=1;i<children.Length;i++){
-            if(children[i].gameObject.name!="Row_cloums_name" && children[i].gameObject.name!="Row1"){
-                Destroy(children[i].gameObject);
+        // Only rows_parent's own rows; the header row and the template row "Row1" are kept with
+        // their captions for the next form.
+        foreach(Transform row in rows_parent.transform){
+            if(row.gameObject.name!="Row_cloums_name" && row.gameObject.name!="Row1"){
+                Destroy(row.gameObject);
             }
         }
         // Gives the template row back to the form builder so the next open clones from it.
@@ -111,10 +110,9 @@ public class LoanRepayment : MonoBehaviour
     public void loanRepayment_successfull_PopUp_ok_btn(){
         IntilizationOfGameObjecttoJson.thiobject.loanRepaymentapplied_successfully_popUp.SetActive(false);
         IntilizationOfGameObjecttoJson.thiobject.repaymentForm.SetActive(false);
-        Transform[] children=rows_parent.GetComponentsInChildren<Transform>();
-        for(int i=1;i<children.Length;i++){
-            if(children[i].gameObject.name!="Row_cloums_name" && children[i].gameObject.name!="Row1"){
-                Destroy(children[i].gameObject);
+        foreach(Transform row in rows_parent.transform){
+            if(row.gameObject.name!="Row_cloums_name" && row.gameObject.name!="Row1"){
+                Destroy(row.gameObject);
             }
         }
         IntilizationOfGameObjecttoJson.thiobject.loan_repay_reference_row_=loan_repay_reference_row_;

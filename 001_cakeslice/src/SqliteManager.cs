@@ -172,65 +172,71 @@ public class SqliteManager : MonoBehaviour
     {
         Dictionary<int, Dictionary<string, string>> dic = new Dictionary<int, Dictionary<string, string>>();
         idbconn.Open();
-        using (SqliteCommand cmnd = idbconn.CreateCommand())
+        try
         {
-            cmnd.CommandText = query;
-            using (SqliteDataReader reader = cmnd.ExecuteReader())
+            using (SqliteCommand cmnd = idbconn.CreateCommand())
             {
-                if (reader.HasRows)
+                cmnd.CommandText = query;
+                using (SqliteDataReader reader = cmnd.ExecuteReader())
                 {
-                    int x = 0;
-                    while (reader.Read())
+                    if (reader.HasRows)
                     {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        for (int i = 0; i < reader.FieldCount; i++)
+                        int x = 0;
+                        while (reader.Read())
                         {
-                            string str1 = string.Empty;
-                            if (!reader.IsDBNull(i))
+                            Dictionary<string, string> temp = new Dictionary<string, string>();
+                            for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                // Every value is returned as text, and NULL becomes an empty
-                                // string. If GetInt64 throws, the value is read as a float
-                                // instead.
-                                switch (reader.GetFieldType(i).ToString())
+                                string str1 = string.Empty;
+                                if (!reader.IsDBNull(i))
                                 {
-                                    case "System.Int64":
-                                        try
-                                        {
-                                            str1 = reader.GetInt64(i).ToString();
-                                        }
-                                        catch (System.Exception)
-                                        {
-                                            str1 = reader.GetFloat(i).ToString();
-                                        }
-                                        break;
-                                    case "System.Int32":
-                                        str1 = reader.GetInt32(i).ToString();
-                                        break;
-                                    case "System.Double":
-                                        // ToString uses the current culture, so the decimal
-                                        // separator can differ between devices.
-                                        str1 = reader.GetDouble(i).ToString();
-                                        break;
-                                    default:
-                                        str1 = reader.GetString(i);
-                                        break;
+                                    // Every value is returned as text, and NULL becomes an empty
+                                    // string. If GetInt64 throws, the value is read as a float
+                                    // instead.
+                                    switch (reader.GetFieldType(i).ToString())
+                                    {
+                                        case "System.Int64":
+                                            try
+                                            {
+                                                str1 = reader.GetInt64(i).ToString();
+                                            }
+                                            catch (System.Exception)
+                                            {
+                                                str1 = reader.GetFloat(i).ToString();
+                                            }
+                                            break;
+                                        case "System.Int32":
+                                            str1 = reader.GetInt32(i).ToString();
+                                            break;
+                                        case "System.Double":
+                                            // ToString uses the current culture, so the decimal
+                                            // separator can differ between devices.
+                                            str1 = reader.GetDouble(i).ToString();
+                                            break;
+                                        default:
+                                            str1 = reader.GetString(i);
+                                            break;
+                                    }
+
                                 }
-
+                                // Columns are keyed by name, so two result columns with the same name
+                                // make Add throw.
+                                temp.Add(reader.GetName(i), str1);
                             }
-                            // Columns are keyed by name, so two result columns with the same name
-                            // make Add throw.
-                            temp.Add(reader.GetName(i), str1);
+                            // Keys are the 0-based row order, which is what getrow relies on for
+                            // dic[0].
+                            dic.Add(x, temp);
+                            x++;
                         }
-                        // Keys are the 0-based row order, which is what getrow relies on for
-                        // dic[0].
-                        dic.Add(x, temp);
-                        x++;
                     }
+                    reader.Close();
                 }
-                reader.Close();
-            }
 
-            cmnd.Dispose();
+                cmnd.Dispose();
+            }
+        }
+        finally
+        {
             idbconn.Close();
         }
         return dic;
@@ -246,67 +252,73 @@ public class SqliteManager : MonoBehaviour
         Dictionary<int, string> dic = new Dictionary<int, string>();
         int x = 0;
         idbconn.Open();
-        using (SqliteCommand cmnd = idbconn.CreateCommand())
+        try
         {
-            cmnd.Parameters.AddWithValue("@state_id", state_id);
-            cmnd.Parameters.AddWithValue("@practice_id", practice_id);
-            // Parameters added here stay on the command and are reused by the fallback queries
-            // below.
-            string crop_params = addcropparameters(cmnd, crop_ids);
-            string query = "SELECT video_name FROM dp3_good_practices_videos where state_id = @state_id and practice_id = @practice_id and crop_id in (" + crop_params + ") and is_active = 1";
-            cmnd.CommandText = query;
-            using (SqliteDataReader reader = cmnd.ExecuteReader())
+            using (SqliteCommand cmnd = idbconn.CreateCommand())
             {
-                if (reader.HasRows)
+                cmnd.Parameters.AddWithValue("@state_id", state_id);
+                cmnd.Parameters.AddWithValue("@practice_id", practice_id);
+                // Parameters added here stay on the command and are reused by the fallback queries
+                // below.
+                string crop_params = addcropparameters(cmnd, crop_ids);
+                string query = "SELECT video_name FROM dp3_good_practices_videos where state_id = @state_id and practice_id = @practice_id and crop_id in (" + crop_params + ") and is_active = 1";
+                cmnd.CommandText = query;
+                using (SqliteDataReader reader = cmnd.ExecuteReader())
                 {
-                    while (reader.Read())
+                    if (reader.HasRows)
                     {
-                        dic.Add(x, reader.GetString(0));
-                        x++;
-                    }
-                    reader.Close();
-                }
-                else
-                {
-                    reader.Close();
-                    query = "SELECT video_name FROM dp3_good_practices_videos where practice_id = @practice_id and crop_id in (" + crop_params + ") and is_active = 1";
-                    cmnd.CommandText = query;
-                    SqliteDataReader reader1 = cmnd.ExecuteReader();
-                    if (reader1.HasRows)
-                    {
-                        while (reader1.Read())
+                        while (reader.Read())
                         {
-                            dic.Add(x, reader1.GetString(0));
+                            dic.Add(x, reader.GetString(0));
                             x++;
                         }
-                        reader1.Close();
+                        reader.Close();
                     }
                     else
                     {
-                        reader1.Close();
-
-                        query = "SELECT video_name FROM dp3_good_practices_videos where practice_id = @practice_id and is_active = 1";
+                        reader.Close();
+                        query = "SELECT video_name FROM dp3_good_practices_videos where practice_id = @practice_id and crop_id in (" + crop_params + ") and is_active = 1";
                         cmnd.CommandText = query;
-                        SqliteDataReader reader2 = cmnd.ExecuteReader();
-                        if (reader2.HasRows)
+                        SqliteDataReader reader1 = cmnd.ExecuteReader();
+                        if (reader1.HasRows)
                         {
-                            while (reader2.Read())
+                            while (reader1.Read())
                             {
-                                dic.Add(x, reader2.GetString(0));
+                                dic.Add(x, reader1.GetString(0));
                                 x++;
                             }
+                            reader1.Close();
                         }
-                        reader2.Close();
-                    }
+                        else
+                        {
+                            reader1.Close();
 
+                            query = "SELECT video_name FROM dp3_good_practices_videos where practice_id = @practice_id and is_active = 1";
+                            cmnd.CommandText = query;
+                            SqliteDataReader reader2 = cmnd.ExecuteReader();
+                            if (reader2.HasRows)
+                            {
+                                while (reader2.Read())
+                                {
+                                    dic.Add(x, reader2.GetString(0));
+                                    x++;
+                                }
+                            }
+                            reader2.Close();
+                        }
+
+                    }
                 }
-                idbconn.Close();
             }
         }
+        finally
+        {
+            idbconn.Close();
+        }
         // The integer Range excludes its maximum, so rnd is 0..Count-1. With no rows at all, Count
-        // is 0 and dic[0] throws KeyNotFoundException.
+        // is 0 and an empty name is returned.
         int rnd = Random.Range(0, dic.Count);
-        return dic[rnd];
+        return dic.Count > 0 ? dic[rnd] : string.Empty;
     }
 
     string addcropparameters(SqliteCommand cmnd, string crop_ids)

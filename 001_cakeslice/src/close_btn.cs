@@ -26,16 +26,14 @@ public class close_btn : MonoBehaviour
 
     public void claimsavepopup_ok(GameObject go)
     {
-        var children = Claim_insurance.thisObject.rows_parent.GetComponentsInChildren<Transform>();
-        // Starts at 1 because GetComponentsInChildren includes the parent's own transform at index
-        // 0.
-        for (int i = 1; i < children.Length; i++)
+        // Goes over the table's own rows only, so the kept rows keep their cells.
+        foreach (Transform row in Claim_insurance.thisObject.rows_parent.transform)
         {
             // The header and the first template row are kept; all generated claim rows are
             // destroyed.
-            if (children[i].gameObject.name != "Row_cloums_name" && children[i].gameObject.name != "Row1")
+            if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(children[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         // Points the row reference back at the template so the next claim list builds from it.

@@ -545,14 +545,13 @@ public class Cultivation : MonoBehaviour {
         IntilizationOfGameObjecttoJson.thiobject.Gor_forMarketPopUp.SetActive(true);
         IntilizationOfGameObjecttoJson.thiobject.Gor_forMarketPopUp.transform.GetChild(2).GetComponent<Text>().font = PostJSON.thisObject.get_font();
         IntilizationOfGameObjecttoJson.thiobject.Gor_forMarketPopUp.transform.GetChild(2).GetComponent<Text>().text = PostJSON.thisObject.popup_msgs["plot_scene"]["alert_market"];
-        // Clears the harvest table except the header row and the template row "Row1". Index 0 is
-        // rows_parent itself, so it is skipped.
-        Transform[] trs = rows_parent.GetComponentsInChildren<Transform>();
-        for(int x = 1; x < trs.Length; x++)
+        // Clears the harvest table's own rows except the header row and the template row "Row1",
+        // which keep their cells.
+        foreach(Transform row in rows_parent.transform)
         {
-            if(trs[x].gameObject.name != "Row_cloums_name" && trs[x].gameObject.name != "Row1")
+            if(row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(trs[x].gameObject);
+                Destroy(row.gameObject);
             }
         }
         // Restores the template row as the anchor for new harvest rows.
