@@ -35,9 +35,13 @@ public class CycleEndTests
         Assert.Equal((98900 + 40 * int.Parse(price)).ToString(), Play.Row("select cast(cash_available as int) c from dp3_games")["c"]);
         Assert.Equal((40 * int.Parse(price)).ToString(), Play.Row("select cast(sales as int) s from dp3_main_scoreboard")["s"]);
         Assert.Equal("Shed 1, Pig 1 : Sold", Play.Row("select description from dp8_notifications where situation1 = 'market'")["description"]);
-        Play.Do("call Market.marketForm_savesuccessfully_pop_OK_btn", "call Market.market_button");
+        var kept = Play.KeptRows(Market.thisObject.rows_parent);
+        Play.Do("call Market.marketForm_savesuccessfully_pop_OK_btn");
+        Play.KeepCells(kept);
+        Play.Do("call Market.market_button");
         Assert.Equal(8, Igo.Rows_of_MarketForm.Length);
         Play.Do("call Market.marketForm_CancelButton");
+        Play.KeepCells(kept);
         Assert.False(Igo.MarketForm.activeSelf);
         Play.NoErrors();
     }

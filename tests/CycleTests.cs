@@ -28,11 +28,15 @@ public class CycleTests
         Assert.True(float.Parse(pig["weight"]) > 20);
         Assert.Equal("3", pig["pig_age"]);
         Assert.Equal(15570, Cash());
-        Play.Do("call GudPratice.gud_pratices_cleaning_btn", "wait 3", "call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
+        Play.Do("call GudPratice.gud_pratices_cleaning_btn", "wait 3");
+        var rows = Play.KeptRows(GudPratice.thisObject.row_parent);
+        Play.Do("call GudPratice.gud_pratice_successfullyPoP_Up_Ok_btn");
+        Play.KeepCells(rows);
         Assert.Equal("1", Count("dp8_notifications where description = 'Cleaning applied on Shed 1.'"));
         Play.Do("call GudPratice.gud_pratices_Vaccine_btn");
         Assert.True(Igo.good_Pratices_Form.activeSelf);
         Play.Do("call GudPratice.gud_pratice_cancelbutton");
+        Play.KeepCells(rows);
         Assert.False(Igo.good_Pratices_Form.activeSelf);
         Assert.Equal("0", Count("dp3_player_pop where iddp1_pop = 3"));
         Play.NoErrors();

@@ -623,15 +623,13 @@ public class GudPratice : MonoBehaviour
         erroTxt.SetActive(false);
         Clock_.thisGameObject.stopTimeFlag = false;
         allow_gudpratice = true;
-        Transform[] childs = row_parent.GetComponentsInChildren<Transform>();
-        // The loop starts at 1 because GetComponentsInChildren includes row_parent itself. The
-        // header row and the template row "Row1" are kept so the form can be rebuilt. Destroy
-        // takes effect at the end of the frame.
-        for (int i = 1; i < childs.Length; i++)
+        // Only row_parent's own rows: the header row and the template row "Row1" are kept with
+        // their cells so the form can be rebuilt. Destroy takes effect at the end of the frame.
+        foreach (Transform row in row_parent.transform)
         {
-            if (childs[i].gameObject.name != "Row_cloums_name" && childs[i].gameObject.name != "Row1")
+            if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(childs[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         // This points the shared reference back at the template row for the next form build.
@@ -642,12 +640,11 @@ public class GudPratice : MonoBehaviour
     public void gud_pratice_successfullyPoP_Up_Ok_btn()
     {
         erroTxt.SetActive(false);
-        Transform[] childs = row_parent.GetComponentsInChildren<Transform>();
-        for (int i = 1; i < childs.Length; i++)
+        foreach (Transform row in row_parent.transform)
         {
-            if (childs[i].gameObject.name != "Row_cloums_name" && childs[i].gameObject.name != "Row1")
+            if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
             {
-                Destroy(childs[i].gameObject);
+                Destroy(row.gameObject);
             }
         }
         IntilizationOfGameObjecttoJson.thiobject.good_Pratices_reference_row_ = good_Pratices_reference_row_;

@@ -216,17 +216,15 @@ public class Market : MonoBehaviour
         IntilizationOfGameObjecttoJson.thiobject.MarketForm.SetActive(false);
         erroTxt.GetComponent<Text>().enabled = false;
         
-            // This includes the parent at index 0, which the loop starts past. Both template rows
-            // are kept because the next fill copies from them.
-            Transform[] tr = rows_parent.GetComponentsInChildren<Transform>();
-                for (int index = 1; index < tr.Length; index++)
+            // Only the table's own rows; both template rows are kept with their cells because the
+            // next fill copies from them.
+                foreach (Transform row in rows_parent.transform)
                 {
-                    if (tr[index].gameObject.name != "Row_cloums_name" && tr[index].gameObject.name != "Row1")
+                    if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
                     {
                         
-                    // Destroy happens at the end of the frame, so grandchildren returned in tr are
-                    // still valid and are destroyed along with their row.
-                    Destroy(tr[index].gameObject);
+                    // Destroy happens at the end of the frame and takes the row's cells with it.
+                    Destroy(row.gameObject);
                     
                 }
             }
@@ -249,13 +247,12 @@ public class Market : MonoBehaviour
     {
             Clock_.thisGameObject.stopTimeFlag = false;
                
-            Transform[] tr = rows_parent.GetComponentsInChildren<Transform>();
-                for (int index = 1; index < tr.Length; index++)
+                foreach (Transform row in rows_parent.transform)
                 {
-                    if (tr[index].gameObject.name != "Row_cloums_name" && tr[index].gameObject.name != "Row1")
+                    if (row.gameObject.name != "Row_cloums_name" && row.gameObject.name != "Row1")
                     {
                       
-                    Destroy(tr[index].gameObject);
+                    Destroy(row.gameObject);
 
                  }
             }
