@@ -20,12 +20,12 @@ public class Test_of_loadScen : MonoBehaviour
    public static bool flg = true;
 
     /// <summary>
-    /// After half a second, moves everything in the active scene into the scene at index 0.
+    /// After half a second, moves everything in the last loaded scene into the scene at index 0.
     /// MergeScenes unloads the source scene.
     /// </summary>
     IEnumerator ldsc() {
         yield return new WaitForSeconds(0.5f);
-        Scene source_scene = SceneManager.GetActiveScene();
+        Scene source_scene = SceneManager.GetSceneAt(SceneManager.sceneCount - 1);
       Scene destinatio_scene = SceneManager.GetSceneAt(0);
 
       SceneManager.MergeScenes(source_scene, destinatio_scene);

@@ -19,6 +19,7 @@ namespace UnityEngine.SceneManagement
         static Scene active;
         static readonly List<KeyValuePair<string, AsyncOperation>> pending = new List<KeyValuePair<string, AsyncOperation>>();
         public static Scene GetActiveScene() { return active; }
+        public static int sceneCount { get { return 1; } }
         public static Scene GetSceneAt(int i) { return active; }
         public static void MergeScenes(Scene a, Scene b) { }
         /// <summary>As in the engine, the load takes place at the end of the frame.</summary>
