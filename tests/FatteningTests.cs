@@ -58,6 +58,41 @@ public class FatteningTests
     }
 
     [Fact]
+    public void Sheds_six_to_eight_show_their_own_plan_figures()
+    {
+        Play.Profile();
+        Play.Sheds(8);
+        Play.NewGame();
+        Play.Do("call close_dialouges.clse_dialouge_box", "call CropPlanning.StartPlaning", "call close_dialouges.clse_dialouge_box",
+            "pick AddPlotsInPlotDisplyList.PlotList 1", "call AddPlotsInPlotDisplyList.particular_plot_id",
+            "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt 2", "call pig_count_popup.pig_count_input");
+        foreach (var shed in new[] { "6", "7", "8" })
+        {
+            Play.Do("call close_dialouges.clse_dialouge_box", "pick AddPlotsInPlotDisplyList.PlotList " + shed, "call AddPlotsInPlotDisplyList.particular_plot_id",
+                "call CropManager.CropsButton_script.0.select_crop CropManager.pig_types.0", "type pig_count_popup.pig_cnt 1", "call pig_count_popup.pig_count_input",
+                "call close_dialouges.clse_dialouge_box", "pick AddPlotsInPlotDisplyList.PlotList 1", "call AddPlotsInPlotDisplyList.particular_plot_id",
+                "pick AddPlotsInPlotDisplyList.PlotList " + shed, "call AddPlotsInPlotDisplyList.particular_plot_id");
+            Assert.Equal(new[] { "1", "9000", "12000", "3000" }, new[] { Igo.pi_plan_no_pigs_text.text, Igo.pi_plan_cost_pigs_text.text,
+                Igo.pi_plan_revenue_pigs_text.text, Igo.pi_plan_income_pigs_text.text });
+        }
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void Pig_selection_names_each_breed_and_fills_the_buttons_when_the_list_has_a_breed_more()
+    {
+        Play.Profile();
+        SqliteManager.thisObject.insertquery("insert into dp1_pig_type (iddp1_pig_type,name,short_name) values (3,'Large Black','lb')");
+        Play.NewGame();
+        Assert.Equal(new[] { "desi", "tnd" }, System.Array.ConvertAll(CropManager.thisObject.CropsButton_script, b => b.crop_shrtName));
+        Play.Do("open LanguagePigSelection");
+        var pigs = Object.FindObjectOfType<LanguagePigSelection>();
+        Assert.Equal("lbl_desi", pigs.lbl_desi.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("lbl_tnd", pigs.lbl_tnd.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void Pig_count_must_be_given_between_one_and_the_capacity_and_a_plan_needs_a_mapping()
     {
         Play.Profile();

@@ -79,9 +79,13 @@ static class Play
     }
 
     /// <summary>A second shed of 6 pigs in the player's starting assets, as the asset form would save it.</summary>
-    public static void SecondShed()
+    public static void SecondShed() { Sheds(2); }
+
+    /// <summary>Sheds 2 to the given number, of 6 pigs each, in the player's starting assets.</summary>
+    public static void Sheds(int count)
     {
-        SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed 2',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
+        for (int n = 2; n <= count; n++)
+            SqliteManager.thisObject.insertquery("insert into dp2_profile_asset (iddp2_player_profile,iddp2_players,iddp1_asset,asset_name,area,value,piglet_capacity,ownership,watersource,is_active) select iddp2_player_profile,iddp2_players,1,'Shed " + n + "',6,30000,6,ownership,watersource,1 from dp2_profile_asset where asset_name = 'Shed 1'");
     }
 
     /// <summary>From the main menu: a new game of this year's first month, in the game scene.</summary>

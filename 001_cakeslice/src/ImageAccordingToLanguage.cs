@@ -11,7 +11,7 @@ public class ImageAccordingToLanguage : MonoBehaviour {
 
     public static ImageAccordingToLanguage thisObj;
 
-    void OnAwake()
+    void Awake()
     {
         thisObj = this;
     }

@@ -24,12 +24,12 @@ public class LanguagePigSelection : MonoBehaviour
 		if(lbl_desi!=null)
 		{
 			lbl_desi.GetChild(0).GetComponent<Text>().font = PostJSON.thisObject.font;
-			lbl_desi.GetChild(0).GetComponent<Text>().text = PostJSON.thisObject.getText("frm_goodpractices","labels","lbl_tnd");
+			lbl_desi.GetChild(0).GetComponent<Text>().text = PostJSON.thisObject.getText("frm_goodpractices","labels","lbl_desi");
 		}
 		if(lbl_tnd!=null)
 		{
 			lbl_tnd.GetChild(0).GetComponent<Text>().font = PostJSON.thisObject.font;
-			lbl_tnd.GetChild(0).GetComponent<Text>().text = PostJSON.thisObject.getText("frm_goodpractices","labels","lbl_desi");
+			lbl_tnd.GetChild(0).GetComponent<Text>().text = PostJSON.thisObject.getText("frm_goodpractices","labels","lbl_tnd");
 		}
 	}
 }

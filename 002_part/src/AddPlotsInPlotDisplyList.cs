@@ -172,11 +172,10 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 				MapButton.thisObject.selectedPlot = plotsObject[5].transform.gameObject;
 				MapButton.thisObject.plotName = plotsObject[5].transform.gameObject.tag;
 				index = 5;
-				// This branch fills only count, cost and revenue, so the income text keeps
-				// whatever the last selection wrote.
 				IntilizationOfGameObjecttoJson.thiobject.pi_plan_cost_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.cost_per_shed_str[index];
 				IntilizationOfGameObjecttoJson.thiobject.pi_plan_revenue_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.revenue_per_shed_str[index];
 				IntilizationOfGameObjecttoJson.thiobject.pi_plan_no_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_income_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.income_per_shed_str[index];
 				
 		        if (plotsObject[5].transform.gameObject.GetComponent<CropPlanId>().CropPlan_Id == "empty")
 		        {
@@ -193,9 +192,10 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 				MapButton.thisObject.selectedPlot = plotsObject[6].transform.gameObject;
 				MapButton.thisObject.plotName = plotsObject[6].transform.gameObject.tag;
 				index = 6;
-				// Only the pig count is refreshed for this shed; cost, revenue and income keep
-				// their previous text.
 				IntilizationOfGameObjecttoJson.thiobject.pi_plan_no_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_cost_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.cost_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_revenue_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.revenue_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_income_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.income_per_shed_str[index];
 				
 		        if (plotsObject[6].transform.gameObject.GetComponent<CropPlanId>().CropPlan_Id == "empty")
 		        {
@@ -212,8 +212,10 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 				MapButton.thisObject.selectedPlot = plotsObject[7].transform.gameObject;
 				MapButton.thisObject.plotName = plotsObject[7].transform.gameObject.tag;
 				index = 7;
-				// As with Shed 7, only the pig count is refreshed here.
 				IntilizationOfGameObjecttoJson.thiobject.pi_plan_no_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.no_of_pig_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_cost_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.cost_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_revenue_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.revenue_per_shed_str[index];
+				IntilizationOfGameObjecttoJson.thiobject.pi_plan_income_pigs_text.text = IntilizationOfGameObjecttoJson.thiobject.income_per_shed_str[index];
 				
 		        if (plotsObject[7].transform.gameObject.GetComponent<CropPlanId>().CropPlan_Id == "empty")
 		        {
@@ -238,9 +240,9 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 					}
 					PostJSON.thisObject.Land_id = new string[notEmptydata];
 					PostJSON.thisObject.Land_crp_id =  new string[notEmptydata];
-					// Indexes Land_id by plotsObject position j, so an index past the active-shed
-					// count throws IndexOutOfRangeException.
-					for (var j = 0; j < plotsObject.Length; j ++) {
+					// Indexes Land_id by plotsObject position j, so only the first notEmptydata
+					// positions (the active sheds) are read.
+					for (var j = 0; j < notEmptydata; j ++) {
 						// "-1" in Mapped_crp_ID marks a shed with nothing mapped; those slots stay
 						// null.
 						if ((plotsObject[j].transform.gameObject.GetComponent(typeof(CropPlanId)) as CropPlanId).Mapped_crp_ID != "-1") {

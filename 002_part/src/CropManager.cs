@@ -40,19 +40,18 @@ public class CropManager : MonoBehaviour
 	public virtual void crpManager()
 	{
 		CropsButton_script = pig_selection_panel.GetComponentsInChildren<SelectCrop_button>(true);
-		// GetComponentsInChildren also returns an Image on the panel itself, if it has one, so
-		// cropButtons[i] and CropsButton_script[i] can refer to different objects.
-		cropButtons = pig_selection_panel.GetComponentsInChildren<Image>(true);
+		// cropButtons[i] is the Image on the same object as CropsButton_script[i].
+		cropButtons = System.Array.ConvertAll(CropsButton_script, b => b.GetComponent<Image>());
 
 		RayCasting_to_Land.thisGameObject.cropbuttonsPannel = pig_selection_panel;
 		IntilizationOfGameObjecttoJson.thiobject.cropPannelButton = pig_selection_panel;
 		IntilizationOfGameObjecttoJson.thiobject.cropPannelbutton = pig_selection_panel;
 		
 		// For each server breed i, finds local slot j with the same short name; button i takes
-		// data from server row i and sprites and prefab from local slot j. pig_name and the sprite
-		// arrays need at least crop_id.Length entries.
+		// data from server row i and sprites and prefab from local slot j. The sprite and prefab
+		// arrays need at least pig_name.Length entries.
 		for (var i = 0; i < PostJSON.thisObject.crop_id.Length; i++) {
-			for (var j = 0; j < PostJSON.thisObject.crop_id.Length
+			for (var j = 0; j < pig_name.Length
 			; j++) {
 				// Short names must match exactly; server breeds with no local match leave their
 				// button untouched.

@@ -172,7 +172,7 @@ namespace SimpleJSON {
                     result += ", ";
                 }
                 result += "\n" + s;
-                result += string.Format("\"{0}\": {1}", kv.Key, kv.Value.ToJSON(prefix + 1));
+                result += string.Format("\"{0}\": {1}", JSONNode.Escape(kv.Key), kv.Value.ToJSON(prefix + 1));
             }
             result += "\n" + s + "}";
 
