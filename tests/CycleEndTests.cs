@@ -21,6 +21,7 @@ public class CycleEndTests
         LoanTests.Fattening();
         Play.Do("call Market.market_button");
         Assert.True(Igo.MarketForm.activeSelf);
+        Assert.Equal("lbl_transport \"lbl_transport\"", Play.Do("open LanguageMarketPanel", "get LanguageMarketPanel.lbl_transport"));
         var rows = Igo.Rows_of_MarketForm;
         Assert.Equal(10, rows.Length);
         Assert.Equal(new[] { "1", "Desi", "20" }, new[] { Cell(rows[0], 1), Cell(rows[0], 2), Cell(rows[0], 3) });

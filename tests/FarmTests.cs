@@ -34,6 +34,7 @@ public class FarmTests
         Loan("5000");
         Play.Do("call lesson_board.report_btn");
         Assert.True(lesson_board.thisObject.lesson_gameboard_new.activeSelf);
+        Assert.Equal("lbl_osamt \"lbl_osamt\"", Play.Do("open LanguageLoanDashboard", "get LanguageLoanDashboard.lbl_osamt"));
         Assert.Equal(new[] { "Moneylender", "5,000", "150", "0", "5,150" }, Texts(lesson_board.thisObject.gb_c3_parent.transform.GetChild(0)));
         Assert.Equal("20,000", lesson_board.thisObject.hh_economics_ele[0].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
         Play.Do("press lesson_board.game_board_buttons.Btn_3", "call lesson_board.gb_btn_click lesson_board.game_board_contents.Content_3");

@@ -234,7 +234,7 @@ INSERT INTO dp1_forms_languages (iddp1_forms,iddp1_languages,category,short_name
 (26,1,'buttons','btn_cancel','btn_cancel'),(26,1,'buttons','btn_ok','btn_ok'),(26,1,'labels','lbl_appliedamt','lbl_appliedamt'),
 (26,1,'labels','lbl_loanapplied','lbl_loanapplied'),(26,1,'labels','lbl_loanbrrow','lbl_loanbrrow'),(26,1,'labels','lbl_loanrequiredamt','lbl_loanrequiredamt'),
 (26,1,'labels','lbl_maxloan','lbl_maxloan'),(26,1,'labels','lbl_rate','lbl_rate'),(26,1,'labels','lbl_source','lbl_source'),
-(27,1,'labels','lbl_interest','lbl_interest'),(27,1,'labels','lbl_loanamount','lbl_loanamount'),(27,1,'labels','lbl_repayment','lbl_repayment'),
+(27,1,'labels','lbl_interest','lbl_interest'),(27,1,'labels','lbl_loanamount','lbl_loanamount'),(27,1,'labels','lbl_osamt','lbl_osamt'),(27,1,'labels','lbl_repayment','lbl_repayment'),
 (27,1,'labels','lbl_sourceofloan','lbl_sourceofloan'),(28,1,'buttons','btn_cancel','btn_cancel'),(28,1,'buttons','btn_ok','btn_ok'),
 (28,1,'labels','lbl_avlblcash','lbl_avlblcash'),(28,1,'labels','lbl_interest','lbl_interest'),(28,1,'labels','lbl_loanamt','lbl_loanamt'),
 (28,1,'labels','lbl_loanrepayment','lbl_loanrepayment'),(28,1,'labels','lbl_osamt','lbl_osamt'),(28,1,'labels','lbl_repayamt','lbl_repayamt'),
@@ -251,7 +251,7 @@ INSERT INTO dp1_forms_languages (iddp1_forms,iddp1_languages,category,short_name
 (32,1,'labels','lbl_packageofpractices','lbl_packageofpractices'),(32,1,'labels','lbl_plot','lbl_plot'),(32,1,'labels','lbl_practice','lbl_practice'),
 (32,1,'labels','lbl_return','lbl_return'),(32,1,'labels','lbl_state','lbl_state'),(32,1,'labels','lbl_variety','lbl_variety'),
 (33,1,'buttons','btn_assetdtls','btn_assetdtls'),(33,1,'buttons','btn_back','btn_back'),(33,1,'buttons','btn_fmlyinfo','btn_fmlyinfo'),
-(33,1,'buttons','btn_fmlymem','btn_fmlymem'),(34,1,'labels','lbl_areaacre','lbl_areaacre'),(34,1,'labels','lbl_cost','lbl_cost'),
+(33,1,'buttons','btn_fmlymem','btn_fmlymem'),(34,1,'labels','lbl_areaacre','lbl_areaacre'),(34,1,'labels','lbl_cost','lbl_cost'),(34,1,'labels','lbl_crop','lbl_crop'),
 (34,1,'labels','lbl_cropplanning','lbl_cropplanning'),(34,1,'labels','lbl_income','lbl_income'),(34,1,'labels','lbl_plot','lbl_plot'),
 (34,1,'labels','lbl_revenue','lbl_revenue'),(34,1,'labels','lbl_season','lbl_season'),(34,1,'labels','lbl_year','lbl_year'),
 (35,1,'buttons','btn_assetdetails','btn_assetdetails'),(35,1,'buttons','btn_chngpwd','btn_chngpwd'),(35,1,'buttons','btn_profile','btn_profile'),
@@ -282,7 +282,7 @@ INSERT INTO dp1_forms_languages (iddp1_forms,iddp1_languages,category,short_name
 (41,1,'labels','lbl_playerid','lbl_playerid'),(41,1,'labels','lbl_season','lbl_season'),(41,1,'labels','lbl_year','lbl_year'),
 (42,1,'buttons','btn_cancel','btn_cancel'),(42,1,'buttons','btn_ok','btn_ok'),(42,1,'labels','lbl_Price','lbl_Price'),
 (42,1,'labels','lbl_Stock','lbl_Stock'),(42,1,'labels','lbl_amount','lbl_amount'),(42,1,'labels','lbl_crop','lbl_crop'),
-(42,1,'labels','lbl_qty','lbl_qty'),(42,1,'labels','lbl_yieldsales','lbl_yieldsales');
+(42,1,'labels','lbl_qty','lbl_qty'),(42,1,'labels','lbl_transport','lbl_transport'),(42,1,'labels','lbl_yieldsales','lbl_yieldsales');
 -- popup and guide messages (text = key)
 INSERT INTO dp1_popup_messages (iddp1_languages,situation1,situation2,message) VALUES
 (1,'aadhar_ins','aadhar_ask','aadhar_ask'),(1,'all','all','all'),(1,'analytical_report','dead','dead'),

@@ -96,6 +96,8 @@ public class DisplayTextInCroppingGameBoard : MonoBehaviour
         lbl_cost.text = PostJSON.thisObject.getText("frm_plan", "labels", "lbl_cost");
         lbl_revenue.font = PostJSON.thisObject.get_font();
         lbl_revenue.text = PostJSON.thisObject.getText("frm_plan", "labels", "lbl_revenue");
+        lbl_crop.font = PostJSON.thisObject.get_font();
+        lbl_crop.text = PostJSON.thisObject.getText("frm_plan", "labels", "lbl_crop");
     }
 
 }

@@ -30,6 +30,6 @@ public class LanguageLoanDashboard : MonoBehaviour
         lbl_repayment.text= PostJSON.thisObject.getText("frm_loandetail", "labels", "lbl_repayment");
 
         lbl_osamt.font = PostJSON.thisObject.font;
-        lbl_osamt.text= PostJSON.thisObject.getText("frm_loandetail", "labels", "lbl_interest");
+        lbl_osamt.text= PostJSON.thisObject.getText("frm_loandetail", "labels", "lbl_osamt");
     }
 }

@@ -40,6 +40,9 @@ public class LanguageMarketPanel : MonoBehaviour
 		lbl_amount.font = PostJSON.thisObject.font;
 		lbl_amount.text= PostJSON.thisObject.getText("frm_yieldsales","labels","lbl_amount");
 
+		lbl_transport.font = PostJSON.thisObject.font;
+		lbl_transport.text= PostJSON.thisObject.getText("frm_yieldsales","labels","lbl_transport");
+
 		btn_cancel.font = PostJSON.thisObject.font;
 		btn_cancel.text = PostJSON.thisObject.getText("frm_yieldsales","buttons","btn_cancel");
 
