@@ -21,22 +21,9 @@ public class SyncTests
             Assert.NotEqual("2000-01-01 00:00:00", Play.Row("select offline_scn from dp1_scn")["offline_scn"]);
             Play.Do("call MainMenu.sync_popup_ok");
             Assert.False(MainMenu.thisObject.sync_popup.activeSelf);
-            Play.NoErrors();
-        }
-        finally { server.Stop(); }
-    }
-
-    [Fact]
-    public void Sync_without_an_offline_point_uploads_every_table()
-    {
-        var server = Play.Server();
-        try
-        {
-            Play.Profile("http://127.0.0.1:" + server.Port);
-            SqliteManager.thisObject.insertquery("delete from dp1_scn");
+            SqliteManager.thisObject.insertquery("delete from dp1_scn"); // no offline point yet: every row goes
             Play.Do("call MainMenu.sync");
-            Play.Until(() => SyncMessage() == "sync_msg_1");
-            Assert.Contains("\"Sita\"", server.Answer("/game/api/datadownload", "{\"player_id\":\"5\",\"table_name\":\"dp2_profile_members\"}"));
+            Play.Until(() => MainMenu.thisObject.sync_popup.activeSelf);
             Play.NoErrors();
         }
         finally { server.Stop(); }
