@@ -45,10 +45,10 @@ public static class Program
     {
         for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
         {
-            var f = Path.Combine(d.FullName, "001_cakeslice", "Assets", "PP_db.sql");
+            var f = Path.Combine(d.FullName, "Assets", "PP_db.sql");
             if (File.Exists(f)) return f;
         }
-        throw new FileNotFoundException("001_cakeslice/Assets/PP_db.sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
+        throw new FileNotFoundException("Assets/PP_db.sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
     }
 
     const string Help = @"Commands (Class is a component of the scene, field one of its serialized fields):

@@ -43,7 +43,7 @@ public static class Scenes
         typeof(ScreenNaverSleepScript), typeof(MovieTexturePlayer), typeof(CheckInternet),
         typeof(cakeslice.Rotate), typeof(cakeslice.Toggle), typeof(cakeslice.OutlineAnimation), typeof(cakeslice.MaterialSwitcher),
         typeof(cakeslice.OutlineEffect), typeof(character_movement), typeof(Farmer_movement), typeof(SelectFamilyButton),
-        typeof(camer_Touch), typeof(ScreenResolution), typeof(Dialouges), typeof(seasonList_forGamePlay), typeof(SeasonsWiseCropsName),
+        typeof(camer_Touch), typeof(ScreenResolution), typeof(GuideGreeting), typeof(seasonList_forGamePlay), typeof(SeasonsWiseCropsName),
         typeof(LanguageBuySellPanel), typeof(LanguageClaimPanel), typeof(LanguageCompAssetDashboard), typeof(LanguageCompFamilyDashboard),
         typeof(LanguageCompUserProDashboard), typeof(LanguageCropCostDashboard), typeof(LanguageForGameboardIcons), typeof(LanguageGPMonth),
         typeof(LanguageGPPanel), typeof(LanguageGameDiaryPanel), typeof(LanguageHHEcoDashboard), typeof(LanguageHarvestPanel),

@@ -1,6 +1,6 @@
 // Small replacement for the missing part of the third-party SimpleJSON library, written from the
 // game's calls (Newpostjson.datadownload_helper / onlinesync_helper, PostJSON data_download) and
-// from what 001_cakeslice/src/SimpleJSON/JSONClass.cs overrides and uses. Only those members exist.
+// from what src/SimpleJSON/JSONClass.cs overrides and uses. Only those members exist.
 // This file: JSONArray (a JSON array) and JSONData (a string, number, true, false or null).
 using System.Collections.Generic;
 

@@ -4,14 +4,14 @@ using System;
 using System.Collections;
 
 [System.Serializable]
-public class Dialouges : MonoBehaviour
+public class GuideGreeting : MonoBehaviour
 {	public Text dialouge_Text;
 	
-	[System.NonSerialized] public static Dialouges this_object;
+	[System.NonSerialized] public static GuideGreeting this_object;
 	
 	public bool firstTimeFlag;
 	
-	public Dialouges()
+	public GuideGreeting()
 	{
 		firstTimeFlag = true;
 	}
