@@ -181,7 +181,7 @@ namespace GameServer
             if (username == "" || password == "")
                 return Obj("status", "2", "message", "Username and password are required.");
 
-            // Same order as the game's checks of the reply (PostJSON.10.cs: email, mobile, username).
+            // Same order as the game's checks of the reply (PostJSON.DetailsAndResponses.cs: email, mobile, username).
             var players = Players().ToList();
             if (email != "" && players.Any(p => Eq(Str(p["email"]).Trim(), email)))
                 return Obj("status", "0", "message", "Email already exists.");
@@ -194,7 +194,7 @@ namespace GameServer
             string sid = id.ToString(CultureInfo.InvariantCulture);
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             string age = Str(req["age"]);
-            // The game's own insert after a successful register (PostJSON.10.cs, "regrister") stores
+            // The game's own insert after a successful register (PostJSON.DetailsAndResponses.cs, "regrister") stores
             // dob as today minus age years and the password as Base64 of UTF-8.
             string dob = int.TryParse(age, out int years) && years >= 0 && years < 200
                 ? DateTime.Now.AddYears(-years).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
