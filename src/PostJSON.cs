@@ -309,8 +309,7 @@ public partial class PostJSON : MonoBehaviour
     {
         string url= "http://www.farmportal.example/pashupalan/api/saveassetdetails";
         // The emptiness check guards against a blank URL before any request is built.
-        bool isValid = String.IsNullOrEmpty(url);
-        if (isValid)
+        if (String.IsNullOrEmpty(url))
         {
             Debug.LogWarning("BaseUrl value not specified. Post abandoned.");
             return;
