@@ -295,7 +295,7 @@ public partial class PostJSON : MonoBehaviour
 				option_Text.Add (speed_name[i]);
 
 				var innergetValue = result1 [i] ["speed_name"];
-				if (PlayerPrefs.GetString ("time_disp_val") == innergetValue.ToString ()) {
+				if (PlayerPrefs.GetString ("time_disp_val") == innergetValue) {
 					stringcount = i.ToString ();
 					seed_name = innergetValue;
 				}
@@ -490,7 +490,7 @@ public partial class PostJSON : MonoBehaviour
 					download_cnt++;
 
 					if (download_cnt < download_tables.Count) {
-						data_download((string)downloaddata["player_id"]);
+						data_download(downloaddata["player_id"]);
 					} else {
 						Newpostjson.thisObject.loadingImage.SetActive (false);
 						Login.thisObject.canvas_onlinelogin.SetActive (false);
@@ -559,8 +559,7 @@ public partial class PostJSON : MonoBehaviour
 	public Font get_font() {
 		string query = "select * from dp1_languages where iddp1_languages = '" + gbl_lang_id + "' and is_active =1";
 		Dictionary<string, string> dict = SqliteManager.thisObject.getrow (query);
-		Font f = Resources.Load ("Fonts/"+dict["font_name"]) as Font;
-		return f;
+		return Resources.Load ("Fonts/"+dict["font_name"]) as Font;
 	}
 
 	private static string escape_sql(string value) {
