@@ -36,18 +36,18 @@ public partial class PostJSON : MonoBehaviour
         // the player's state.
         string state = state_data["iddp1_state"];
 
-        string i_sql = "select * from dp1_pop where iddp1_pop = '" + sql_esc(GudPratice.thisObject.practice_id) + "'";
-        Dictionary<string, string> i_data = SqliteManager.thisObject.getrow(i_sql);
+        string pop_sql = "select * from dp1_pop where iddp1_pop = '" + sql_esc(GudPratice.thisObject.practice_id) + "'";
+        Dictionary<string, string> pop_data = SqliteManager.thisObject.getrow(pop_sql);
 
-        string sheds_type = i_data["short_name"];
-        string can_face = "yes";
+        string sheds_type = pop_data["short_name"];
+        string can_feed = "yes";
 
         string sql = "SELECT cs.iddp3_fattening fattening_id,cs.`iddp2_family_asset` asset_id,cs.`iddp1_pig_type` pig_type_id,fa.`asset_name`,ml1.lang_text pig_type_name,cs.pig_no,cs.weight FROM dp3_fattening cs" +
             " INNER JOIN dp2_family_asset fa ON fa.`iddp2_family_assets` = cs.`iddp2_family_asset` INNER JOIN dp1_pig_type c ON c.`iddp1_pig_type` = cs.`iddp1_pig_type` inner join dp1_mastertable_language ml1 on ml1.master_id = c.`iddp1_pig_type` and ml1.iddp1_languages= '" + sql_esc(gbl_lang_id) + "' and ml1.master_table='pig_type' " +
             "  WHERE cs.iddp3_games = '" + sql_esc(GAME_ID) + "' AND cs.game_cycle = '" + sql_esc(GAME_CYCLE) + "' AND cs.`is_active` = 1  and cs.is_dead = 0 and cs.is_sold = 0 ";
         // For medicine only, batches are narrowed to those with an active, unmedicated sickness
         // attack in the clicked month, so a batch appears at most once per matching attack row.
-        if (i_data["short_name"] == "medicine")
+        if (pop_data["short_name"] == "medicine")
         {
             sql = @"SELECT cs.iddp3_fattening fattening_id,cs.`iddp2_family_asset` asset_id,cs.`iddp1_pig_type` pig_type_id,fa.`asset_name`,ml1.lang_text pig_type_name,cs.pig_no,cs.weight FROM dp3_fattening cs INNER JOIN dp2_family_asset fa ON fa.`iddp2_family_assets` = cs.`iddp2_family_asset` " +
 "inner join dp3_external_attacks ea on ea.iddp3_games = cs.iddp3_games and ea.iddp3_fattening = cs.iddp3_fattening and ea.game_cycle = cs.game_cycle and ea.attack_type = 'sick' and ea.is_medicated = 0 and ea.is_active = 1 and ea.month = '" + sql_esc(click_mnth) + "' " +
@@ -56,7 +56,7 @@ public partial class PostJSON : MonoBehaviour
         }
         Dictionary<int, Dictionary<string, string>> data = SqliteManager.thisObject.getallrows(sql);
 
-        if (i_data["short_name"] == "feed")
+        if (pop_data["short_name"] == "feed")
         {
             // Counts practice records with pop id 2 for this game, cycle and clicked month; any
             // match means feed was already given and the list is emptied.
@@ -67,7 +67,7 @@ public partial class PostJSON : MonoBehaviour
             {
                 // Clearing the rows here makes the feed-already popup below the branch that runs,
                 // not the form.
-                can_face = "no"; data = new Dictionary<int, Dictionary<string, string>>();
+                can_feed = "no"; data = new Dictionary<int, Dictionary<string, string>>();
             }
         }
 
@@ -77,14 +77,14 @@ public partial class PostJSON : MonoBehaviour
             // The main toggle is re-enabled on every load and turned off again for feed, so state
             // left by an earlier practice does not carry over.
             IntilizationOfGameObjecttoJson.thiobject.gudpractice_main_chk.GetComponent<Toggle>().interactable = true;
-            if (i_data["short_name"] == "feed")
+            if (pop_data["short_name"] == "feed")
             {
                 IntilizationOfGameObjecttoJson.thiobject.gudpractice_main_chk.GetComponent<Toggle>().interactable = false;
             }
             // All per-row arrays are sized to data.Count and index k must match across them and
             // good_Pratices_Form_Rows.
             gp_faterning_id = new string[data.Count]; gp_asset_id = new string[data.Count]; gp_Crop_id = new string[data.Count]; gp_asset_name = new string[data.Count]; gp_crop_name = new string[data.Count]; actual_cost = new string[data.Count]; actual_yield = new string[data.Count]; pig_count = new string[data.Count];
-            if (i_data["short_name"] == "procure")
+            if (pop_data["short_name"] == "procure")
             {
                 pig_name = new List<string>();
                 pig_nameBox = new InputField[data.Count];
@@ -96,9 +96,9 @@ public partial class PostJSON : MonoBehaviour
             string g_p_pig_names_sql = "select lang_text from dp1_mastertable_language where master_table = 'pig_names' and iddp1_languages = '" + sql_esc(gbl_lang_id) + "' and is_active = 1";
             Dictionary<int, Dictionary<string, string>> g_p_pig_names_data = SqliteManager.thisObject.getallrows(g_p_pig_names_sql);
             List<string> pig_names_arr = new List<string>();
-            for (int wq = 0; wq < g_p_pig_names_data.Count; ++wq)
+            for (int i = 0; i < g_p_pig_names_data.Count; ++i)
             {
-                pig_names_arr.Add(g_p_pig_names_data[wq]["lang_text"]);
+                pig_names_arr.Add(g_p_pig_names_data[i]["lang_text"]);
             }
 
 
@@ -123,7 +123,7 @@ public partial class PostJSON : MonoBehaviour
                 // number, e.g. total 12000 at 15% gives 1800. It falls to 0 when total cost is 0
                 // or no percentage row matches.
                 float ac_m_cost = Mathf.Round(total_cost != 0 && crop_cpm_iygp_data.Count > 0 ? ((total_cost * float.Parse(crop_cpm_iygp_data["cost_percentage"])) / 100) : 0);
-                float ac_m_yield = (float)Math.Round((double)(production != 0 && crop_cpm_iygp_data.Count > 0 ? ((production * float.Parse(crop_cpm_iygp_data["yield_percentage"])) / 100) : 0), 2);
+                float ac_m_yield = (float)Math.Round(production != 0 && crop_cpm_iygp_data.Count > 0 ? ((production * float.Parse(crop_cpm_iygp_data["yield_percentage"])) / 100) : 0, 2);
                 // Yield is first rounded to two places, then multiplied by the pig price and
                 // rounded again, e.g. 80 yield at 25% gives 20.00, and at a price of 150 gives
                 // 3000.
@@ -155,7 +155,7 @@ public partial class PostJSON : MonoBehaviour
                 newrow_go_temp.transform.GetChild(6).transform.GetChild(2).GetComponent<Dropdown>().itemText.font = get_font();
 
 
-                if (i_data["short_name"] != "procure")
+                if (pop_data["short_name"] != "procure")
                 {
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(0).gameObject.SetActive(false);
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(2).gameObject.SetActive(false);
@@ -166,12 +166,12 @@ public partial class PostJSON : MonoBehaviour
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[int.Parse(data[k]["pig_no"]) - 1];
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().font = get_font();
                 }
-                if (i_data["short_name"] == "procure")
+                if (pop_data["short_name"] == "procure")
                 {
                     newrow_go_temp.transform.GetChild(0).GetComponent<Toggle>().interactable = false;
                 }
 
-                if (i_data["short_name"] == "feed")
+                if (pop_data["short_name"] == "feed")
                 {
                     newrow_go_temp.transform.GetChild(0).GetComponent<Toggle>().interactable = false;
                     newrow_go_temp.transform.GetChild(6).transform.GetChild(1).GetComponent<Text>().text = pig_name[int.Parse(data[k]["pig_no"]) - 1];
@@ -214,13 +214,13 @@ public partial class PostJSON : MonoBehaviour
             IntilizationOfGameObjecttoJson.thiobject.no_medication_to_apply_popup.transform.GetChild(1).GetComponent<Text>().text = thisObject.popup_msgs["med_no"]["noto_apply"];
             IntilizationOfGameObjecttoJson.thiobject.good_Pratices_Form.SetActive(false);
         }
-        else if (i_data["short_name"] == "feed" && data.Count == 0 && can_face == "yes")
+        else if (pop_data["short_name"] == "feed" && data.Count == 0 && can_feed == "yes")
         {
             IntilizationOfGameObjecttoJson.thiobject.no_feed_r_vacin_r_med_popup.SetActive(true);
             IntilizationOfGameObjecttoJson.thiobject.no_feed_r_vacin_r_med_popup_text.font = thisObject.get_font();
             IntilizationOfGameObjecttoJson.thiobject.no_feed_r_vacin_r_med_popup_text.text = thisObject.popup_msgs["pig_good"]["no_feed"];
         }
-        else if (can_face == "no" && i_data["short_name"] == "feed" && data.Count == 0)
+        else if (can_feed == "no" && pop_data["short_name"] == "feed" && data.Count == 0)
         {
             IntilizationOfGameObjecttoJson.thiobject.feedrepeat_popup.SetActive(true);
             IntilizationOfGameObjecttoJson.thiobject.feedrepeat_popup.transform.GetChild(1).GetComponent<Text>().font = thisObject.get_font();
