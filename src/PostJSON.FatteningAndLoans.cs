@@ -12,43 +12,43 @@ public partial class PostJSON : MonoBehaviour
 	public Dictionary<string, float> _fattening_cost_estimation()
 	{
 		YEAR_ID = PlayerPrefs.GetString("year_id");
-		Dictionary<string, float> dictionary = new Dictionary<string, float>
+		Dictionary<string, float> estimate = new Dictionary<string, float>
 		{
 			{ "cost", 0f },
 			{ "balance", 0f },
 			{ "cash", 0f }
 		};
 		Dictionary<string, string> playerData = getplayer_model();
-		float num = _get_consumption_details();
-		float num2 = _get_cash();
+		float consumption = _get_consumption_details();
+		float cash_available = _get_cash();
 		string sql = "SELECT * FROM dp3_planning WHERE iddp3_games = '" + GAME_ID + "' AND game_cycle = '" + GAME_CYCLE + "' AND is_active = 1";
 		Dictionary<int, Dictionary<string, string>> allrows = SqliteManager.thisObject.getallrows(sql);
-		float num3 = 0f;
+		float piglet_cost = 0f;
 		for (int i = 0; i < allrows.Count; i++)
 		{
 			string sql2 = "SELECT total_cost,yield FROM dp7_production_cost WHERE iddp1_fin_yr = '" + YEAR_ID + "' AND iddp1_pig_type = '" + allrows[i]["iddp1_pig_type"] + "' AND is_active = 1  and iddp1_state = '" + playerData["iddp1_state"] + "' ";
 			Dictionary<string, string> row = SqliteManager.thisObject.getrow(sql2);
 			// Each planned row adds that pig type's per-piglet total_cost for the current year and
 			// state times its piglet count. If no cost row matches, the indexer throws.
-			num3 += float.Parse(row["total_cost"]) * float.Parse(allrows[i]["no_of_piglets"]);
+			piglet_cost += float.Parse(row["total_cost"]) * float.Parse(allrows[i]["no_of_piglets"]);
 		}
 		// The balance subtracts eight times the consumption figure plus the piglet cost. The eight
 		// matches the eight-month tenure written for loans. Example: cash 50000, consumption 3000,
 		// piglet cost 20000 gives 50000 - (24000 + 20000) = 6000.
-		dictionary["balance"] = num2 - (num * 8f + num3);
-		dictionary["cost"] = num3;
-		dictionary["cash"] = num2;
-		return dictionary;
+		estimate["balance"] = cash_available - (consumption * 8f + piglet_cost);
+		estimate["cost"] = piglet_cost;
+		estimate["cash"] = cash_available;
+		return estimate;
 	}
 
 	public void StartCultivationCheck_fromServer()
 	{
-		Dictionary<string, float> dictionary = _fattening_cost_estimation();
+		Dictionary<string, float> estimate = _fattening_cost_estimation();
 		// A shortfall of at least one rupee asks for a loan. The rounded absolute shortfall is
 		// kept in loan_amount, and the loan form shows it while in planning.
-		if (dictionary["balance"] <= -1f)
+		if (estimate["balance"] <= -1f)
 		{
-			loan_amount = Mathf.Round(Mathf.Abs(dictionary["balance"])).ToString();
+			loan_amount = Mathf.Round(Mathf.Abs(estimate["balance"])).ToString();
 			Cultivation.thisObject.applyLoanPopUp.SetActive(value: true);
 			Cultivation.thisObject.applyLoanPopUp.transform.GetChild(0).GetChild(0).GetComponent<Text>().font = get_font();
 			Cultivation.thisObject.applyLoanPopUp.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = popup_msgs["plot_scene"]["take_loan"];
@@ -59,36 +59,36 @@ public partial class PostJSON : MonoBehaviour
 			Dictionary<int, Dictionary<string, string>> allrows = SqliteManager.thisObject.getallrows(sql);
 			// Pig numbers run on across all planned rows, starting at 1, in asset order from the
 			// ORDER BY. They are not restarted per asset.
-			int num = 1;
-			Dictionary<int, Dictionary<string, string>> dictionary2 = new Dictionary<int, Dictionary<string, string>>();
+			int pig_no = 1;
+			Dictionary<int, Dictionary<string, string>> plan_assets = new Dictionary<int, Dictionary<string, string>>();
 			for (int i = 0; i < allrows.Count; i++)
 			{
-				Dictionary<string, string> dictionary3 = allrows[i];
+				Dictionary<string, string> plan_row = allrows[i];
 				// Rows from any earlier run for the same asset are deactivated before new pigs are
 				// inserted, so a repeated start does not leave two active sets.
-				string sql2 = "update dp3_fattening set is_active = 0 where  iddp3_games = '" + dictionary3["iddp3_games"] + "' and game_cycle = '" + dictionary3["game_cycle"] + "' and  iddp2_family_asset = '" + dictionary3["iddp2_family_asset"] + "' ";
+				string sql2 = "update dp3_fattening set is_active = 0 where  iddp3_games = '" + plan_row["iddp3_games"] + "' and game_cycle = '" + plan_row["game_cycle"] + "' and  iddp2_family_asset = '" + plan_row["iddp2_family_asset"] + "' ";
 				SqliteManager.thisObject.insertquery(sql2);
-				for (int j = 1; j <= int.Parse(dictionary3["no_of_piglets"]); j++)
+				for (int j = 1; j <= int.Parse(plan_row["no_of_piglets"]); j++)
 				{
 					// New pigs start at age 2 and weight 20, not dead, harvested or sold, and
 					// active.
-					string sql3 = "INSERT INTO dp3_fattening (iddp3_games,iddp1_fin_yr,game_cycle,iddp2_family_asset,iddp1_pig_type,pig_no,pig_age,insurance_opted,weight,is_dead,total_damage,is_harvested,is_sold,is_active, created_date, modified_date,iddp2_players ) VALUES ('" + dictionary3["iddp3_games"] + "', '" + YEAR_ID + "','" + dictionary3["game_cycle"] + "','" + dictionary3["iddp2_family_asset"] + "','" + dictionary3["iddp1_pig_type"] + "','" + num + "','2',0,20,0,null,0,0,1,'" + getdbdate() + "','" + getdbdate() + "','" + PLAYER_ID + "');";
+					string sql3 = "INSERT INTO dp3_fattening (iddp3_games,iddp1_fin_yr,game_cycle,iddp2_family_asset,iddp1_pig_type,pig_no,pig_age,insurance_opted,weight,is_dead,total_damage,is_harvested,is_sold,is_active, created_date, modified_date,iddp2_players ) VALUES ('" + plan_row["iddp3_games"] + "', '" + YEAR_ID + "','" + plan_row["game_cycle"] + "','" + plan_row["iddp2_family_asset"] + "','" + plan_row["iddp1_pig_type"] + "','" + pig_no + "','2',0,20,0,null,0,0,1,'" + getdbdate() + "','" + getdbdate() + "','" + PLAYER_ID + "');";
 					SqliteManager.thisObject.insertquery(sql3);
-					num++;
+					pig_no++;
 				}
-				if (!dictionary2.ContainsKey(i))
+				if (!plan_assets.ContainsKey(i))
 				{
-					dictionary2.Add(i, new Dictionary<string, string>());
+					plan_assets.Add(i, new Dictionary<string, string>());
 				}
-				dictionary2[i].Add("asset_id", dictionary3["iddp2_family_asset"]);
-				dictionary2[i].Add("pig_type_id", dictionary3["iddp1_pig_type"]);
+				plan_assets[i].Add("asset_id", plan_row["iddp2_family_asset"]);
+				plan_assets[i].Add("pig_type_id", plan_row["iddp1_pig_type"]);
 			}
 			// Only one month of consumption is charged to cash here, although the estimate above
 			// reserved eight.
-			float num2 = _get_consumption_details();
-			string sql4 = "INSERT INTO dp3_journal (iddp2_players,iddp3_games,iddp1_accounts,game_cycle,iddp1_fin_yr,transaction_type,amount,is_active,created_date,modified_date)VALUES (" + PLAYER_ID + "," + GAME_ID + ",98088," + GAME_CYCLE + "," + YEAR_ID + ",'debit'," + num2 + ",1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
+			float consumption = _get_consumption_details();
+			string sql4 = "INSERT INTO dp3_journal (iddp2_players,iddp3_games,iddp1_accounts,game_cycle,iddp1_fin_yr,transaction_type,amount,is_active,created_date,modified_date)VALUES (" + PLAYER_ID + "," + GAME_ID + ",98088," + GAME_CYCLE + "," + YEAR_ID + ",'debit'," + consumption + ",1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
 			SqliteManager.thisObject.insertquery(sql4);
-			string sql5 = "update dp3_games set  game_status='fattening',cash_available = cash_available-" + num2 + ",modified_date='" + getdbdate() + "' where iddp3_games='" + GAME_ID + "'";
+			string sql5 = "update dp3_games set  game_status='fattening',cash_available = cash_available-" + consumption + ",modified_date='" + getdbdate() + "' where iddp3_games='" + GAME_ID + "'";
 			SqliteManager.thisObject.insertquery(sql5);
 			string sql6 = "INSERT INTO dp8_notifications (iddp2_players,iddp3_games,iddp1_fin_yr,game_cycle,month,notify_type,description,is_read,is_active,created_date,modified_date,situation1)VALUES (" + PLAYER_ID + "," + GAME_ID + "," + YEAR_ID + "," + GAME_CYCLE + ",null,'notification','Fattening starts for this cycle.',1,1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','fattening');";
 			SqliteManager.thisObject.insertquery(sql6);
@@ -168,9 +168,9 @@ public partial class PostJSON : MonoBehaviour
 					{
 						string sql2 = "select ifnull(sum(outstanding_amt),0) out_amt from dp3_loan where iddp3_games = '" + GAME_ID + "' and iddp2_loan_source = 7";
 						Dictionary<string, string> row = SqliteManager.thisObject.getrow(sql2);
-						float num = float.Parse(allrows[i]["loan_limit"]) - float.Parse(row["out_amt"]);
-						num = ((!(num < 0f)) ? num : 0f);
-						IntilizationOfGameObjecttoJson.thiobject.loanFormRows[i].transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = num.ToString();
+						float limit_left = float.Parse(allrows[i]["loan_limit"]) - float.Parse(row["out_amt"]);
+						limit_left = ((!(limit_left < 0f)) ? limit_left : 0f);
+						IntilizationOfGameObjecttoJson.thiobject.loanFormRows[i].transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = limit_left.ToString();
 					}
 				}
 			}
@@ -211,15 +211,15 @@ public partial class PostJSON : MonoBehaviour
 					// Interest is one month's share of the yearly rate, rounded to rupees.
 					// Example: 12000 at 10% gives 12000 * 10 / 100 / 12 = 100, so 12100 is
 					// outstanding.
-					float num = Mathf.Round(float.Parse(TakeLoan.thisObject.amount[i]) * 1f * float.Parse(row["rate_interest"]) / 100f / 12f);
-					string sql2 = "INSERT INTO dp3_loan (iddp3_games,iddp1_fin_yr,iddp2_loan_source,game_cycle,amount,tenure,tenure_unit,month_loan_taken,outstanding_amt,interest_amt,loan_closed,is_active,created_date,modified_date,iddp2_players)VALUES ('" + GAME_ID + "','" + YEAR_ID + "','" + TakeLoan.thisObject.loan_source_id[i] + "','" + GAME_CYCLE + "','" + TakeLoan.thisObject.amount[i] + "','8','months','1','" + (num + float.Parse(TakeLoan.thisObject.amount[i])) + "','" + num + "','0',1,'" + getdbdate() + "','" + getdbdate() + "','" + PLAYER_ID + "');";
+					float interest = Mathf.Round(float.Parse(TakeLoan.thisObject.amount[i]) * 1f * float.Parse(row["rate_interest"]) / 100f / 12f);
+					string sql2 = "INSERT INTO dp3_loan (iddp3_games,iddp1_fin_yr,iddp2_loan_source,game_cycle,amount,tenure,tenure_unit,month_loan_taken,outstanding_amt,interest_amt,loan_closed,is_active,created_date,modified_date,iddp2_players)VALUES ('" + GAME_ID + "','" + YEAR_ID + "','" + TakeLoan.thisObject.loan_source_id[i] + "','" + GAME_CYCLE + "','" + TakeLoan.thisObject.amount[i] + "','8','months','1','" + (interest + float.Parse(TakeLoan.thisObject.amount[i])) + "','" + interest + "','0',1,'" + getdbdate() + "','" + getdbdate() + "','" + PLAYER_ID + "');";
 					SqliteManager.thisObject.insertquery(sql2);
 					string sql3 = "INSERT INTO dp3_journal (iddp2_players,iddp3_games,iddp1_accounts,game_cycle,iddp1_fin_yr,transaction_type,amount,is_active,created_date,modified_date)VALUES (" + PLAYER_ID + "," + GAME_ID + "," + row["iddp1_accounts"] + "," + GAME_CYCLE + "," + YEAR_ID + ",'credit'," + TakeLoan.thisObject.amount[i] + ",1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
 					SqliteManager.thisObject.insertquery(sql3);
 					string sql4 = "update dp3_games set cash_available = cash_available+" + TakeLoan.thisObject.amount[i] + ",modified_date='" + getdbdate() + "' where iddp3_games='" + GAME_ID + "'";
 					SqliteManager.thisObject.insertquery(sql4);
-					string str = "Loan of Rs." + display_cur(TakeLoan.thisObject.amount[i]) + " taken from " + row["loan_source"];
-					string sql5 = "INSERT INTO dp8_notifications (iddp2_players,iddp3_games,iddp1_fin_yr,game_cycle,notify_type,description,is_read,is_active,created_date,modified_date,situation1,field_1,field_2)VALUES (" + PLAYER_ID + "," + GAME_ID + "," + YEAR_ID + "," + GAME_CYCLE + ",'notification','" + str + "',1,1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','loan','" + TakeLoan.thisObject.loan_source_id[i] + "','" + display_cur(TakeLoan.thisObject.amount[i]) + "');";
+					string description = "Loan of Rs." + display_cur(TakeLoan.thisObject.amount[i]) + " taken from " + row["loan_source"];
+					string sql5 = "INSERT INTO dp8_notifications (iddp2_players,iddp3_games,iddp1_fin_yr,game_cycle,notify_type,description,is_read,is_active,created_date,modified_date,situation1,field_1,field_2)VALUES (" + PLAYER_ID + "," + GAME_ID + "," + YEAR_ID + "," + GAME_CYCLE + ",'notification','" + description + "',1,1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','loan','" + TakeLoan.thisObject.loan_source_id[i] + "','" + display_cur(TakeLoan.thisObject.amount[i]) + "');";
 					SqliteManager.thisObject.insertquery(sql5);
 				}
 			}
@@ -234,10 +234,9 @@ public partial class PostJSON : MonoBehaviour
 		// Random.Range with int bounds excludes the upper bound. With no messages, index 0 is out
 		// of range and the indexer throws.
 		int index = UnityEngine.Random.Range(0, allrows.Count);
-		string empty = string.Empty;
-		empty = allrows[index]["message"];
+		string message = allrows[index]["message"];
 		TakeLoan.thisObject.loan_random_popup.transform.GetChild(1).GetComponent<Text>().font = get_font();
-		TakeLoan.thisObject.loan_random_popup.transform.GetChild(1).GetComponent<Text>().text = empty;
+		TakeLoan.thisObject.loan_random_popup.transform.GetChild(1).GetComponent<Text>().text = message;
 		TakeLoan.thisObject.loan_random_popup.SetActive(value: true);
 	}
 
@@ -249,11 +248,11 @@ public partial class PostJSON : MonoBehaviour
 	{
 		string sql = "select l.outstanding_amt from dp3_loan l where l.iddp3_loan = '" + loan_id + "'";
 		Dictionary<string, string> row = SqliteManager.thisObject.getrow(sql);
-		float num = float.Parse(row["outstanding_amt"]) - repay_amt;
-		int num2 = ((!(num <= 0f)) ? 0 : 1);
-		string sql2 = "update dp3_loan set outstanding_amt=" + num + ",loan_closed=" + num2 + " where iddp3_loan = '" + loan_id + "'";
+		float outstanding = float.Parse(row["outstanding_amt"]) - repay_amt;
+		int loan_closed = ((!(outstanding <= 0f)) ? 0 : 1);
+		string sql2 = "update dp3_loan set outstanding_amt=" + outstanding + ",loan_closed=" + loan_closed + " where iddp3_loan = '" + loan_id + "'";
 		SqliteManager.thisObject.insertquery(sql2);
-		return num;
+		return outstanding;
 	}
 
 	/// <summary>
@@ -265,37 +264,37 @@ public partial class PostJSON : MonoBehaviour
 	{
 		if (value != string.Empty && value != null && value.Length > 3)
 		{
-			double num = double.Parse(value);
+			double amount = double.Parse(value);
 			// The sign is kept apart so that the "-" is never counted as a digit while grouping.
-			bool flag = ((!(num < 0.0)) ? false : true);
-			value = Math.Abs(num).ToString();
+			bool negative = ((!(amount < 0.0)) ? false : true);
+			value = Math.Abs(amount).ToString();
 			// A number that prints in three characters or fewer, e.g. "12.00" as "12", needs no grouping.
 			if (value.Length <= 3)
 			{
-				return (flag ? "-" : string.Empty) + value;
+				return (negative ? "-" : string.Empty) + value;
 			}
-			string text = value.Substring(value.Length - 3, 3);
-			string text2 = value.Substring(0, value.Length - 3);
+			string last_three = value.Substring(value.Length - 3, 3);
+			string head = value.Substring(0, value.Length - 3);
 			// Odd-length heads get a leading zero so they split into two-digit pairs, e.g.
 			// "12345678" gives head "12345" -> "012345" -> "1,23,45," + "678" = "1,23,45,678".
-			text2 = ((text2.Length % 2 != 1) ? text2 : ("0" + text2));
-			char[] array = text2.ToCharArray();
-			string text3 = string.Empty;
-			string text4 = string.Empty;
-			int num2 = 0;
-			for (int i = 0; i < array.Length; i++)
+			head = ((head.Length % 2 != 1) ? head : ("0" + head));
+			char[] head_digits = head.ToCharArray();
+			string pair = string.Empty;
+			string pairs = string.Empty;
+			int pair_count = 0;
+			for (int i = 0; i < head_digits.Length; i++)
 			{
-				text3 += array[i];
+				pair += head_digits[i];
 				if ((i + 1) % 2 == 0)
 				{
 					// The leading pair is parsed and re-printed so a single zero pad added above
 					// drops again, e.g. "05" becomes "5"; later pairs keep their zeros.
-					text4 = text4 + ((num2 == 0) ? int.Parse(text3).ToString() : text3) + ",";
-					text3 = string.Empty;
-					num2++;
+					pairs = pairs + ((pair_count == 0) ? int.Parse(pair).ToString() : pair) + ",";
+					pair = string.Empty;
+					pair_count++;
 				}
 			}
-			return (flag ? "-" : string.Empty) + text4 + text;
+			return (negative ? "-" : string.Empty) + pairs + last_three;
 		}
 		return value;
 	}
@@ -313,9 +312,9 @@ public partial class PostJSON : MonoBehaviour
 
 	public void saverepaymentData_OnServer()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int saved = 0;
+		int open_loans = 0;
+		int no_cash = 0;
 		for (int i = 0; i < LoanRepayment.thisObject.loan_id.Length; i++)
 		{
 			if (LoanRepayment.thisObject.loan_id[i] == string.Empty || LoanRepayment.thisObject.loan_id[i] == null)
@@ -324,13 +323,13 @@ public partial class PostJSON : MonoBehaviour
 			}
 			string sql = "select l.loan_closed,l.iddp2_loan_source,ls.iddp1_accounts_repay from dp3_loan l inner join dp2_loan_source ls on ls.iddp2_loan_source = l.iddp2_loan_source where l.iddp3_loan = '" + LoanRepayment.thisObject.loan_id[i] + "'";
 			Dictionary<string, string> row = SqliteManager.thisObject.getrow(sql);
-			// Missing or closed loans are skipped and not counted in num2, so they do not affect
+			// Missing or closed loans are skipped and not counted in open_loans, so they do not affect
 			// the success check.
 			if (row.Count <= 0 || int.Parse(row["loan_closed"]) != 0)
 			{
 				continue;
 			}
-			num2++;
+			open_loans++;
 			Dictionary<string, string> game_model = getgame_model();
 			// The repayment is allowed only when cash is strictly greater than the amount, so cash
 			// can never reach exactly zero.
@@ -339,10 +338,10 @@ public partial class PostJSON : MonoBehaviour
 				// _calc_outstanding runs while this string is built, so the loan balance is
 				// updated even if the repayment insert below fails.
 				string sql2 = "INSERT INTO dp3_repayment (iddp3_loan,iddp1_fin_yr,game_cycle,repay_amt,repay_month,outstanding_amt,is_active,created_date,modified_date,iddp2_players)VALUES (" + LoanRepayment.thisObject.loan_id[i] + "," + YEAR_ID + "," + GAME_CYCLE + "," + LoanRepayment.thisObject.repay_amt[i] + "," + IntilizationOfGameObjecttoJson.thiobject.clck_mnth + "," + _calc_outstanding(int.Parse(LoanRepayment.thisObject.loan_id[i]), float.Parse(LoanRepayment.thisObject.repay_amt[i])) + ",1,'" + getdbdate() + "','" + getdbdate() + "','" + PLAYER_ID + "');";
-				int num4 = SqliteManager.thisObject.insertquery(sql2);
-				if (num4 > 0)
+				int inserted = SqliteManager.thisObject.insertquery(sql2);
+				if (inserted > 0)
 				{
-					num++;
+					saved++;
 					string sql3 = "INSERT INTO dp3_journal (iddp2_players,iddp3_games,iddp1_accounts,game_cycle,iddp1_fin_yr,transaction_type,amount,is_active,created_date,modified_date)VALUES (" + PLAYER_ID + "," + GAME_ID + "," + row["iddp1_accounts_repay"] + "," + GAME_CYCLE + "," + YEAR_ID + ",'debit'," + LoanRepayment.thisObject.repay_amt[i] + ",1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');";
 					SqliteManager.thisObject.insertquery(sql3);
 					string sql4 = "update dp3_games set cash_available = cash_available-" + LoanRepayment.thisObject.repay_amt[i] + ",modified_date='" + getdbdate() + "' where iddp3_games='" + GAME_ID + "'";
@@ -353,12 +352,12 @@ public partial class PostJSON : MonoBehaviour
 			}
 			else
 			{
-				num3++;
+				no_cash++;
 			}
 		}
 		// Success needs every open loan considered to be saved. When none were considered, 0 == 0
 		// also counts as success. Shortfalls show the no-cash popup only if some repayment failed.
-		if (num == num2)
+		if (saved == open_loans)
 		{
 			_upd_main_scoreboard();
 			IntilizationOfGameObjecttoJson.thiobject.loanRepaymentapplied_successfully_popUp.SetActive(value: true);
@@ -366,7 +365,7 @@ public partial class PostJSON : MonoBehaviour
 			IntilizationOfGameObjecttoJson.thiobject.loanRepaymentapplied_successfully_popUp.transform.GetChild(1).GetComponent<Text>().text = popup_msgs["plot_scene"]["repay_ok"];
 			thisObject.CropCultivation_GameBoard();
 		}
-		else if (num3 > 0)
+		else if (no_cash > 0)
 		{
 			IntilizationOfGameObjecttoJson.thiobject.nocash_popup.SetActive(value: true);
 			IntilizationOfGameObjecttoJson.thiobject.nocash_popup.transform.GetChild(1).GetComponent<Text>().font = get_font();
