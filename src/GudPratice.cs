@@ -567,25 +567,25 @@ public class GudPratice : MonoBehaviour
 
     public void goodPratice_save_Button()
     {
-        int flgG = 0, flagF = 0;
+        int unchecked_rows = 0, form_errors = 0;
         erroTxt.GetComponent<Text>().text = string.Empty;
         erroTxt.SetActive(false);
         for (int i = 0; i < PostJSON.thisObject.gp_asset_id.Length; i++)
         {
             if (!IntilizationOfGameObjecttoJson.thiobject.good_Pratices_Form_Rows[i].transform.GetChild(0).GetComponent<Toggle>().isOn)
             {
-                flgG++;
+                unchecked_rows++;
             }
         }
         // If every row is unchecked, the error is shown and nothing is sent.
-        if (flgG == PostJSON.thisObject.gp_asset_id.Length)
+        if (unchecked_rows == PostJSON.thisObject.gp_asset_id.Length)
         {
-            flagF++;
+            form_errors++;
             erroTxt.SetActive(true);
             erroTxt.GetComponent<Text>().font = PostJSON.thisObject.get_font();
             erroTxt.GetComponent<Text>().text = PostJSON.thisObject.popup_msgs["ins_panel"]["err_msg"];
         }
-        if (flagF == 0)
+        if (form_errors == 0)
         {
             // The arrays are sized to all rows but packed from index 0 with the checked rows only.
             // For example, with 5 rows and rows 1 and 3 checked, indices 0 and 1 are filled and
