@@ -282,8 +282,8 @@ public partial class PostJSON : MonoBehaviour
 			speed_Id = new string[result1.Count];
 			speed_name = new string[result1.Count];
 			speed_seconds = new string[result1.Count];
-			string stringcount = "0"; 
-			string seed_name = "30 sec";
+			string selected_index = "0"; 
+			string selected_speed_name = "30 sec";
 
 			for (int i = 0; i < result1.Count; i++)
 			{
@@ -296,15 +296,15 @@ public partial class PostJSON : MonoBehaviour
 
 				var innergetValue = result1 [i] ["speed_name"];
 				if (PlayerPrefs.GetString ("time_disp_val") == innergetValue) {
-					stringcount = i.ToString ();
-					seed_name = innergetValue;
+					selected_index = i.ToString ();
+					selected_speed_name = innergetValue;
 				}
 
 			}
 			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().ClearOptions();
 			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().AddOptions(option_Text);
-			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().captionText.text = seed_name;
-			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().value = int.Parse(stringcount);
+			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().captionText.text = selected_speed_name;
+			settings.thisgameobject.timedropdown.GetComponent<Dropdown>().value = int.Parse(selected_index);
 
 
 
