@@ -99,7 +99,7 @@ public class Login : MonoBehaviour
                     "when 0 " +
                     "then 0 else iddp2_players " +
                     "end  id " +
-                    "FROM dp2_players  ".TrimEnd(' ') + " " +
+                    "FROM dp2_players " +
                     "WHERE is_active = 1 " +
                     "and lower(username)='" + userName.ToLower().Replace("'", "''") + "' " +
                     "AND password ='" + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Password)) + "' ";
