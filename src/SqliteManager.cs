@@ -147,8 +147,7 @@ public class SqliteManager : MonoBehaviour
 
             using (IDbCommand cmnd = dbcon.CreateCommand())
             {
-                string sqlQuery2 = "insert into user(name) values('aa');";
-                cmnd.CommandText = sqlQuery2;
+                cmnd.CommandText = "insert into user(name) values('aa');";
                 cmnd.ExecuteScalar();
                 dbcon.Close();
             }
@@ -164,8 +163,7 @@ public class SqliteManager : MonoBehaviour
         Dictionary<int, Dictionary<string, string>> dic = getallrows(query);
         if (dic.Count > 0)
             return dic[0];
-        Dictionary<string, string> retdic = new Dictionary<string, string>();
-        return retdic;
+        return new Dictionary<string, string>();
     }
 
     public Dictionary<int, Dictionary<string, string>> getallrows(string query)
@@ -346,8 +344,7 @@ public class SqliteManager : MonoBehaviour
 
             using (IDbCommand cmnd = dbcon.CreateCommand())
             {
-                string sqlQuery2 = "select * from user";
-                cmnd.CommandText = sqlQuery2;
+                cmnd.CommandText = "select * from user";
                 using (IDataReader reader = cmnd.ExecuteReader())
                 {
 
