@@ -182,10 +182,10 @@ public class SqliteManager : MonoBehaviour
                         int x = 0;
                         while (reader.Read())
                         {
-                            Dictionary<string, string> temp = new Dictionary<string, string>();
+                            Dictionary<string, string> row = new Dictionary<string, string>();
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                string str1 = string.Empty;
+                                string value = string.Empty;
                                 if (!reader.IsDBNull(i))
                                 {
                                     // Every value is returned as text, and NULL becomes an empty
@@ -196,34 +196,34 @@ public class SqliteManager : MonoBehaviour
                                         case "System.Int64":
                                             try
                                             {
-                                                str1 = reader.GetInt64(i).ToString();
+                                                value = reader.GetInt64(i).ToString();
                                             }
                                             catch (System.Exception)
                                             {
-                                                str1 = reader.GetFloat(i).ToString();
+                                                value = reader.GetFloat(i).ToString();
                                             }
                                             break;
                                         case "System.Int32":
-                                            str1 = reader.GetInt32(i).ToString();
+                                            value = reader.GetInt32(i).ToString();
                                             break;
                                         case "System.Double":
                                             // ToString uses the current culture, so the decimal
                                             // separator can differ between devices.
-                                            str1 = reader.GetDouble(i).ToString();
+                                            value = reader.GetDouble(i).ToString();
                                             break;
                                         default:
-                                            str1 = reader.GetString(i);
+                                            value = reader.GetString(i);
                                             break;
                                     }
 
                                 }
                                 // Columns are keyed by name, so two result columns with the same name
                                 // make Add throw.
-                                temp.Add(reader.GetName(i), str1);
+                                row.Add(reader.GetName(i), value);
                             }
                             // Keys are the 0-based row order, which is what getrow relies on for
                             // dic[0].
-                            dic.Add(x, temp);
+                            dic.Add(x, row);
                             x++;
                         }
                     }
