@@ -473,17 +473,13 @@ group by a.`iddp1_asset`";
     {
         
 
-        Toggle[] tog2_ = plot_ownership_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
-        tog2_[0].isOn = true;
+        plot_ownership_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>()[0].isOn = true;
 
-        Toggle[] tog3_ = plot_irrigation_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
-        tog3_[0].isOn = true;
+        plot_irrigation_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>()[0].isOn = true;
 
-        Toggle[] tog4_ = others_ownership_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
-        tog4_[0].isOn = true;
+        others_ownership_toggle.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>()[0].isOn = true;
 
-        Toggle[] tog5_ = main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>();
-        tog5_[0].isOn = true;
+        main_asset_toggles.GetComponent<ToggleGroup>().GetComponentsInChildren<Toggle>()[0].isOn = true;
 
         others_asset.GetComponent<Dropdown>().value = 0;
         others_asset_name.GetComponent<InputField>().text = string.Empty;
@@ -527,9 +523,7 @@ group by a.`iddp1_asset`";
 
     public void main_asset_change(GameObject rd)
     {
-        string name = rd.name;
-
-        main_asset_change_helper(name);
+        main_asset_change_helper(rd.name);
     }
 
     public void main_asset_change_helper(string name)
