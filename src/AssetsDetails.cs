@@ -282,7 +282,7 @@ public class AssetsDetails : MonoBehaviour
                 else if (Newpostjson.thisObject.profile_game_flag == "newgame" || Newpostjson.thisObject.profile_game_flag == "game")
                 {
                     PostJSON.thisObject.Post_AssetsDetail_jsonTo_server();
-                    thisObject.PopUpBox.transform.GetChild(1).GetComponent<Text>().font = PostJSON.thisObject.get_font(); ;
+                    thisObject.PopUpBox.transform.GetChild(1).GetComponent<Text>().font = PostJSON.thisObject.get_font();
                     thisObject.PopUpBox.transform.GetChild(1).GetComponent<Text>().text = PostJSON.thisObject.popup_msgs["login_scene"]["asset_1"];
                     thisObject.PopUpBox.SetActive(true);
                 }
