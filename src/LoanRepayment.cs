@@ -55,10 +55,10 @@ public class LoanRepayment : MonoBehaviour
                    if(PostJSON.thisObject.LoanrRepayment_outstanding_amt[i]!=string.Empty && repay_amt[i]!=string.Empty){
                     // float.Parse throws on text that is not a number, in either the outstanding
                     // amount or the entry.
-                    float OutStanina=float.Parse(PostJSON.thisObject.LoanrRepayment_outstanding_amt[i]);
+                    float outstanding_amt=float.Parse(PostJSON.thisObject.LoanrRepayment_outstanding_amt[i]);
                     // A payment equal to the outstanding amount is allowed; only a larger one
                     // fails.
-                    if(float.Parse(repay_amt[i])>OutStanina){
+                    if(float.Parse(repay_amt[i])>outstanding_amt){
                             error_msg++;
                             errorText.enabled=true;
                             errorText.GetComponent<Text>().font=PostJSON.thisObject.get_font();
