@@ -42,7 +42,7 @@ public class LoanRepayment : MonoBehaviour
     /// </summary>
     public void loanRepaymentForm_OK_btn(){
         int err_no_box_check=0;        
-        int error_msg=0;
+        int error_cnt=0;
         // Arrays are rebuilt each press; rows left unchecked keep null entries.
         repay_amt=new string[PostJSON.thisObject.LoanrRepayment_loan_id.Length];
         loan_id=new string[PostJSON.thisObject.LoanrRepayment_loan_id.Length];
@@ -59,7 +59,7 @@ public class LoanRepayment : MonoBehaviour
                     // A payment equal to the outstanding amount is allowed; only a larger one
                     // fails.
                     if(float.Parse(repay_amt[i])>outstanding_amt){
-                            error_msg++;
+                            error_cnt++;
                             errorText.enabled=true;
                             errorText.GetComponent<Text>().font=PostJSON.thisObject.get_font();
                             errorText.GetComponent<Text>().text=PostJSON.thisObject.popup_msgs["err_msg"]["osamount_err"];
@@ -68,7 +68,7 @@ public class LoanRepayment : MonoBehaviour
                     }
                 }
                 else{
-                    error_msg++;
+                    error_cnt++;
                     errorText.enabled=true;
                     errorText.GetComponent<Text>().font=PostJSON.thisObject.get_font();
                     errorText.GetComponent<Text>().text=PostJSON.thisObject.popup_msgs["buy_sell"]["enter_value"];
@@ -83,12 +83,12 @@ public class LoanRepayment : MonoBehaviour
         // If no row is checked at all, that is an error too; with zero loans 0 equals 0, so this
         // always fails.
         if(err_no_box_check==PostJSON.thisObject.LoanrRepayment_loan_id.Length){
-                error_msg++;
+                error_cnt++;
                 errorText.enabled=true;
                 errorText.GetComponent<Text>().font=PostJSON.thisObject.get_font();
                 errorText.GetComponent<Text>().text=PostJSON.thisObject.popup_msgs["err_msg"]["checkbox_err"];
         }
-        if(error_msg==0){
+        if(error_cnt==0){
 			IntilizationOfGameObjecttoJson.thiobject.loading_image.SetActive(true);
             PostJSON.thisObject.saverepaymentData_OnServer();
           }
