@@ -149,14 +149,14 @@ public partial class PostJSON : MonoBehaviour
                         // and procure, whose notification is never inserted.
                         Dictionary<string, string> notif_type = new Dictionary<string, string> { { "2", "Feed provided" }, { "3", "Vaccination done" }, { "4", "Medication done" }, { "1", "Pig procured" } };
                         string shedsql = "select * from dp2_family_asset where iddp2_family_assets = '" + GudPratice.thisObject.asset_id[i] + "'";
-                        Dictionary<string, string> shed_name = SqliteManager.thisObject.getrow(shedsql);
+                        Dictionary<string, string> shed_row = SqliteManager.thisObject.getrow(shedsql);
                         string fatersql = "select * from dp3_fattening where iddp3_fattening = '" + GudPratice.thisObject.faterning_id[i] + "'";
                         Dictionary<string, string> fattening_row = SqliteManager.thisObject.getrow(fatersql);
-                        shed_medication_applied[i] = new Dictionary<string, string> { { "shed_name", shed_name["asset_name"] }, { "pig_no", fattening_row["pig_no"] } };
+                        shed_medication_applied[i] = new Dictionary<string, string> { { "shed_name", shed_row["asset_name"] }, { "pig_no", fattening_row["pig_no"] } };
                         string notify_qry = "INSERT INTO dp8_notifications (iddp2_players,iddp3_games,iddp1_fin_yr,game_cycle,month,notify_type,description,is_read,is_active,created_date,modified_date,situation1,situation2,field_1,field_2)" +
                                             "VALUES (" + PLAYER_ID + "," + GAME_ID + "," + YEAR_ID + "," + GAME_CYCLE + "," + month + ",'notification'," +
-                                            "'" + shed_name["asset_name"] + ", Pig " + fattening_row["pig_no"] + " : " + notif_type[GudPratice.thisObject.practice_id] + ".',1,1,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") +
-                                            "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','good_practices','" + GudPratice.thisObject.practice_id + "','" + shed_name["asset_name"] + "','" + fattening_row["pig_no"] + "');";
+                                            "'" + shed_row["asset_name"] + ", Pig " + fattening_row["pig_no"] + " : " + notif_type[GudPratice.thisObject.practice_id] + ".',1,1,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") +
+                                            "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','good_practices','" + GudPratice.thisObject.practice_id + "','" + shed_row["asset_name"] + "','" + fattening_row["pig_no"] + "');";
                         if (practices_types["short_name"] != "feed" && practices_types["short_name"] != "procure")
                         {
                             // message of feed and procurr is not required bcz we already are displaying popup at time of applying.
@@ -227,20 +227,20 @@ public partial class PostJSON : MonoBehaviour
                             SqliteManager.thisObject.insertquery(updatePigStatus_qry);
                         }
                         
-                        if (!shed_weight.ContainsKey(shed_name["asset_name"]))
+                        if (!shed_weight.ContainsKey(shed_row["asset_name"]))
                         {
-                            shed_weight.Add(shed_name["asset_name"], new Dictionary<string, string> { });
+                            shed_weight.Add(shed_row["asset_name"], new Dictionary<string, string> { });
                         }
-                        if (!shed_weight[shed_name["asset_name"]].ContainsKey("weight"))
+                        if (!shed_weight[shed_row["asset_name"]].ContainsKey("weight"))
                         {
-                            shed_weight[shed_name["asset_name"]].Add("weight", "0");
+                            shed_weight[shed_row["asset_name"]].Add("weight", "0");
                         }
                         // Adds up the new weights of all selected pigs per shed. Later this total
                         // is divided by the shed's pig count to give the displayed average.
-                        shed_weight[shed_name["asset_name"]]["weight"] = (float.Parse(shed_weight[shed_name["asset_name"]]["weight"]) + weight).ToString();
-                        if (!shed_weight[shed_name["asset_name"]].ContainsKey("shed_name"))
+                        shed_weight[shed_row["asset_name"]]["weight"] = (float.Parse(shed_weight[shed_row["asset_name"]]["weight"]) + weight).ToString();
+                        if (!shed_weight[shed_row["asset_name"]].ContainsKey("shed_name"))
                         {
-                            shed_weight[shed_name["asset_name"]].Add("shed_name", shed_name["asset_name"]);
+                            shed_weight[shed_row["asset_name"]].Add("shed_name", shed_row["asset_name"]);
                         }
                     }
                 }
