@@ -147,8 +147,7 @@ public class SqliteManager : MonoBehaviour
 
             using (IDbCommand cmnd = dbcon.CreateCommand())
             {
-                string sqlQuery2 = "insert into user(name) values('aa');";
-                cmnd.CommandText = sqlQuery2;
+                cmnd.CommandText = "insert into user(name) values('aa');";
                 cmnd.ExecuteScalar();
                 dbcon.Close();
             }
@@ -164,8 +163,7 @@ public class SqliteManager : MonoBehaviour
         Dictionary<int, Dictionary<string, string>> dic = getallrows(query);
         if (dic.Count > 0)
             return dic[0];
-        Dictionary<string, string> retdic = new Dictionary<string, string>();
-        return retdic;
+        return new Dictionary<string, string>();
     }
 
     public Dictionary<int, Dictionary<string, string>> getallrows(string query)
@@ -184,10 +182,10 @@ public class SqliteManager : MonoBehaviour
                         int x = 0;
                         while (reader.Read())
                         {
-                            Dictionary<string, string> temp = new Dictionary<string, string>();
+                            Dictionary<string, string> row = new Dictionary<string, string>();
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                string str1 = string.Empty;
+                                string value = string.Empty;
                                 if (!reader.IsDBNull(i))
                                 {
                                     // Every value is returned as text, and NULL becomes an empty
@@ -198,34 +196,34 @@ public class SqliteManager : MonoBehaviour
                                         case "System.Int64":
                                             try
                                             {
-                                                str1 = reader.GetInt64(i).ToString();
+                                                value = reader.GetInt64(i).ToString();
                                             }
                                             catch (System.Exception)
                                             {
-                                                str1 = reader.GetFloat(i).ToString();
+                                                value = reader.GetFloat(i).ToString();
                                             }
                                             break;
                                         case "System.Int32":
-                                            str1 = reader.GetInt32(i).ToString();
+                                            value = reader.GetInt32(i).ToString();
                                             break;
                                         case "System.Double":
                                             // ToString uses the current culture, so the decimal
                                             // separator can differ between devices.
-                                            str1 = reader.GetDouble(i).ToString();
+                                            value = reader.GetDouble(i).ToString();
                                             break;
                                         default:
-                                            str1 = reader.GetString(i);
+                                            value = reader.GetString(i);
                                             break;
                                     }
 
                                 }
                                 // Columns are keyed by name, so two result columns with the same name
                                 // make Add throw.
-                                temp.Add(reader.GetName(i), str1);
+                                row.Add(reader.GetName(i), value);
                             }
                             // Keys are the 0-based row order, which is what getrow relies on for
                             // dic[0].
-                            dic.Add(x, temp);
+                            dic.Add(x, row);
                             x++;
                         }
                     }
@@ -346,8 +344,7 @@ public class SqliteManager : MonoBehaviour
 
             using (IDbCommand cmnd = dbcon.CreateCommand())
             {
-                string sqlQuery2 = "select * from user";
-                cmnd.CommandText = sqlQuery2;
+                cmnd.CommandText = "select * from user";
                 using (IDataReader reader = cmnd.ExecuteReader())
                 {
 
