@@ -88,7 +88,7 @@ public partial class PostJSON : MonoBehaviour {
 			for (int i = 0; i < message_cycle_rows.Count; i++) {
 				message_year [i] = message_cycle_rows [i] ["year"];
 				msg_gamecycle[i] = message_cycle_rows [i] ["game_cycle"];
-				GameObject parent_year_season_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.parent_year_season_txt) as GameObject;
+				GameObject parent_year_season_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.parent_year_season_txt);
 				parent_year_season_txt_new.transform.GetChild (1).gameObject.GetComponent<Text> ().text = "" + message_year [i];
 				parent_year_season_txt_new.transform.GetChild (3).gameObject.GetComponent<Text> ().text = "" + msg_gamecycle[i];
 
@@ -130,7 +130,7 @@ public partial class PostJSON : MonoBehaviour {
 				parent_year_season_txt_new.gameObject.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 
 				//Instantiate heading
-				GameObject msg_heading_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_heading_prefab) as GameObject;
+				GameObject msg_heading_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_heading_prefab);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().position = new Vector3 (IntilizationOfGameObjecttoJson.thiobject.ref_post_to_msg_txt.GetComponent<RectTransform> ().position.x, value_, IntilizationOfGameObjecttoJson.thiobject.ref_post_to_msg_txt.GetComponent<RectTransform> ().position.z);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().SetParent (IntilizationOfGameObjecttoJson.thiobject.msg_parent);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
@@ -143,7 +143,7 @@ public partial class PostJSON : MonoBehaviour {
 
 				for (int j = 0; j < cycles_in_year[msg_gamecycle[i]][message_year[i]].Count;j++) {
 					value_ -= 30;
-					GameObject msg_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_txt_prefab) as GameObject;
+					GameObject msg_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_txt_prefab);
 					msg_txt_new.transform.GetChild (0).gameObject.GetComponent<Text> ().text = "" + rWsCnt + ".";
 					msg_txt_new.transform.GetChild (1).gameObject.GetComponent<Text> ().text = cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["month"];
 
