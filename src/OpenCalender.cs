@@ -38,14 +38,14 @@ public class OpenCalender : MonoBehaviour {
         print ("Selected date :- " + Calendar.thisObject.SelectedDate.Day+"/"+Calendar.thisObject.SelectedDate.Month+"/"+Calendar.thisObject.SelectedDate.Year);
         // Days 1 to 9 get a leading zero so the field always shows two digits, e.g. day 5 becomes
         // "05" and day 15 stays "15".
-        if(int.Parse(Calendar.thisObject.SelectedDate.Day.ToString()) >= 1 && int.Parse(Calendar.thisObject.SelectedDate.Day.ToString()) <= 9){
+        if(Calendar.thisObject.SelectedDate.Day >= 1 && Calendar.thisObject.SelectedDate.Day <= 9){
             day = "0"+Calendar.thisObject.SelectedDate.Day.ToString();
         }else{
             day = Calendar.thisObject.SelectedDate.Day.ToString();
         }
         // Same padding for the month, e.g. March (3) becomes "03", so a full result reads like
         // "05/03/1990".
-        if(int.Parse(Calendar.thisObject.SelectedDate.Month.ToString()) >= 1 && int.Parse(Calendar.thisObject.SelectedDate.Month.ToString()) <= 9){
+        if(Calendar.thisObject.SelectedDate.Month >= 1 && Calendar.thisObject.SelectedDate.Month <= 9){
             month = "0"+Calendar.thisObject.SelectedDate.Month.ToString();
         }else{
             month = Calendar.thisObject.SelectedDate.Month.ToString();

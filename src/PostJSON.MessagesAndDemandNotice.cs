@@ -59,8 +59,8 @@ public partial class PostJSON : MonoBehaviour {
 			Dictionary <int,Dictionary<string,string>> message_cycle_rows = SqliteManager.thisObject.getallrows (cycle_year_qry);
 			// Both arrays are sized to the number of cycle/year groups and filled in step with
 			// message_cycle_rows.
-			message_year = new string[int.Parse(message_cycle_rows.Count.ToString())];
-			msg_gamecycle = new string[int.Parse(message_cycle_rows.Count.ToString())];
+			message_year = new string[message_cycle_rows.Count];
+			msg_gamecycle = new string[message_cycle_rows.Count];
 
 			IntilizationOfGameObjecttoJson.thiobject.message.gameObject.SetActive (true);
 			// Tags are looked up after the message panel is activated, because
