@@ -158,8 +158,8 @@ public partial class PostJSON : MonoBehaviour {
 							// in popup_msgs["sheds"], or the lookup throws.
 							string[] str_arr_shed_id = cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"].Split (new string[]{ "," }, StringSplitOptions.None);
 							string[] str_arr_shed_name = new string[str_arr_shed_id.Length];
-							for (int qwerty = 0; qwerty < str_arr_shed_id.Length; qwerty++) {
-								str_arr_shed_name [qwerty] = popup_msgs ["sheds"] [str_arr_shed_id [qwerty]];
+							for (int k = 0; k < str_arr_shed_id.Length; k++) {
+								str_arr_shed_name [k] = popup_msgs ["sheds"] [str_arr_shed_id [k]];
 							}
 							// The shed names are joined with the localized comma rather than ",".
 							String concated = string.Join (popup_msgs ["comma"] ["comma"], str_arr_shed_name);
