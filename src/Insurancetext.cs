@@ -65,7 +65,7 @@ public class Insurancetext : MonoBehaviour
         // underscore makes extract[1] throw IndexOutOfRangeException.
         string[] extract = heading.Split('_');
         // int.Parse throws FormatException if that part is not a whole number, such as "topic_a".
-        int index = int.Parse((extract[1]).ToString());
+        int index = int.Parse(extract[1]);
         // info_text must have an InputField component, or GetComponent returns null and setting
         // text throws.
         info_text.GetComponent<InputField>().text = info(index);
