@@ -617,8 +617,7 @@ public class Playericon : MonoBehaviour
     public void gb_btn_click(GameObject content)
     {
         GameObject clkbtn = EventSystem.current.currentSelectedGameObject;
-        string[] str = new string[2];
-        str = clkbtn.name.Split(new string[] { "_" }, StringSplitOptions.None);
+        string[] str = clkbtn.name.Split(new string[] { "_" }, StringSplitOptions.None);
         int val = int.Parse(str[1]) - 1;
 
         ls_helper1(clkbtn, content, val);
