@@ -498,13 +498,13 @@ public class Playericon : MonoBehaviour
                     if(unit_name != "cash")
                     {
                         size++;
-                        show_error_text(others_unit_err_txt, $"{PostJSON.thisObject.popup_msgs["buy_sell"]["pls_enter"]}" + (unit_name == "jewels" ? PostJSON.thisObject.popup_msgs["buy_sell"]["pls_weight"] : PostJSON.thisObject.popup_msgs["buy_sell"]["pls_units"]));
+                        show_error_text(others_unit_err_txt, PostJSON.thisObject.popup_msgs["buy_sell"]["pls_enter"] + (unit_name == "jewels" ? PostJSON.thisObject.popup_msgs["buy_sell"]["pls_weight"] : PostJSON.thisObject.popup_msgs["buy_sell"]["pls_units"]));
                     }
                 }
                 else if(int.Parse(others_units_val) == 0)
                 {
                     size++;
-                    show_error_text(others_unit_err_txt, $"{PostJSON.thisObject.popup_msgs["buy_sell"]["pls_invalid"]}" + (unit_name == "jewels" ? PostJSON.thisObject.popup_msgs["buy_sell"]["pls_weight"] : PostJSON.thisObject.popup_msgs["buy_sell"]["pls_units"]));
+                    show_error_text(others_unit_err_txt, PostJSON.thisObject.popup_msgs["buy_sell"]["pls_invalid"] + (unit_name == "jewels" ? PostJSON.thisObject.popup_msgs["buy_sell"]["pls_weight"] : PostJSON.thisObject.popup_msgs["buy_sell"]["pls_units"]));
                 }
 
                 others_value_val = others_value.GetComponent<InputField>().text;
