@@ -93,20 +93,20 @@ public class Insurance : MonoBehaviour {
         if (PostJSON.thisObject.adhar_no != string.Empty && PostJSON.thisObject.bnk_acnt_no != string.Empty && PostJSON.thisObject.bnk_name != string.Empty && PostJSON.thisObject.bnk_brnch != string.Empty)
         {
             int count_st = 0;
-            int ss = 0;
+            int err_cnt = 0;
            
             for (int i = 0; i < PostJSON.thisObject.insurance_pig_type_name.Length; i++)
             {
                 Toggle toggleObj = IntilizationOfGameObjecttoJson.thiobject.InsuranceFormRows[i].transform.GetChild(0).GetComponent<Toggle>();
                 if (toggleObj.isOn == false) { count_st++; }
             }
-            // ss becomes 1 only when every row is unchecked; then the error text is shown and
+            // err_cnt becomes 1 only when every row is unchecked; then the error text is shown and
             // nothing is sent.
             if (count_st == PostJSON.thisObject.insurance_pig_type_name.Length)
-            {  ss++;
+            {  err_cnt++;
                 ins_err_txt.GetComponent<Text>().font = PostJSON.thisObject.get_font(); ins_err_txt.GetComponent<Text>().text = PostJSON.thisObject.popup_msgs["ins_panel"]["err_msg"]; 
             }
-            if (ss == 0)
+            if (err_cnt == 0)
             {
                 // The array is sized for every row but filled from the front with checked rows
                 // only. With 5 rows and rows 1 and 3 checked, slots 0 and 1 get their ids and
