@@ -162,8 +162,7 @@ public partial class PostJSON : MonoBehaviour {
 								str_arr_shed_name [k] = popup_msgs ["sheds"] [str_arr_shed_id [k]];
 							}
 							// The shed names are joined with the localized comma rather than ",".
-							String concated = string.Join (popup_msgs ["comma"] ["comma"], str_arr_shed_name);
-							final_str_msg = concated + " " + popup_msgs ["notifications"] ["cleaning"];
+							final_str_msg = string.Join (popup_msgs ["comma"] ["comma"], str_arr_shed_name) + " " + popup_msgs ["notifications"] ["cleaning"];
 						}
 						break;
 					case "market":

@@ -138,8 +138,7 @@ public partial class PostJSON : MonoBehaviour
 			PlayerPrefs.SetString("gamecycle",GAME_CYCLE);
 
 
-			string timer = ResultDict["position_seconds"];
-			retrive_position_mint = int.Parse(timer);
+			retrive_position_mint = int.Parse(ResultDict["position_seconds"]);
 			// "true" is never stored. Only the fattening branch writes stropTimeFlag, so other
 			// statuses leave whatever value PlayerPrefs already holds.
 			string strop_time = "true";

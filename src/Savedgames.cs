@@ -45,8 +45,7 @@ public class Savedgames : MonoBehaviour
     /// fetch so that the request uses it.
     /// </summary>
     public void play_game(GameObject go) {
-        string game_id = go.GetComponent<Text>().text;
-        PostJSON.thisObject.GAME_ID = game_id;
+        PostJSON.thisObject.GAME_ID = go.GetComponent<Text>().text;
         Newpostjson.thisObject.loadingImage.SetActive(true);
         PostJSON.thisObject.RetriveExixtingGames_From_server();
         
