@@ -59,8 +59,8 @@ public partial class PostJSON : MonoBehaviour {
 			Dictionary <int,Dictionary<string,string>> message_cycle_rows = SqliteManager.thisObject.getallrows (cycle_year_qry);
 			// Both arrays are sized to the number of cycle/year groups and filled in step with
 			// message_cycle_rows.
-			message_year = new string[int.Parse(message_cycle_rows.Count.ToString())];
-			msg_gamecycle = new string[int.Parse(message_cycle_rows.Count.ToString())];
+			message_year = new string[message_cycle_rows.Count];
+			msg_gamecycle = new string[message_cycle_rows.Count];
 
 			IntilizationOfGameObjecttoJson.thiobject.message.gameObject.SetActive (true);
 			// Tags are looked up after the message panel is activated, because
@@ -88,7 +88,7 @@ public partial class PostJSON : MonoBehaviour {
 			for (int i = 0; i < message_cycle_rows.Count; i++) {
 				message_year [i] = message_cycle_rows [i] ["year"];
 				msg_gamecycle[i] = message_cycle_rows [i] ["game_cycle"];
-				GameObject parent_year_season_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.parent_year_season_txt) as GameObject;
+				GameObject parent_year_season_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.parent_year_season_txt);
 				parent_year_season_txt_new.transform.GetChild (1).gameObject.GetComponent<Text> ().text = "" + message_year [i];
 				parent_year_season_txt_new.transform.GetChild (3).gameObject.GetComponent<Text> ().text = "" + msg_gamecycle[i];
 
@@ -130,7 +130,7 @@ public partial class PostJSON : MonoBehaviour {
 				parent_year_season_txt_new.gameObject.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 
 				//Instantiate heading
-				GameObject msg_heading_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_heading_prefab) as GameObject;
+				GameObject msg_heading_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_heading_prefab);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().position = new Vector3 (IntilizationOfGameObjecttoJson.thiobject.ref_post_to_msg_txt.GetComponent<RectTransform> ().position.x, value_, IntilizationOfGameObjecttoJson.thiobject.ref_post_to_msg_txt.GetComponent<RectTransform> ().position.z);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().SetParent (IntilizationOfGameObjecttoJson.thiobject.msg_parent);
 				msg_heading_new.gameObject.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
@@ -143,7 +143,7 @@ public partial class PostJSON : MonoBehaviour {
 
 				for (int j = 0; j < cycles_in_year[msg_gamecycle[i]][message_year[i]].Count;j++) {
 					value_ -= 30;
-					GameObject msg_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_txt_prefab) as GameObject;
+					GameObject msg_txt_new = Instantiate (IntilizationOfGameObjecttoJson.thiobject.msg_txt_prefab);
 					msg_txt_new.transform.GetChild (0).gameObject.GetComponent<Text> ().text = "" + rWsCnt + ".";
 					msg_txt_new.transform.GetChild (1).gameObject.GetComponent<Text> ().text = cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["month"];
 
@@ -158,12 +158,11 @@ public partial class PostJSON : MonoBehaviour {
 							// in popup_msgs["sheds"], or the lookup throws.
 							string[] str_arr_shed_id = cycles_in_year [msg_gamecycle [i]] [message_year [i]] [j] ["field_1"].Split (new string[]{ "," }, StringSplitOptions.None);
 							string[] str_arr_shed_name = new string[str_arr_shed_id.Length];
-							for (int qwerty = 0; qwerty < str_arr_shed_id.Length; qwerty++) {
-								str_arr_shed_name [qwerty] = popup_msgs ["sheds"] [str_arr_shed_id [qwerty]];
+							for (int k = 0; k < str_arr_shed_id.Length; k++) {
+								str_arr_shed_name [k] = popup_msgs ["sheds"] [str_arr_shed_id [k]];
 							}
 							// The shed names are joined with the localized comma rather than ",".
-							String concated = string.Join (popup_msgs ["comma"] ["comma"], str_arr_shed_name);
-							final_str_msg = concated + " " + popup_msgs ["notifications"] ["cleaning"];
+							final_str_msg = string.Join (popup_msgs ["comma"] ["comma"], str_arr_shed_name) + " " + popup_msgs ["notifications"] ["cleaning"];
 						}
 						break;
 					case "market":
