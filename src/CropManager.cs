@@ -76,11 +76,9 @@ public class CropManager : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool B123;
-		B123 = true;
 		// Clearing the flag before rebuilding makes the rebuild happen once per time the flag is
 		// set.
-		if (PostJSON.thisObject.filledCropData == B123) {
+		if (PostJSON.thisObject.filledCropData == true) {
 			PostJSON.thisObject.filledCropData = false;
 			crpManager() ;
 		}
@@ -91,8 +89,7 @@ public class CropManager : MonoBehaviour
 	/// </summary>
 	public virtual void plotStausWithCrop( string selectedPlot_, GameObject PlotSelected)
 	{
-		var choice_ID = selectedPlot_;
-		switch(choice_ID) {
+		switch(selectedPlot_) {
 		case "Plot_1":
 			break;
 		case "Plot_2":
@@ -109,9 +106,7 @@ public class CropManager : MonoBehaviour
 	/// </summary>
 	public virtual void apply_nrmlImages_to_crp(string selectedPlot_)
 	{
-		var i = 0;
-		var choice_ID = selectedPlot_;
-		switch(choice_ID) {
+		switch(selectedPlot_) {
 		case "Plot_1":
 			appply_nrml_Images();
 			break;
