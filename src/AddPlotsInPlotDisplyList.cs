@@ -53,7 +53,6 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 	/// </summary>
 	public virtual void particular_plot_id()
 	{
-		bool trueFlag = true;
 		string plotName = "";
 		// Value v in 1..N selects asset_name[v-1]; with three sheds, value 2 is asset_name[1].
 		if (gameObject.GetComponent<Dropdown>().value > 0 && gameObject.GetComponent<Dropdown>().value <= PostJSON.thisObject.asset_name.Length) {
@@ -234,7 +233,7 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 					// below.
 					var notEmptydata = 0;
 					for (var i = 0; i < main_plots_object.Length; i ++) {
-						if (main_plots_object[i].activeSelf == trueFlag) {
+						if (main_plots_object[i].activeSelf == true) {
 							notEmptydata++;
 						}
 					}

@@ -20,7 +20,6 @@ public class Farmer_movement : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool T = true;
 		float step = speed * Time.deltaTime;
 		// MoveTowards never overshoots, so the position reaches the target exactly and the
 		// equality test below can succeed.
@@ -28,7 +27,7 @@ public class Farmer_movement : MonoBehaviour
 		if(transform.position == target.position){
 			// SetActive(true) is called on every frame spent at the target, not only on arrival.
 			dialouge_box.SetActive(true);
-			if(onceFlag == T){
+			if(onceFlag == true){
 				onceFlag = false;
 			}
 		}

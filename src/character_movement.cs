@@ -22,11 +22,10 @@ public class character_movement : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool b = true;
 		var step = speed * Time.deltaTime;
 		// flag latches to false on arrival at target1, so the walk keeps going to target2 instead
 		// of stepping back toward target1 each frame.
-		if(transform.position != target1.position && flag == b)
+		if(transform.position != target1.position && flag == true)
 			this.transform.position = Vector3.MoveTowards(transform.position,target1.position,step);
 		else	
 		{
