@@ -244,9 +244,9 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 					for (var j = 0; j < notEmptydata; j ++) {
 						// "-1" in Mapped_crp_ID marks a shed with nothing mapped; those slots stay
 						// null.
-						if ((plotsObject[j].transform.gameObject.GetComponent(typeof(CropPlanId)) as CropPlanId).Mapped_crp_ID != "-1") {
+						if (plotsObject[j].transform.gameObject.GetComponent<CropPlanId>().Mapped_crp_ID != "-1") {
 							PostJSON.thisObject.Land_id[j] =  PostJSON.thisObject.Plot_asset_id[j];
-							PostJSON.thisObject.Land_crp_id[j] =  (IntilizationOfGameObjecttoJson.thiobject.Plots[j].GetComponent(typeof(CropPlanId)) as CropPlanId).Mapped_crp_ID;
+							PostJSON.thisObject.Land_crp_id[j] =  IntilizationOfGameObjecttoJson.thiobject.Plots[j].GetComponent<CropPlanId>().Mapped_crp_ID;
 						}
 					}
 					var EnterProductionCost = 0;
