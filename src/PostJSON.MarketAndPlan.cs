@@ -45,8 +45,7 @@ public partial class PostJSON : MonoBehaviour
 				else {	
 					form_instance.transform.GetChild(0).GetComponent<Toggle>().isOn = true; 
 					form_instance.transform.GetChild(0).GetComponent<Toggle>().interactable = false; }
-				string weight_str = marketList_quantity[i];
-				float weight_float_val = float.Parse(weight_str);
+				float weight_float_val = float.Parse(marketList_quantity[i]);
 				((form_instance.transform.GetChild(1)).transform.GetChild(0)).GetComponent<Text>().text = marketList_pig_no[i];
 				((form_instance.transform.GetChild(2)).transform.GetChild(0)).GetComponent<Text>().text = marketList_pig_type_name[i];
 				((form_instance.transform.GetChild(2)).transform.GetChild(0)).GetComponent<Text>().font = get_font();
@@ -61,7 +60,7 @@ public partial class PostJSON : MonoBehaviour
 					((form_instance.transform.GetChild(4)).transform.GetChild(0)).GetComponent<Text>().text = IntilizationOfGameObjecttoJson.thiobject.str_marketprice_1;
 					marketprice =  float.Parse(IntilizationOfGameObjecttoJson.thiobject.str_marketprice_1 );
 				}
-				weight_flt = float.Parse(marketList_quantity[i].ToString());
+				weight_flt = float.Parse(marketList_quantity[i]);
 				total = (float)Math.Round(marketprice * weight_flt);
 				((form_instance.transform.GetChild(5)).transform.GetChild(0)).GetComponent<Text>().text = "" + total;
 				
