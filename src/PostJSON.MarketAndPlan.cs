@@ -46,23 +46,23 @@ public partial class PostJSON : MonoBehaviour
 					form_instance.transform.GetChild(0).GetComponent<Toggle>().isOn = true; 
 					form_instance.transform.GetChild(0).GetComponent<Toggle>().interactable = false; }
 				float weight_float_val = float.Parse(marketList_quantity[i]);
-				((form_instance.transform.GetChild(1)).transform.GetChild(0)).GetComponent<Text>().text = marketList_pig_no[i];
-				((form_instance.transform.GetChild(2)).transform.GetChild(0)).GetComponent<Text>().text = marketList_pig_type_name[i];
-				((form_instance.transform.GetChild(2)).transform.GetChild(0)).GetComponent<Text>().font = get_font();
-				((form_instance.transform.GetChild(3)).transform.GetChild(0)).GetComponent<Text>().text = Mathf.Round(weight_float_val).ToString();
+				form_instance.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = marketList_pig_no[i];
+				form_instance.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = marketList_pig_type_name[i];
+				form_instance.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().font = get_font();
+				form_instance.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = Mathf.Round(weight_float_val).ToString();
 				float marketprice, total, weight_flt ;
 				string short_name = curr_plots_data[i]["short_name"];
 				if(short_name =="tnd"){
-					((form_instance.transform.GetChild(4)).transform.GetChild(0)).GetComponent<Text>().text = IntilizationOfGameObjecttoJson.thiobject.str_marketprice_2;
+					form_instance.transform.GetChild(4).transform.GetChild(0).GetComponent<Text>().text = IntilizationOfGameObjecttoJson.thiobject.str_marketprice_2;
 					marketprice = float.Parse(IntilizationOfGameObjecttoJson.thiobject.str_marketprice_2 );
 				}
 				else{
-					((form_instance.transform.GetChild(4)).transform.GetChild(0)).GetComponent<Text>().text = IntilizationOfGameObjecttoJson.thiobject.str_marketprice_1;
+					form_instance.transform.GetChild(4).transform.GetChild(0).GetComponent<Text>().text = IntilizationOfGameObjecttoJson.thiobject.str_marketprice_1;
 					marketprice =  float.Parse(IntilizationOfGameObjecttoJson.thiobject.str_marketprice_1 );
 				}
 				weight_flt = float.Parse(marketList_quantity[i]);
 				total = (float)Math.Round(marketprice * weight_flt);
-				((form_instance.transform.GetChild(5)).transform.GetChild(0)).GetComponent<Text>().text = "" + total;
+				form_instance.transform.GetChild(5).transform.GetChild(0).GetComponent<Text>().text = "" + total;
 				
 				form_instance.GetComponent<RectTransform>().position = new Vector3(IntilizationOfGameObjecttoJson.thiobject.market_refernce_row.GetComponent<RectTransform>().position.x,
 																									IntilizationOfGameObjecttoJson.thiobject.market_refernce_row.GetComponent<RectTransform>().position.y-60,
@@ -230,7 +230,7 @@ public partial class PostJSON : MonoBehaviour
 
 	public void get_PlotDetails_fromServer()
 	{
-		(IntilizationOfGameObjecttoJson.thiobject).loading_image.SetActive(true);
+		IntilizationOfGameObjecttoJson.thiobject.loading_image.SetActive(true);
 		string get_player_plot_details = @"SELECT pp.message display_name,fa.`asset_name`,iddp2_family_assets asset_id,fa.`area`,fa.`watersource`,fa.`ownership`,ifnull(fa.piglet_capacity,0) piglet_capacity FROM dp2_family_asset fa " +
         @"INNER JOIN dp1_asset a ON a.`iddp1_asset` = fa.`iddp1_asset` AND a.`is_active` = 1 AND fa.`is_active` = 1 " +
         @"AND a.`short_name` = 'shed' AND fa.`iddp2_players` = '"+PLAYER_ID+@"' AND fa.`iddp3_games` = '"+GAME_ID+@"' "+
@@ -262,7 +262,7 @@ public partial class PostJSON : MonoBehaviour
 				num_of_piglet_each_plot[i] = curr_plots_data[i]["piglet_capacity"];
 			}
 		}
-		(IntilizationOfGameObjecttoJson.thiobject).loading_image.SetActive(false);
+		IntilizationOfGameObjecttoJson.thiobject.loading_image.SetActive(false);
 		
 	}
 
