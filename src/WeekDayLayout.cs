@@ -15,7 +15,7 @@ public class WeekDayLayout : DatePickerLayout
 		{
             // AbbreviatedDayNames has seven entries starting with Sunday, so more than seven cells
             // would index past the end.
-            b.transform.Find("Text").GetComponent<Text>().text = ci.DateTimeFormat.AbbreviatedDayNames[i].ToString();
+            b.transform.Find("Text").GetComponent<Text>().text = ci.DateTimeFormat.AbbreviatedDayNames[i];
             b.transform.Find("Text").GetComponent<Text>().fontSize = 22;
             b.transform.Find("Text").GetComponent<Text>().color = fontActiveColor;
             b.transform.GetComponent<Image>().sprite = actualEntryImg;
