@@ -18,7 +18,7 @@ public class Familybasicinfo
 }
 
 [System.Serializable]
-public class ASsetsDatails
+public class SaveAssetDetails
 {
     public string asset_id;
     public string piglet_capacity;

@@ -321,9 +321,9 @@ public partial class PostJSON : MonoBehaviour
         headers["Content-Type"] = "application/json";
         headers["Accept"] = "application/json";
 
-        ASsetsDatails assetslist=new ASsetsDatails();
+        SaveAssetDetails assetslist=new SaveAssetDetails();
         
-        // JsonUtility serialises only Unity-serialisable fields of ASsetsDatails, so a new,
+        // JsonUtility serialises only Unity-serialisable fields of SaveAssetDetails, so a new,
         // default instance is what gets sent.
         string json =JsonUtility.ToJson(assetslist);
         byte[] jsonToSend = new UTF8Encoding().GetBytes(json);
