@@ -420,9 +420,9 @@ public class Family_basic_info : MonoBehaviour
 
     public void remove_errors()
     {
-        for (int i = 0; i < (err_txt_arr.Length); i++)
+        for (int i = 0; i < err_txt_arr.Length; i++)
         {
-            err_txt_arr[i].GetComponent<Text>().enabled=(false);
+            err_txt_arr[i].GetComponent<Text>().enabled=false;
         }
     }
 
