@@ -53,7 +53,6 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 	/// </summary>
 	public virtual void particular_plot_id()
 	{
-		bool trueFlag = true;
 		string plotName = "";
 		// Value v in 1..N selects asset_name[v-1]; with three sheds, value 2 is asset_name[1].
 		if (gameObject.GetComponent<Dropdown>().value > 0 && gameObject.GetComponent<Dropdown>().value <= PostJSON.thisObject.asset_name.Length) {
@@ -234,7 +233,7 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 					// below.
 					var notEmptydata = 0;
 					for (var i = 0; i < main_plots_object.Length; i ++) {
-						if (main_plots_object[i].activeSelf == trueFlag) {
+						if (main_plots_object[i].activeSelf == true) {
 							notEmptydata++;
 						}
 					}
@@ -245,9 +244,9 @@ public class AddPlotsInPlotDisplyList : MonoBehaviour
 					for (var j = 0; j < notEmptydata; j ++) {
 						// "-1" in Mapped_crp_ID marks a shed with nothing mapped; those slots stay
 						// null.
-						if ((plotsObject[j].transform.gameObject.GetComponent(typeof(CropPlanId)) as CropPlanId).Mapped_crp_ID != "-1") {
+						if (plotsObject[j].transform.gameObject.GetComponent<CropPlanId>().Mapped_crp_ID != "-1") {
 							PostJSON.thisObject.Land_id[j] =  PostJSON.thisObject.Plot_asset_id[j];
-							PostJSON.thisObject.Land_crp_id[j] =  (IntilizationOfGameObjecttoJson.thiobject.Plots[j].GetComponent(typeof(CropPlanId)) as CropPlanId).Mapped_crp_ID;
+							PostJSON.thisObject.Land_crp_id[j] =  IntilizationOfGameObjecttoJson.thiobject.Plots[j].GetComponent<CropPlanId>().Mapped_crp_ID;
 						}
 					}
 					var EnterProductionCost = 0;
