@@ -77,7 +77,7 @@ public partial class PostJSON : MonoBehaviour
         Dictionary<string, Dictionary<int, Dictionary<string, string>>> jsonNeeded = new Dictionary<string, Dictionary<int, Dictionary<string, string>>>();
 
         var selectLastSyncScn = "select offline_scn from dp1_scn";
-        var onlineScn = SqliteManager.thisObject.getrow(selectLastSyncScn);
+        var offlineScn = SqliteManager.thisObject.getrow(selectLastSyncScn);
 
         // Single quotes are doubled because the id is pasted into the SQL text below; a null id
         // stays null and concatenates as an empty string.
@@ -91,7 +91,7 @@ public partial class PostJSON : MonoBehaviour
         } else {
             // With no row in dp1_scn nothing has been synced yet, so an empty sync point sends
             // every active row.
-            selectSql = "select * from " + sync_tables[sync_cnt] + " where created_date >='" + (onlineScn.Count > 0 ? onlineScn["offline_scn"] : string.Empty) + "' and is_active = 1 and iddp2_players = '"+ playerId + "'" ;
+            selectSql = "select * from " + sync_tables[sync_cnt] + " where created_date >='" + (offlineScn.Count > 0 ? offlineScn["offline_scn"] : string.Empty) + "' and is_active = 1 and iddp2_players = '"+ playerId + "'" ;
         }
 
         Dictionary<int, Dictionary<string, string>> ret = SqliteManager.thisObject.getallrows(selectSql);
