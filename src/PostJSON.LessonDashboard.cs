@@ -406,10 +406,10 @@ public partial class PostJSON : MonoBehaviour
         alert_contents.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = lesson_board.thisObject.game_cycle_val.ToString();
         alert_contents.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = slyear["year"];
         alert_contents.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = display_cur(v_opening_balance.ToString());
-        string s_consumption = (v_fattening_cost).ToString();
+        string s_fattening_cost = (v_fattening_cost).ToString();
         string s_loan_intrst = (main_scoreboard["loan_interest"]);
         // Enterprise cost on the summary tab is fattening cost plus loan interest.
-        lesson_board.thisObject.gb_content5.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = display_cur((double.Parse(s_consumption) + double.Parse(s_loan_intrst)).ToString());
+        lesson_board.thisObject.gb_content5.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = display_cur((double.Parse(s_fattening_cost) + double.Parse(s_loan_intrst)).ToString());
         lesson_board.thisObject.gb_content5.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = display_cur(v_consumption.ToString()); //get the consumption value
         // This total adds fattening cost and household consumption, without interest.
         lesson_board.thisObject.gb_content5.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = display_cur((v_fattening_cost + v_consumption).ToString()); //consumption
