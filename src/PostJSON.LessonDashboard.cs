@@ -197,8 +197,8 @@ public partial class PostJSON : MonoBehaviour
         }
 
         //networth change
-        string qry_old_networth = (int.Parse(lesson_board.thisObject.game_cycle_val) - 1).ToString();
-        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + qry_old_networth + "' AND is_active = 1";
+        string prev_game_cycle = (int.Parse(lesson_board.thisObject.game_cycle_val) - 1).ToString();
+        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + prev_game_cycle + "' AND is_active = 1";
         Dictionary<string, string> old_networth = SqliteManager.thisObject.getrow(q_o_n);
         // The change is measured against the previous cycle's scoreboard row. When no such row
         // exists, as for cycle 1 looking up cycle 0, the previous net worth counts as 0.
