@@ -497,7 +497,7 @@ public partial class PostJSON : MonoBehaviour
             gb_c6_row1.SetActive(true);
             // The first size step uses 150 characters as the cutoff between a 90 and a 180
             // advance.
-            if (analysisreport[i].ToString().Length > 150)
+            if (analysisreport[i].Length > 150)
             {
                 yAxis += 180f;
             }
@@ -509,7 +509,7 @@ public partial class PostJSON : MonoBehaviour
             // This second size step adds to the one just above. For example, a 100-character text
             // advances by 90 + 120 = 210. Lengths of exactly 80 or 150, and lengths from 230 to
             // 270, fall through to the final branch and add 260.
-            int len = analysisreport[i].ToString().Length;
+            int len = analysisreport[i].Length;
             
             if (len < 80)
             {
@@ -545,7 +545,7 @@ public partial class PostJSON : MonoBehaviour
             gb_c6_row2.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
             gb_c6_row2.SetActive(true);
             // Recommendation rows use only the single 90 or 180 step, unlike analysis rows.
-            if (recomdreport[i].ToString().Length > 150)
+            if (recomdreport[i].Length > 150)
             {
                 yAxis += 180f;
             }
