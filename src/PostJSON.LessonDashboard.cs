@@ -135,16 +135,16 @@ public partial class PostJSON : MonoBehaviour
 
         for (int p_t_p = 0; p_t_p < p_type_wise_profit.Count; p_t_p++)
         {
-            KeyValuePair<string, Dictionary<string, string>> temp1 = p_type_wise_profit.ElementAt(p_t_p);
-            if (float.Parse(temp1.Value["profit"]) < 0)
+            KeyValuePair<string, Dictionary<string, string>> type_profit = p_type_wise_profit.ElementAt(p_t_p);
+            if (float.Parse(type_profit.Value["profit"]) < 0)
             {
                 unprof_val++;
-                unprofitable.Add(" " + temp1.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(temp1.Value["profit"]));
+                unprofitable.Add(" " + type_profit.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(type_profit.Value["profit"]));
 
             }
             else
             {
-                profitable.Add(" " + temp1.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(temp1.Value["profit"]));
+                profitable.Add(" " + type_profit.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(type_profit.Value["profit"]));
             }
         }
 
