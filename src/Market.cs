@@ -67,7 +67,7 @@ public class Market : MonoBehaviour
         // Range with int arguments excludes the upper bound, so this yields 0, 1 or 2, and
         // mv_market needs at least three entries.
         int rand_value = UnityEngine.Random.Range(0, 3);
-        string vedioRange = IntilizationOfGameObjecttoJson.thiobject.mv_market[rand_value];
+        string vedioFilename = IntilizationOfGameObjecttoJson.thiobject.mv_market[rand_value];
         // Mid-season the player picks pigs and may cancel; once the cycle has ended, every pig is
         // ticked, the select-all box is locked and Cancel is hidden.
         if (!dialouges.thisobject.isCycleEnds)
@@ -89,7 +89,7 @@ public class Market : MonoBehaviour
         {
 
             IntilizationOfGameObjecttoJson.thiobject.movieplayerObj_for_event_pest_attack.SetActive(true);
-            MovieTexturePlayer.thisObject.Play_vedio_inMobile(vedioRange, "market");
+            MovieTexturePlayer.thisObject.Play_vedio_inMobile(vedioFilename, "market");
             if (IntilizationOfGameObjecttoJson.thiobject.clock.activeSelf)
             {
                 Clock_.thisGameObject.stopTimeFlag = true;
