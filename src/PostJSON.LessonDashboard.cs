@@ -135,16 +135,16 @@ public partial class PostJSON : MonoBehaviour
 
         for (int p_t_p = 0; p_t_p < p_type_wise_profit.Count; p_t_p++)
         {
-            KeyValuePair<string, Dictionary<string, string>> temp1 = p_type_wise_profit.ElementAt(p_t_p);
-            if (float.Parse(temp1.Value["profit"]) < 0)
+            KeyValuePair<string, Dictionary<string, string>> type_profit = p_type_wise_profit.ElementAt(p_t_p);
+            if (float.Parse(type_profit.Value["profit"]) < 0)
             {
                 unprof_val++;
-                unprofitable.Add(" " + temp1.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(temp1.Value["profit"]));
+                unprofitable.Add(" " + type_profit.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(type_profit.Value["profit"]));
 
             }
             else
             {
-                profitable.Add(" " + temp1.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(temp1.Value["profit"]));
+                profitable.Add(" " + type_profit.Key + " " + popup_msgs["inr"]["inr"] + " " + display_cur(type_profit.Value["profit"]));
             }
         }
 
@@ -197,8 +197,8 @@ public partial class PostJSON : MonoBehaviour
         }
 
         //networth change
-        string qry_old_networth = (int.Parse(lesson_board.thisObject.game_cycle_val) - 1).ToString();
-        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + qry_old_networth + "' AND is_active = 1";
+        string prev_game_cycle = (int.Parse(lesson_board.thisObject.game_cycle_val) - 1).ToString();
+        string q_o_n = "SELECT IFNULL(networth,0) networth FROM dp3_main_scoreboard WHERE iddp3_games = '" + GAME_ID + "'  AND game_cycle = '" + prev_game_cycle + "' AND is_active = 1";
         Dictionary<string, string> old_networth = SqliteManager.thisObject.getrow(q_o_n);
         // The change is measured against the previous cycle's scoreboard row. When no such row
         // exists, as for cycle 1 looking up cycle 0, the previous net worth counts as 0.
@@ -406,10 +406,10 @@ public partial class PostJSON : MonoBehaviour
         alert_contents.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = lesson_board.thisObject.game_cycle_val.ToString();
         alert_contents.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = slyear["year"];
         alert_contents.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = display_cur(v_opening_balance.ToString());
-        string s_consumption = (v_fattening_cost).ToString();
+        string s_fattening_cost = (v_fattening_cost).ToString();
         string s_loan_intrst = (main_scoreboard["loan_interest"]);
         // Enterprise cost on the summary tab is fattening cost plus loan interest.
-        lesson_board.thisObject.gb_content5.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = display_cur((double.Parse(s_consumption) + double.Parse(s_loan_intrst)).ToString());
+        lesson_board.thisObject.gb_content5.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = display_cur((double.Parse(s_fattening_cost) + double.Parse(s_loan_intrst)).ToString());
         lesson_board.thisObject.gb_content5.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = display_cur(v_consumption.ToString()); //get the consumption value
         // This total adds fattening cost and household consumption, without interest.
         lesson_board.thisObject.gb_content5.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = display_cur((v_fattening_cost + v_consumption).ToString()); //consumption
@@ -497,7 +497,7 @@ public partial class PostJSON : MonoBehaviour
             gb_c6_row1.SetActive(true);
             // The first size step uses 150 characters as the cutoff between a 90 and a 180
             // advance.
-            if (analysisreport[i].ToString().Length > 150)
+            if (analysisreport[i].Length > 150)
             {
                 yAxis += 180f;
             }
@@ -509,7 +509,7 @@ public partial class PostJSON : MonoBehaviour
             // This second size step adds to the one just above. For example, a 100-character text
             // advances by 90 + 120 = 210. Lengths of exactly 80 or 150, and lengths from 230 to
             // 270, fall through to the final branch and add 260.
-            int len = analysisreport[i].ToString().Length;
+            int len = analysisreport[i].Length;
             
             if (len < 80)
             {
@@ -545,7 +545,7 @@ public partial class PostJSON : MonoBehaviour
             gb_c6_row2.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
             gb_c6_row2.SetActive(true);
             // Recommendation rows use only the single 90 or 180 step, unlike analysis rows.
-            if (recomdreport[i].ToString().Length > 150)
+            if (recomdreport[i].Length > 150)
             {
                 yAxis += 180f;
             }
