@@ -957,7 +957,7 @@ public class Newpostjson : MonoBehaviour
 			for (int i = 0; i < obj1["data"].Count; i++)
 			{
 				if(obj1["data"][i]["table_data"].Count>0){
-					string table_name = (string)obj1["data"][i]["table_name"]; 
+					string table_name = obj1["data"][i]["table_name"]; 
 					string pragma_det = "PRAGMA table_info("+SqlText(table_name)+");";
 					Dictionary<int, Dictionary<string, string>> pragma_det_col = SqliteManager.thisObject.getallrows(pragma_det);
 					string[] col_name = new string[pragma_det_col.Count];
@@ -968,19 +968,19 @@ public class Newpostjson : MonoBehaviour
 						for (int k = 0; k < pragma_det_col.Count; k++)
 						{
 							col_name[k] = pragma_det_col[k]["name"];
-							col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
+							col_val[k] = SqlText(obj1["data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
 							if(table_name == "dp2_player_profile" && col_name[k] == "iddp2_player_profile"){
-								col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_profile_id"]); 
+								col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_profile_id"]); 
 							}else if(table_name == "dp3_games" && col_name[k] == "iddp3_games"){
-								col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_game_id"]); 
+								col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_game_id"]); 
 							}else if(table_name == "dp2_farm_family" && col_name[k] == "iddp2_farm_family"){
-								col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_farm_family"]); 
+								col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_farm_family"]); 
 							}else if(table_name == "dp2_family_asset" && col_name[k] == "iddp2_family_assets"){
-								col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_family_asset"]); 
+								col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_family_asset"]); 
 							}else if(table_name == "dp3_loan" && col_name[k] == "iddp3_loan"){
-                                col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_loan_id"]);
+                                col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_loan_id"]);
                             }else if(table_name == "dp3_fattening" && col_name[k] == "iddp3_fattening"){
-                                col_val[k] = SqlText((string)obj1["data"][i]["table_data"][j]["local_fattening_id"]);
+                                col_val[k] = SqlText(obj1["data"][i]["table_data"][j]["local_fattening_id"]);
                             }
 							
 							if(pragma_det_col[k]["name"]=="is_sync"){
@@ -1012,7 +1012,7 @@ public class Newpostjson : MonoBehaviour
 			for (int i = 0; i < obj1["created_data"].Count; i++)
 			{
 				if(obj1["created_data"][i]["table_data"].Count>0){
-					string pragma_det = "PRAGMA table_info("+SqlText((string)obj1["created_data"][i]["table_name"])+");";
+					string pragma_det = "PRAGMA table_info("+SqlText(obj1["created_data"][i]["table_name"])+");";
 					Dictionary<int, Dictionary<string, string>> pragma_det_col = SqliteManager.thisObject.getallrows(pragma_det);
 					string[] col_name = new string[pragma_det_col.Count];
 					string[] col_val = new string[pragma_det_col.Count];
@@ -1022,7 +1022,7 @@ public class Newpostjson : MonoBehaviour
 						for (int k = 0; k < pragma_det_col.Count; k++)
 						{
 							col_name[k] = pragma_det_col[k]["name"];
-							col_val[k] = SqlText((string)obj1["created_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
+							col_val[k] = SqlText(obj1["created_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
 							if(pragma_det_col[k]["name"]=="transaction"){
 								col_name[k] = "[transaction]";
 							}
@@ -1030,7 +1030,7 @@ public class Newpostjson : MonoBehaviour
 						string col_name_join = string.Join(",",col_name);
 						string col_val_join = string.Join(",",col_val);
 						
-						string insQuery = "INSERT or ignore INTO "+SqlName((string)obj1["created_data"][i]["table_name"])+" ("+col_name_join+")VALUES ("+col_val_join+");";
+						string insQuery = "INSERT or ignore INTO "+SqlName(obj1["created_data"][i]["table_name"])+" ("+col_name_join+")VALUES ("+col_val_join+");";
 						SqliteManager.thisObject.insertquery(insQuery);
 					}
 				}
@@ -1042,7 +1042,7 @@ public class Newpostjson : MonoBehaviour
 			for (int i = 0; i < obj1["modified_data"].Count; i++)
 			{
 				if(obj1["modified_data"][i]["table_data"].Count>0){
-					string pragma_det = "PRAGMA table_info("+SqlText((string)obj1["modified_data"][i]["table_name"])+");";
+					string pragma_det = "PRAGMA table_info("+SqlText(obj1["modified_data"][i]["table_name"])+");";
 					Dictionary<int, Dictionary<string, string>> pragma_det_col = SqliteManager.thisObject.getallrows(pragma_det);
 					string update_id="";
 					string[] col_val = new string[pragma_det_col.Count-1];
@@ -1052,7 +1052,7 @@ public class Newpostjson : MonoBehaviour
 						for (int k = 0; k < pragma_det_col.Count; k++)
 						{
 							if(pragma_det_col[k]["pk"]=="0"){
-								col_val[col_cnt] = (pragma_det_col[k]["name"]=="transaction" ? "[transaction]" : pragma_det_col[k]["name"])+"="+SqlText((string)obj1["modified_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
+								col_val[col_cnt] = (pragma_det_col[k]["name"]=="transaction" ? "[transaction]" : pragma_det_col[k]["name"])+"="+SqlText(obj1["modified_data"][i]["table_data"][j][pragma_det_col[k]["name"]]);
 								col_cnt++;
 							}else{
 								update_id  = pragma_det_col[k]["name"];
@@ -1060,7 +1060,7 @@ public class Newpostjson : MonoBehaviour
 						}
 						string col_val_join = string.Join(",",col_val);
 						
-						string insQuery = " update "+SqlName((string)obj1["modified_data"][i]["table_name"])+" set "+col_val_join+" where "+update_id+"="+SqlText((string)obj1["modified_data"][i]["table_data"][j][update_id])+";";
+						string insQuery = " update "+SqlName(obj1["modified_data"][i]["table_name"])+" set "+col_val_join+" where "+update_id+"="+SqlText(obj1["modified_data"][i]["table_data"][j][update_id])+";";
 						
 						SqliteManager.thisObject.insertquery(insQuery);
 					}
