@@ -169,9 +169,8 @@ public class Newpostjson : MonoBehaviour
                     }
                     break;
             }
-            string _education = dbquery["education_id"];
 
-            familyDetails.thisObject.education.GetComponent<Dropdown>().value = int.Parse(_education);
+            familyDetails.thisObject.education.GetComponent<Dropdown>().value = int.Parse(dbquery["education_id"]);
             familyDetails.thisObject.Relation = dbquery["relation"];
 
             familyDetails.thisObject.relation.SetActive(false);
@@ -277,10 +276,9 @@ public class Newpostjson : MonoBehaviour
         {
             for (int i = 0; i < dbquery.Count; i++)
             {
-                int ctrl1 = i + 1;
                 string gender = dbquery[i]["gender"] == "Male"? PostJSON.thisObject.getText("frm_reg", "labels", "lbl_male") : PostJSON.thisObject.getText("frm_reg", "labels", "lbl_female");
                 familymember_details_row[i].SetActive(true);
-                familymember_details_row[i].transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = ctrl1.ToString();
+                familymember_details_row[i].transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = (i + 1).ToString();
                 familymember_details_row[i].transform.GetChild(0).transform.GetChild(1).GetComponent<Text>().text = dbquery[i]["member_id"];
                 familymember_details_row[i].transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = dbquery[i]["member_name"];
                 familymember_details_row[i].transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = dbquery[i]["age"];
