@@ -423,20 +423,20 @@ WHERE cs.iddp3_games = '" + GAME_ID + @"' AND cs.`game_cycle` = '" + GAME_CYCLE 
             float row_hight = 0;
             for (int i = 0; i < datarow.Count; i++)
             {
-                GameObject department = Instantiate(Savedgames.thisObject.savedgame_row);
-                department.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["starting_year"];
-                department.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["current_year"];
-                department.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["game_cycle"];
-                department.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = display_cur(datarow[i]["cash_available"]);
-                department.transform.GetChild(4).transform.GetChild(0).GetComponent<Text>().text = display_cur(datarow[i]["networth"]);
-                department.transform.GetChild(5).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["game_name_description"];
+                GameObject gamerow = Instantiate(Savedgames.thisObject.savedgame_row);
+                gamerow.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["starting_year"];
+                gamerow.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["current_year"];
+                gamerow.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["game_cycle"];
+                gamerow.transform.GetChild(3).transform.GetChild(0).GetComponent<Text>().text = display_cur(datarow[i]["cash_available"]);
+                gamerow.transform.GetChild(4).transform.GetChild(0).GetComponent<Text>().text = display_cur(datarow[i]["networth"]);
+                gamerow.transform.GetChild(5).transform.GetChild(0).GetComponent<Text>().text = datarow[i]["game_name_description"];
                 // Child 6 holds the game id as text, apparently for loading the game when the row
                 // is picked.
-                department.transform.GetChild(6).GetComponent<Text>().text = datarow[i]["game_id"];
-				department.GetComponent<RectTransform>().position = new Vector3(Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.x, Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.y - row_hight, Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.z);
-                department.GetComponent<RectTransform>().SetParent(Savedgames.thisObject.savedgame_parent.transform);
-                department.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
-                department.SetActive(true);
+                gamerow.transform.GetChild(6).GetComponent<Text>().text = datarow[i]["game_id"];
+				gamerow.GetComponent<RectTransform>().position = new Vector3(Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.x, Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.y - row_hight, Savedgames.thisObject.savedgame_row.GetComponent<RectTransform>().position.z);
+                gamerow.GetComponent<RectTransform>().SetParent(Savedgames.thisObject.savedgame_parent.transform);
+                gamerow.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+                gamerow.SetActive(true);
                 // Rows are spaced 120 units apart downward from the template position, so the
                 // first row covers the template.
                 row_hight = row_hight + 120;
