@@ -113,10 +113,10 @@ WHERE cs.iddp3_games = '" + GAME_ID + @"' AND cs.`game_cycle` = '" + GAME_CYCLE 
                 // sick per month.
                 string animal_id1 = sick11[UnityEngine.Random.Range(0, sick11.Count)];
 
-                int num2 = UnityEngine.Random.Range(1, 1001);
-                // Random.Range with ints excludes the upper bound, so num2 runs from 1 to 1000 and
+                int sick_roll = UnityEngine.Random.Range(1, 1001);
+                // Random.Range with ints excludes the upper bound, so sick_roll runs from 1 to 1000 and
                 // the band 501 to 800 gives a 300 in 1000 chance that the chosen pig falls sick.
-                if (num2 >= 501 && num2 <= 800 && animal_id1 != null && animal_id1 != string.Empty)
+                if (sick_roll >= 501 && sick_roll <= 800 && animal_id1 != null && animal_id1 != string.Empty)
                 {
 
                     string pig_qry = "select * from dp3_fattening where iddp3_fattening='" + animal_id1 + "'";
@@ -465,15 +465,15 @@ WHERE cs.iddp3_games = '" + GAME_ID + @"' AND cs.`game_cycle` = '" + GAME_CYCLE 
         Dictionary<string, string> player_model = getplayer_model();
 
         string qry6 = "select * from dp2_farm_family where iddp3_games = '" + GAME_ID + "' and iddp2_players = '" + PLAYER_ID + "'";
-        Dictionary<string, string> rowww = SqliteManager.thisObject.getrow(qry6);
+        Dictionary<string, string> family_row = SqliteManager.thisObject.getrow(qry6);
         string cqry = "select fcs+edu_rvalue+hel_rvalue+ecc_rvalue emx from dp7_consumption " +
          " where is_active = 1 and iddp1_fin_yr = '" + YEAR_ID + "' and iddp1_state = '" + player_model["iddp1_state"] + "' " +
-              " and asc_category = '" + rowww["asc"] + "'";
+              " and asc_category = '" + family_row["asc"] + "'";
         Dictionary<string, string> crow = SqliteManager.thisObject.getrow(cqry);
 
         // Season spending is the per-member rate for this state, year and category times the
         // family size. For example 5000 × 4 members gives 20000.
-        float emx = float.Parse(crow["emx"]) * float.Parse(rowww["no_members"]);
+        float emx = float.Parse(crow["emx"]) * float.Parse(family_row["no_members"]);
         string insqry1 = @"INSERT INTO dp3_player_consumption (iddp3_games, game_cycle, iddp1_fin_yr, emx, is_active, created_date, modified_date, iddp2_players)" +
                 "VALUES ('" + GAME_ID + "', '" + game_model["game_cycle"] + "', '" + game_model["iddp1_fin_yr"] + "', '" + emx + "', 1, '" + getdbdate() + "', '" + getdbdate() + "','" + PLAYER_ID + "');";
         SqliteManager.thisObject.insertquery(insqry1);
