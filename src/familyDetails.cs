@@ -233,8 +233,8 @@ public class familyDetails : MonoBehaviour                                      
         }
 
         //multilingual support add
-        string relatiodns_ids = "'" + string.Join("','", final_arr.ToArray()) + "'";
-        string query = "select r.relation_name,ml.lang_text relation from dp1_mastertable_language ml inner join dp1_relations r on r.iddp1_relations = ml.master_id and ml.master_table = 'relations' and ml.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "' and r.is_active = 1 and r.relation_name in (" + relatiodns_ids + ")";
+        string relation_names = "'" + string.Join("','", final_arr.ToArray()) + "'";
+        string query = "select r.relation_name,ml.lang_text relation from dp1_mastertable_language ml inner join dp1_relations r on r.iddp1_relations = ml.master_id and ml.master_table = 'relations' and ml.iddp1_languages = '" + PostJSON.thisObject.gbl_lang_id + "' and r.is_active = 1 and r.relation_name in (" + relation_names + ")";
 
         Dictionary<int, Dictionary<string, string>> result_array = SqliteManager.thisObject.getallrows(query);
         List<string> options = new List<string>();
