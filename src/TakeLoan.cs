@@ -86,11 +86,11 @@ public class TakeLoan : MonoBehaviour {
     /// loanFormRows, not this class's LoanFormRows.
     /// </summary>
     public void chk_all(GameObject obj) {
-        bool tmp = obj.GetComponent<Toggle>().isOn;
+        bool state = obj.GetComponent<Toggle>().isOn;
         for (int i = 0; i < IntilizationOfGameObjecttoJson.thiobject.loanFormRows.Length; i++) {
 
 
-            IntilizationOfGameObjecttoJson.thiobject.loanFormRows[i].transform.GetChild(0).GetComponent<Toggle>().isOn = tmp;
+            IntilizationOfGameObjecttoJson.thiobject.loanFormRows[i].transform.GetChild(0).GetComponent<Toggle>().isOn = state;
         }
     }
     public void loanForm_Ok_button() {
