@@ -120,11 +120,10 @@ public class lesson_board : MonoBehaviour {
 	}
 	public void gb_btn_click(GameObject content){
 		GameObject go = EventSystem.current.currentSelectedGameObject;
-		string[] words=new string[2];
 		// Relies on the clicked button being named like "Btn_3": the part after the first
 		// underscore is a 1-based tab number, so "Btn_3" gives index 2. A name without an
 		// underscore or a number throws.
-		words=go.name.Split(new[]{"_"},System.StringSplitOptions.None);
+		string[] words=go.name.Split(new[]{"_"},System.StringSplitOptions.None);
 		int index=int.Parse(words[1])-1;
 		ls_helper1(go,content,index);
 		scroll_reset();
