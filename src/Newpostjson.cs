@@ -651,7 +651,7 @@ public class Newpostjson : MonoBehaviour
         {
             for (int i = 0; i < dbquery.Count; i++)
             {
-                GameObject myrow = (GameObject)Instantiate(Playericon.thisObject.sell_table_row);
+                GameObject myrow = Instantiate(Playericon.thisObject.sell_table_row);
 				myrow.tag = "gb_c2_row";
                 myrow.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = dbquery[i]["asset_type"];
 				
@@ -804,7 +804,7 @@ public class Newpostjson : MonoBehaviour
 		for (int i = 0; i < dbquery_fMem.Count; i++)
         {
 			string gender = dbquery_fMem[i]["gender"] == "Male" ? PostJSON.thisObject.getText("frm_reg", "labels", "lbl_male") : PostJSON.thisObject.getText("frm_reg", "labels", "lbl_female");
-            GameObject myrow = (GameObject)Instantiate(Playericon.thisObject.family_cnt_row);
+            GameObject myrow = Instantiate(Playericon.thisObject.family_cnt_row);
 			
             myrow.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = dbquery_fMem[i]["member_name"];
             myrow.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = dbquery_fMem[i]["age"];
@@ -843,7 +843,7 @@ public class Newpostjson : MonoBehaviour
 						break;
 				}	
 			}
-            GameObject myrow = (GameObject)Instantiate(Playericon.thisObject.asset_cnt_row);
+            GameObject myrow = Instantiate(Playericon.thisObject.asset_cnt_row);
 			
             myrow.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().text = asset_type;
 			myrow.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>().font = PostJSON.thisObject.get_font();
