@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// This script goes on any UI element with an Image component, that has
 /// a texture where the alpha of the non clickable area is small (or 0)
 ///
-/// Select the Image on its texture (Strips, PNG with transpartency),
+/// Select the Image on its texture (Sprite, PNG with transpartency),
 /// expand the texture to Advanced, tick Read/Write Enabled, apply and close.
 /// </summary>
 public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
